@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class Level6NoPrefabXoins : MonoBehaviour
+{
+    public Level6LevelManager theLevel6LevelManager;
+
+    public int coinValue;
+
+    public bool playerIsColliding;
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        playerIsColliding = false;
+    }
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.tag == "Player" || other.tag == "GodMood")
+        {
+
+            if (playerIsColliding)
+            {
+
+                return;
+
+            }
+
+            playerIsColliding = true;
+
+            theLevel6LevelManager.AddCoins(coinValue);
+
+            gameObject.SetActive(false);
+        }
+
+    }
+}

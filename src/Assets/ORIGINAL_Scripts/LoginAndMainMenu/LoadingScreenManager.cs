@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class LoadingScreenManager : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Level10RPB : MonoBehaviour {
+    public Transform LoadingBar;
+    public Transform PowerUpImage;
+    [SerializeField]
+    public float currentAmount;
+    [SerializeField]
+    private float speed;
+    public int division;
+    public Level10PowerUpManager theLevel10PowerUpManager;
+    public bool Coinx2Power;
+    public bool ShieldPower;
+    public bool GoldenShieldPower;
+    public bool ATKPower;
+
+    // Use this for initialization
+    void Start() {
+
+    }
+
+    // Update is called once per frame
+    void Update() {
+        if(Coinx2Power)
+        {
+            currentAmount = theLevel10PowerUpManager.x2CoinCountdown * 10;
+            currentAmount -= speed * Time.deltaTime;
+            if (PlayerPrefs.HasKey("DoubleCoinLength"))
+            {
+                division = PlayerPrefs.GetInt("DoubleCoinLength") * 10;
+            } else {
+                division = 100;
+            }
+        }
+        else if(ShieldPower)
+        {
+            currentAmount = theLevel10PowerUpManager.NormalShieldCountdown * 10;
+            currentAmount -= speed * Time.deltaTime;
+            if (PlayerPrefs.HasKey("BlueShieldLength"))
+            {
+                division = PlayerPrefs.GetInt("BlueShieldLength") * 10;
+            }
+            else
+            {
+                division = 100;
+            }
+        }
+        else if (ATKPower)
+        {
+            currentAmount = theLevel10PowerUpManager.ATKCountdown * 10;
+            currentAmount -= speed * Time.deltaTime;
+            if (PlayerPrefs.HasKey("ATKLength"))
+            {
+                division = PlayerPrefs.GetInt("ATKLength") * 10;
+            }
+            else
+            {
+                division = 100;
+            }
+        }
+        else if (GoldenShieldPower)
+        {
+            currentAmount = theLevel10PowerUpManager.NormalShieldCountdown * 10;
+            currentAmount -= speed * Time.deltaTime;
+            if (PlayerPrefs.HasKey("BlueShieldLength"))
+            {
+                division = PlayerPrefs.GetInt("BlueShieldLength") * 10;
+            }
+            else
+            {
+                division = 100;
+            }
+        }
+
+        LoadingBar.GetComponent<Image>().fillAmount = currentAmount / division;
+    }
+}

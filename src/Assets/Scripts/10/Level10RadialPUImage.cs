@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Level10RadialPUImage : MonoBehaviour {
+    public Sprite DoubleCoin;
+    public Sprite GoldieShield;
+    public Sprite OrdinaryShield;
+    public Sprite ATKSword;
+    public Level10RPB theLevel10RPB;
+    public Image image;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (theLevel10RPB.Coinx2Power)
+        {
+            GetComponent<Image>().sprite = DoubleCoin;
+            image.sprite = DoubleCoin;
+        }
+        else if (theLevel10RPB.ShieldPower)
+        {
+            GetComponent<Image>().sprite = OrdinaryShield;
+            image.sprite = OrdinaryShield;
+        }
+        else if (theLevel10RPB.GoldenShieldPower)
+        {
+            GetComponent<Image>().sprite = GoldieShield;
+            image.sprite = GoldieShield;
+        }
+        else if (theLevel10RPB.ATKPower)
+        {
+            GetComponent<Image>().sprite = ATKSword;
+            image.sprite = ATKSword;
+        }
+    }
+}

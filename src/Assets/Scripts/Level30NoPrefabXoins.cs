@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class Level30NoPrefabXoins : MonoBehaviour
+{
+    public Level30LevelManager theLevel30LevelManager;
+    public int coinValue;
+    public bool playerIsColliding;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        playerIsColliding = false;
+    }
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if(other.tag == "Player" || other.tag == "GodMood")   
+        {
+            if(playerIsColliding == true)
+            {
+                return;
+            }
+            playerIsColliding = true;
+
+            theLevel30LevelManager.AddCoins(coinValue);
+            gameObject.SetActive(false);
+        }   
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Level10NoPrefabXoins : MonoBehaviour {
+
+	public Level10LevelManager theLevel10LevelManager;
+	
+	public int coinValue;
+	public bool playerIsColliding;
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		playerIsColliding = false;
+		
+	}
+	
+	void OnTriggerEnter2D (Collider2D other)
+	{
+		if (other.tag == "Player" || other.tag == "GodMood")
+		{
+			if(playerIsColliding){
+				return;
+			}
+			playerIsColliding = true;
+			theLevel10LevelManager.AddCoins (coinValue);
+			gameObject.SetActive(false);
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Level1RadialPUImage : MonoBehaviour {
+
+	public Sprite DoubleCoin;
+	public  Sprite GoldieShield;
+	public Sprite OrdinaryShield;
+
+
+
+	public Level1RPB theLevel1RPB;
+
+	public Image image;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if (theLevel1RPB.Coinx2Power == true) {
+			GetComponent<Image> ().sprite = DoubleCoin;
+			image.sprite = DoubleCoin;
+		} else if (theLevel1RPB.ShieldPower == true) {
+			GetComponent<Image> ().sprite = OrdinaryShield;
+			image.sprite = OrdinaryShield;
+		}
+		else if (theLevel1RPB.goldenShieldPower == true) {
+			GetComponent<Image> ().sprite = GoldieShield;
+			image.sprite = GoldieShield;
+		}
+	}
+}

@@ -1,0 +1,66 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Level28RPB : MonoBehaviour {
+
+	public Transform LoadingBar;
+	public Transform PowerUpImage;
+
+	[SerializeField]
+	public float currentAmount;
+	[SerializeField]
+	private float speed;
+
+	public int division;
+
+
+	public Level28PowerUpManager theLevel28PowerUpManager;
+
+	public bool Coinx2Power;
+	public bool ShieldPower;
+	public bool GoldenShieldPower;
+
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+		if (Coinx2Power) {
+			currentAmount = (theLevel28PowerUpManager.x2CoinCountdown) * 10;
+			currentAmount -= speed * Time.deltaTime;
+
+			if (PlayerPrefs.HasKey ("DoubleCoinLength")) {
+				division = PlayerPrefs.GetInt ("DoubleCoinLength") * 10;
+			} else {
+				division = 100;	
+			}
+		}
+			
+		else if (ShieldPower) {
+			currentAmount = (theLevel28PowerUpManager.NormalShieldCountdown) * 10;
+			currentAmount -= speed * Time.deltaTime;
+
+			if (PlayerPrefs.HasKey ("BlueShieldLength")) {
+				division = PlayerPrefs.GetInt ("BlueShieldLength") * 10;
+			} else {
+				division = 100;	
+			}
+		}
+
+		else if (GoldenShieldPower) {
+			currentAmount = (theLevel28PowerUpManager.NormalShieldCountdown) * 10;
+			currentAmount -= speed * Time.deltaTime;
+
+			if (PlayerPrefs.HasKey ("BlueShieldLength")) {
+				division = PlayerPrefs.GetInt ("BlueShieldLength") * 10;
+			} else {
+				division = 100;	
+			}
+		}
+			
+		LoadingBar.GetComponent<Image>().fillAmount = currentAmount / division;
+	}
+}

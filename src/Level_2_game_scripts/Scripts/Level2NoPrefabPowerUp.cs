@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class Level2NoPrefabPowerUp : MonoBehaviour
+{
+	public Level2PowerUpManager theLevel2PowerUpManager;
+	public int coinValue;
+	public bool isCollidingDesu;
+
+	public float x2CoinLength;
+	public float normalShieldLength;
+	public float goldenShieldLength;
+	public float magnetLength;
+
+	public float coinSpinnerLength;
+
+	public AudioSource PUpickUp;
+
+	// Start is called before the first frame update
+	void Start()
+    {
+
+	}
+
+    // Update is called once per frame
+    void Update()
+    {
+		isCollidingDesu = false;
+	}
+
+	void OnTriggerEnter2D(Collider2D other)
+	{
+		if (other.tag == "Player" || other.tag == "GodMood")
+		{
+			if (isCollidingDesu)
+            {
+				return;
+            }
+			isCollidingDesu = true;
+			PUpickUp.Play();
+			if (gameObject.tag == "Power Up Coin x2")
+			{
+				theLevel2PowerUpManager.Coinx2PowerUp(x2CoinLength);
+			}
+			else if (gameObject.tag == "Power Up Coin Spinner")
+			{
+				theLevel2PowerUpManager.coinSpinnerPowerUp(coinSpinnerLength);
+			}
+			else if (gameObject.tag == "Power Up Normal Shield")
+			{
+				theLevel2PowerUpManager.ShieldPowerUp(normalShieldLength);
+			}
+		}
+		gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Level70NoPrefabXoins : MonoBehaviour
+{
+    public Level70LevelManager theLevel70LevelManager;
+    public int coinValue;
+
+    public bool playerIsColliding;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        playerIsColliding = false;
+    }
+
+    void OnTriggerEnter2D(Collider2D other){
+        if(other.tag == "Player" || other.tag == "GodMood"){
+            if(playerIsColliding){
+                return;
+            }
+            playerIsColliding = true;
+
+            theLevel70LevelManager.AddCoins(coinValue);
+            gameObject.SetActive(false);
+        }
+
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Level8RadialPUImage : MonoBehaviour
+{
+    public Sprite DoubleCoin;
+    public Sprite GoldieShield;
+    public Sprite OrdinaryShield;
+    public Level8RPB theLevel8RPB;
+    public Image image;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(theLevel8RPB.Coinx2Power == true)
+        {
+            GetComponent<Image>().sprite = DoubleCoin;
+            image.sprite = DoubleCoin;
+        }
+        else if(theLevel8RPB.ShieldPower == true)
+        {
+            GetComponent<Image>().sprite = OrdinaryShield;
+            image.sprite = OrdinaryShield;
+        }
+        else if(theLevel8RPB.GoldenShieldPower == true)
+        {
+            GetComponent<Image>().sprite = GoldieShield;
+            image.sprite = GoldieShield;
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+
+public class Level9NoPrefabPowerUp : MonoBehaviour
+{
+    public Level9PowerUpManager theLevel9PowerUpManager;
+    public int coinValue;
+    public bool isCollidingDesu;
+    public float x2CoinLength;
+    public float normalShieldLength;
+    public float goldenShieldLength;
+    public float magnetLength;
+    public float coinSpinnerLength;
+    public AudioSource PUpickUp;
+    // Start is called before the first frame update
+    void Start()
+    {
+     
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        isCollidingDesu = false;
+    }
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.tag == "Player" || other.tag == "GodMood" || other.tag == "BlueShieldMode")
+        {
+            if (isCollidingDesu)
+            {
+                return;
+            }
+            isCollidingDesu = true;
+            PUpickUp.Play();
+            if (gameObject.tag == "Power Up Coin x2")
+            {
+                theLevel9PowerUpManager.Coinx2PowerUp(x2CoinLength);
+            }
+
+            else if (gameObject.tag == "Power Up Coin Spinner")
+            {
+                theLevel9PowerUpManager.coinSpinnerPowerUp(coinSpinnerLength);
+            }
+            else if (gameObject.tag == "Power Up Normal Shield")
+            {
+                theLevel9PowerUpManager.ShieldPowerUp(normalShieldLength);
+            }
+            else if (gameObject.tag == "Power Up Golden Shield")
+            {
+                theLevel9PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
+            }
+        }
+        gameObject.SetActive(false);
+
+
+    }
+}

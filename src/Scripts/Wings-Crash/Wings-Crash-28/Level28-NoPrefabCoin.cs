@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class Level28NoPrefabXoins : MonoBehaviour
+{
+    public Level28LevelManager theLevel28LevelManager;
+    public int coinValue;
+    public bool playerIsColliding;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        playerIsColliding = false; 
+    }
+
+     private void OnTriggerEnter2D(Collider2D other)
+    {
+        if(other.tag == "Player" || other.tag == "GodMood")
+        {
+            if(playerIsColliding == true)
+            {
+                return; 
+
+            }
+            playerIsColliding = true; 
+            theLevel28LevelManager.AddCoins(coinValue);
+            
+            gameObject.SetActive(false); 
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+public class Level28NoPrefabPowerUp : MonoBehaviour
+{
+    public Level28PowerUpManager theLevel28PowerUpManager;
+    public int coinValue;
+    public bool isCollidingDesu;
+
+    public float x2CoinLength;
+    public float normalShieldLength;
+    public float goldenShieldLength;
+    public float magnetLength;
+    public float coinSpinnerLength;
+    public float heavensCoinsLength;
+
+    public AudioSource PUpickUp; 
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        isCollidingDesu = false; 
+    }
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.tag == "Player" || other.tag == "GodMood")
+        {
+            if (isCollidingDesu == true)
+            {
+                return;
+
+            }
+            isCollidingDesu = true;
+            PUpickUp.Play();
+            if(gameObject.tag == "Power Up Coin x2")
+            {
+                theLevel28PowerUpManager.Coinx2PowerUp(x2CoinLength); 
+            }else if(gameObject.tag == "Power Up Coin Spinner")
+            {
+                 theLevel28PowerUpManager.coinSpinnerPowerUp(coinSpinnerLength); 
+            }else if(gameObject.tag == "Power Up Normal Shield")
+            {
+                theLevel28PowerUpManager.ShieldPowerUp(normalShieldLength); 
+            }else if(gameObject.tag == "Power Up Heavens Coins")
+            {
+                theLevel28PowerUpManager.HeavensCoinPowerUp(heavensCoinsLength); 
+            }else if(gameObject.tag == "Power Up Golden Shield")
+            {
+                theLevel28PowerUpManager.goldenShieldPowerUp(goldenShieldLength); 
+            }
+            
+        }
+        gameObject.SetActive(false); 
+    }
+}

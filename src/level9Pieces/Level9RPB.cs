@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Level9RPB : MonoBehaviour
+{
+    public Transform LoadingBar;
+    public Transform PowerUpImage;
+
+    [SerializeField]
+    public float currentAmount;
+    [SerializeField]
+    private float speed;
+    public int division;
+
+    public Level9PowerUpManager theLevel9PowerUpManager;
+    public bool Coinx2Power;
+    public bool ShieldPower;
+    public bool GoldenShieldPower;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Coinx2Power)
+        {
+            currentAmount = theLevel9PowerUpManager.x2CoinCountdown * 10f;
+            currentAmount -= speed * Time.deltaTime;
+            if(PlayerPrefs.HasKey("DoubleCoinLength"))
+                division = PlayerPrefs.GetInt("DoubleCoinLength") * 10;
+            else
+                division = 100;
+        }
+        
+        else if (ShieldPower)
+        {
+            currentAmount = theLevel9PowerUpManager.NormalShieldCountdown * 10f;
+            currentAmount -= speed * Time.deltaTime;
+            if(PlayerPrefs.HasKey("BlueShieldLength"))
+                division = PlayerPrefs.GetInt("BlueShieldLength") * 10;
+            else
+                division = 100;
+        }
+
+        else if (GoldenShieldPower)
+        {
+            currentAmount = theLevel9PowerUpManager.NormalShieldCountdown * 10f;
+            currentAmount -= speed * Time.deltaTime;
+            if(PlayerPrefs.HasKey("BlueShieldLength"))
+                division = PlayerPrefs.GetInt("BlueShieldLength") * 10;
+            else
+                division = 100;
+        }
+
+        LoadingBar.GetComponent<Image>().fillAmount = currentAmount / division;
+    }
+}

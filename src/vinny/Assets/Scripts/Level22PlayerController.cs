@@ -1,0 +1,692 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Level22PlayerController : MonoBehaviour
+{
+	public Level22LevelManager theLevel22LevelManager;
+	public Level22PowerUpManager theLevel22PowerUpManager;
+	public Rigidbody2D myRigidBody2D;
+	public float flySpeed;
+	public float fallSpeed;
+	public bool canMove;
+
+	Rect p1Zone;
+	Rect p2Zone;
+
+	public float maxTime;
+	public float minSwipeDist;
+
+	float startTime;
+	float endTime;
+	Vector3 startPos;
+	Vector3 endPos;
+	float swipeDistance;
+	float swipeTime;
+	public bool isColliding;
+	public bool shieldMode;
+	public bool goldenShieldMode;
+	public GameObject FrontView;
+	public GameObject SideView1;
+	public GameObject SideView2;
+	public GameObject FrontViewBodyBase;
+	public GameObject SideView1BodyBase;
+	public GameObject SideView2BodyBase;
+	public float GodFlickerRate;
+	public float GodFlickerRate1;
+	public bool secondObj;
+	public bool shortInvincibility;
+
+
+	public bool ORIGINALSVinny;
+	public bool SunnyVinny;
+	public bool CityVinny;
+	public bool CoinnyVinny;
+	public bool EnergyVinny;
+
+	public GameObject SVFrontView;
+	public GameObject SVSideView1;
+	public GameObject SVSideView2;
+
+	public GameObject CVFrontView;
+	public GameObject CVSideView1;
+	public GameObject CVSideView2;
+
+	public GameObject CoinnyVFrontView;
+	public GameObject CoinnyVSideView1;
+	public GameObject CoinnyVSideView2;
+
+	public GameObject EVFrontView;
+	public GameObject EVSideView1;
+	public GameObject EVSideView2;
+
+	public GameObject SVFrontViewBodyBase;
+	public GameObject SVSideView1BodyBase;
+	public GameObject SVSideView2BodyBase;
+
+	public GameObject CVFrontViewBodyBase;
+	public GameObject CVSideView1BodyBase;
+	public GameObject CVSideView2BodyBase;
+
+	public GameObject CoinnyVFrontViewBodyBase;
+	public GameObject CoinnyVSideView1BodyBase;
+	public GameObject CoinnyVSideView2BodyBase;
+
+	public GameObject EVFrontViewBodyBase;
+	public GameObject EVSideView1BodyBase;
+	public GameObject EVSideView2BodyBase;
+
+	public AudioSource BlueShieldHitSound;
+
+	public float countdownFromCrash = 3f;
+
+	void Start()
+	{
+		// ORIGINALS - are purchased and selected
+		if (PlayerPrefs.GetInt("playerIDORIGINALSBought") == 1 && PlayerPrefs.GetInt("playerIDORIGINALSSelected") == 1)
+        {
+			ORIGINALSVinny = true;
+			SunnyVinny = false;
+			CityVinny = false;
+			CoinnyVinny = false;
+			EnergyVinny = false;
+
+			//Sunny
+			SVFrontView.SetActive(false);
+			SVSideView1.SetActive(false);
+			SVSideView2.SetActive(false);
+
+			//City
+			CVFrontView.SetActive(false);
+			CVSideView1.SetActive(false);
+			CVSideView2.SetActive(false);
+
+			//Coinny
+			CoinnyVFrontView.SetActive(false);
+			CoinnyVSideView1.SetActive(false);
+			CoinnyVSideView2.SetActive(false);
+
+			//Energy
+			EVFrontView.SetActive(false);
+			EVSideView1.SetActive(false);
+			EVSideView2.SetActive(false);
+		}
+
+		// SUNNY - bought and selected
+		else if (PlayerPrefs.GetInt("playerID15f0agBought") == 1 && PlayerPrefs.GetInt("playerID15f0agSelected") == 1)
+		{
+			SunnyVinny = true;
+			ORIGINALSVinny = false;
+			CityVinny = false;
+			CoinnyVinny = false;
+			EnergyVinny = false;
+
+			//Original
+			FrontView.SetActive(false);
+			SideView1.SetActive(false);
+			SideView2.SetActive(false);
+
+			//City
+			CVFrontView.SetActive(false);
+			CVSideView1.SetActive(false);
+			CVSideView2.SetActive(false);
+
+			//Coinny
+			CoinnyVFrontView.SetActive(false);
+			CoinnyVSideView1.SetActive(false);
+			CoinnyVSideView2.SetActive(false);
+
+			//Energy
+			EVFrontView.SetActive(false);
+			EVSideView1.SetActive(false);
+			EVSideView2.SetActive(false);
+		}
+
+		// CITY - bought and selected
+		else if (PlayerPrefs.GetInt("playerID56e2fjBought") == 1 && PlayerPrefs.GetInt("playerID56e2fjSelected") == 1)
+		{
+			CityVinny = true;
+			SunnyVinny = false;
+			ORIGINALSVinny = false;
+			CoinnyVinny = false;
+			EnergyVinny = false;
+
+			//Original
+			FrontView.SetActive(false);
+			SideView1.SetActive(false);
+			SideView2.SetActive(false);
+
+			//Sunny
+			SVFrontView.SetActive(false);
+			SVSideView1.SetActive(false);
+			SVSideView2.SetActive(false);
+
+			//Coinny
+			CoinnyVFrontView.SetActive(false);
+			CoinnyVSideView1.SetActive(false);
+			CoinnyVSideView2.SetActive(false);
+
+			//Energy
+			EVFrontView.SetActive(false);
+			EVSideView1.SetActive(false);
+			EVSideView2.SetActive(false);
+		}
+
+		// COINNY - bought and selected
+		else if (PlayerPrefs.GetInt("playerID33q4azBought") == 1 && PlayerPrefs.GetInt("playerID33q4azSelected") == 1)
+		{
+			CoinnyVinny = true;
+			CityVinny = false;
+			SunnyVinny = false;
+			ORIGINALSVinny = false;
+			EnergyVinny = false;
+
+			//Original
+			FrontView.SetActive(false);
+			SideView1.SetActive(false);
+			SideView2.SetActive(false);
+
+			//Sunny
+			SVFrontView.SetActive(false);
+			SVSideView1.SetActive(false);
+			SVSideView2.SetActive(false);
+
+			//City
+			CVFrontView.SetActive(false);
+			CVSideView1.SetActive(false);
+			CVSideView2.SetActive(false);
+
+			//Energy
+			EVFrontView.SetActive(false);
+			EVSideView1.SetActive(false);
+			EVSideView2.SetActive(false);
+
+		}
+		// Energy - bought and selected
+		else if (PlayerPrefs.GetInt("playerID87l1usBought") == 1 && PlayerPrefs.GetInt("playerID87l1usSelected") == 1)
+		{
+			CoinnyVinny = false;
+			CityVinny = false;
+			SunnyVinny = false;
+			ORIGINALSVinny = false;
+			EnergyVinny = true;
+
+			//Original
+			FrontView.SetActive(false);
+			SideView1.SetActive(false);
+			SideView2.SetActive(false);
+
+			//Sunny
+			SVFrontView.SetActive(false);
+			SVSideView1.SetActive(false);
+			SVSideView2.SetActive(false);
+
+			//City
+			CVFrontView.SetActive(false);
+			CVSideView1.SetActive(false);
+			CVSideView2.SetActive(false);
+
+			//Coinny
+			CoinnyVFrontView.SetActive(false);
+			CoinnyVSideView1.SetActive(false);
+			CoinnyVSideView2.SetActive(false);
+		}
+		p1Zone = new Rect(0, 0, Screen.width * 0.5f, Screen.height);
+		p2Zone = new Rect(Screen.width * 0.5f, 0, Screen.width * 0.5f, Screen.height);
+
+		canMove = true;
+	}
+
+	private void Update()
+	{
+		isColliding = false;
+		secondObj = false;
+
+		if (shortInvincibility == true)
+		{
+			tag = "GodMood";
+			countdownFromCrash -= Time.deltaTime;
+			if (countdownFromCrash <= 0)
+			{
+				if (theLevel22PowerUpManager.goldenShieldPowerActive == true)
+				{
+					tag = "GodMood";
+					shortInvincibility = false;
+				}
+
+				else if (theLevel22PowerUpManager.shieldPowerActive == true)
+				{
+					tag = "BlueShieldMode";
+					shortInvincibility = false;
+				}
+				else
+				{
+					tag = "Player";
+					shortInvincibility = false;
+				}
+			}
+		}
+
+		if (canMove == true)
+		{
+			TouchControls();
+		}
+		if (tag == "GodMood")
+
+		{
+			{
+				if (GodFlickerRate >= 0)
+				{
+					GodFlickerRate -= Time.deltaTime;
+				}
+				if (GodFlickerRate <= 0)
+				{
+					StartCoroutine("BlinkingBoy");
+					GodFlickerRate = 1;
+				}
+			}
+		}
+
+		else
+
+        {
+			if (ORIGINALSVinny == true)
+            {
+				//Original
+				FrontViewBodyBase.GetComponent<Renderer>().enabled = true;
+				SideView1BodyBase.GetComponent<Renderer>().enabled = true;
+				SideView2BodyBase.GetComponent<Renderer>().enabled = true;
+			}
+
+			else if (SunnyVinny == true)
+			{
+				//Sunny
+				SVFrontViewBodyBase.GetComponent<Renderer>().enabled = true;
+				SVSideView1BodyBase.GetComponent<Renderer>().enabled = true;
+				SVSideView2BodyBase.GetComponent<Renderer>().enabled = true;
+			}
+
+			else if (CityVinny == true)
+			{
+				//City
+				CVFrontViewBodyBase.GetComponent<Renderer>().enabled = true;
+				CVSideView1BodyBase.GetComponent<Renderer>().enabled = true;
+				CVSideView2BodyBase.GetComponent<Renderer>().enabled = true;
+			}
+
+			else if (CoinnyVinny == true)
+			{
+				//CoinnyV
+				CoinnyVFrontViewBodyBase.GetComponent<Renderer>().enabled = true;
+				CoinnyVSideView1BodyBase.GetComponent<Renderer>().enabled = true;
+				CoinnyVSideView2BodyBase.GetComponent<Renderer>().enabled = true;
+			}
+
+			else if (EnergyVinny == true)
+			{
+				//EnergyV
+				EVFrontViewBodyBase.GetComponent<Renderer>().enabled = true;
+				EVSideView1BodyBase.GetComponent<Renderer>().enabled = true;
+				EVSideView2BodyBase.GetComponent<Renderer>().enabled = true;
+			}
+		}
+
+
+	}
+
+
+	public void TouchControls()
+    {
+		
+		if(Input.touchCount > 0)
+        {
+			Touch[] myTouches = Input.touches;
+			for(int i =0; i < Input.touchCount; i++)
+            {
+				Touch touch = Input.GetTouch(i);
+				if(touch.phase == TouchPhase.Began)
+                {
+					if (p2Zone.Contains(Input.GetTouch(i).position))
+					{
+						myRigidBody2D.velocity = new Vector3(flySpeed, myRigidBody2D.velocity.y, 0);
+						if (ORIGINALSVinny)
+						{
+							SideView1.SetActive(false);
+							FrontView.SetActive(false);
+							SideView2.SetActive(true);
+						}
+
+						else if (SunnyVinny)
+                        {
+							SVSideView1.SetActive(false);
+							SVFrontView.SetActive(false);
+							SVSideView2.SetActive(true);
+						}
+						else if (CityVinny)
+						{
+							CVSideView1.SetActive(false);
+							CVFrontView.SetActive(false);
+							CVSideView2.SetActive(true);
+						}
+						else if (CoinnyVinny)
+						{
+							CoinnyVSideView1.SetActive(false);
+							CoinnyVFrontView.SetActive(false);
+							CoinnyVSideView2.SetActive(true);
+						}
+						else if (EnergyVinny)
+						{
+							EVSideView1.SetActive(false);
+							EVFrontView.SetActive(false);
+							EVSideView2.SetActive(true);
+						}
+					}
+					else if (p1Zone.Contains(Input.GetTouch(i).position))
+					{
+						myRigidBody2D.velocity = new Vector3(-flySpeed, myRigidBody2D.velocity.y, 0);
+						if (ORIGINALSVinny)
+						{
+							SideView1.SetActive(true);
+							FrontView.SetActive(false);
+							SideView2.SetActive(false);
+						}
+
+						else if (SunnyVinny)
+						{
+							SVSideView1.SetActive(true);
+							SVFrontView.SetActive(false);
+							SVSideView2.SetActive(false);
+						}
+						else if (CityVinny)
+						{
+							CVSideView1.SetActive(true);
+							CVFrontView.SetActive(false);
+							CVSideView2.SetActive(false);
+						}
+						else if (CoinnyVinny)
+						{
+							CoinnyVSideView1.SetActive(true);
+							CoinnyVFrontView.SetActive(false);
+							CoinnyVSideView2.SetActive(false);
+						}
+						else if (EnergyVinny)
+						{
+							EVSideView1.SetActive(true);
+							EVFrontView.SetActive(false);
+							EVSideView2.SetActive(false);
+						}
+					}
+				}
+				else if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+                {
+					myRigidBody2D.velocity = new Vector3(0, myRigidBody2D.velocity.y, 0);
+					if (ORIGINALSVinny)
+                    {
+						FrontView.SetActive(true);
+						SideView1.SetActive(false);
+						SideView2.SetActive(false);
+					}
+
+					else if (SunnyVinny)
+					{
+						SVFrontView.SetActive(true);
+						SVSideView1.SetActive(false);
+						SVSideView2.SetActive(false);
+					}
+					else if (CityVinny)
+					{
+						CVSideView1.SetActive(false);
+						CVFrontView.SetActive(true);
+						CVSideView2.SetActive(false);
+					}
+					else if (CoinnyVinny)
+					{
+						CoinnyVSideView1.SetActive(false);
+						CoinnyVFrontView.SetActive(true);
+						CoinnyVSideView2.SetActive(false);
+					}
+					else if (EnergyVinny)
+					{
+						EVSideView1.SetActive(false);
+						EVFrontView.SetActive(true);
+						EVSideView2.SetActive(false);
+					}
+				}
+            }
+        }
+    }
+		
+
+		
+
+	public void Navigation(float navigationInput1, float navigationInput2)
+	{
+        if (navigationInput1 > 0)
+        {
+				myRigidBody2D.velocity = new Vector3(flySpeed, myRigidBody2D.velocity.y, 0);
+				if (ORIGINALSVinny)
+				{
+					SideView1.SetActive(false);
+					FrontView.SetActive(false);
+					SideView2.SetActive(true);
+				}
+				else if (SunnyVinny)
+				{
+					SVSideView1.SetActive(false);
+					SVFrontView.SetActive(false);
+					SVSideView2.SetActive(true);
+				}
+				else if (CityVinny)
+				{
+					CVSideView1.SetActive(false);
+					CVFrontView.SetActive(false);
+					CVSideView2.SetActive(true);
+				}
+				else if (CoinnyVinny)
+				{
+					CoinnyVSideView1.SetActive(false);
+					CoinnyVFrontView.SetActive(false);
+					CoinnyVSideView2.SetActive(true);
+				}
+				else if (EnergyVinny)
+				{
+					EVSideView1.SetActive(false);
+					EVFrontView.SetActive(false);
+					EVSideView2.SetActive(true);
+				}
+			}
+        else if (navigationInput1 < 0)
+        {
+				myRigidBody2D.velocity = new Vector3(-flySpeed, myRigidBody2D.velocity.y, 0);
+				if (ORIGINALSVinny)
+				{
+					SideView1.SetActive(true);
+					FrontView.SetActive(false);
+					SideView2.SetActive(false);
+				}
+				else if (SunnyVinny)
+				{
+					SVSideView1.SetActive(true);
+					SVFrontView.SetActive(false);
+					SVSideView2.SetActive(false);
+				}
+				else if (CityVinny)
+				{
+					CVSideView1.SetActive(true);
+					CVFrontView.SetActive(false);
+					CVSideView2.SetActive(false);
+				}
+				else if (CoinnyVinny)
+				{
+					CoinnyVSideView1.SetActive(true);
+					CoinnyVFrontView.SetActive(false);
+					CoinnyVSideView2.SetActive(false);
+				}
+				else if (EnergyVinny)
+				{
+					EVSideView1.SetActive(true);
+					EVFrontView.SetActive(false);
+					EVSideView2.SetActive(false);
+				}
+			}
+		else if (navigationInput2 < 0)
+			{
+				myRigidBody2D.velocity = new Vector3(0, 0, 0);
+			}
+			else
+			{
+				myRigidBody2D.velocity = new Vector3(0, myRigidBody2D.velocity.y, 0);
+				if (ORIGINALSVinny)
+				{
+					FrontView.SetActive(true);
+					SideView1.SetActive(false);
+					SideView2.SetActive(false);
+				}
+				else if (SunnyVinny)
+				{
+					SVFrontView.SetActive(true);
+					SVSideView1.SetActive(false);
+					SVSideView2.SetActive(false);
+				}
+				else if (CityVinny)
+				{
+					CVSideView1.SetActive(false);
+					CVFrontView.SetActive(true);
+					CVSideView2.SetActive(false);
+				}
+				else if (CoinnyVinny)
+				{
+					CoinnyVSideView1.SetActive(false);
+					CoinnyVFrontView.SetActive(true);
+					CoinnyVSideView2.SetActive(false);
+				}
+				else if (EnergyVinny)
+				{
+					EVSideView1.SetActive(false);
+					EVFrontView.SetActive(true);
+					EVSideView2.SetActive(false);
+				}
+			}
+
+			
+		}
+
+	public void OnTriggerEnter2D(Collider2D other)
+	{
+		if (tag == "BlueShieldMode" && other.tag == "KILL")
+        {
+			BlueShieldHitSound.Play();
+			theLevel22PowerUpManager.NormalShieldCountdown = 0f;
+			countdownFromCrash = 3f;
+			shortInvincibility = true;
+		}
+
+		if (tag == "Player" && other.tag == "KILL")
+        {
+			if (isColliding)
+			{
+				return;
+			}
+
+			isColliding = true;
+			if (ORIGINALSVinny)
+			{
+				FrontView.SetActive(true);
+				SideView1.SetActive(false);
+				SideView2.SetActive(false);
+			}
+			else if (SunnyVinny)
+			{
+				SVFrontView.SetActive(true);
+				SVSideView1.SetActive(false);
+				SVSideView2.SetActive(false);
+			}
+			else if (CityVinny)
+			{
+				CVFrontView.SetActive(true);
+				CVSideView1.SetActive(false);
+				CVSideView2.SetActive(false);
+			}
+			else if (CoinnyVinny)
+			{
+				CoinnyVFrontView.SetActive(true);
+				CoinnyVSideView1.SetActive(false);
+				CoinnyVSideView2.SetActive(false);
+			}
+			else if (EnergyVinny)
+			{
+				EVFrontView.SetActive(true);
+				EVSideView1.SetActive(false);
+				EVSideView2.SetActive(false);
+			}
+			theLevel22LevelManager.onDeath();
+		}
+}
+	public IEnumerator BlinkingBoy()
+	{
+		yield return new WaitForSeconds(GodFlickerRate1);
+		if (ORIGINALSVinny)
+        {
+			FrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			SideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			SideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+		}
+		else if (SunnyVinny)
+		{
+			SVFrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			SVSideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			SVSideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+		}
+		else if (CityVinny)
+		{
+			CVFrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			CVSideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			CVSideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+		}
+		else if (CoinnyVinny)
+		{
+			CoinnyVFrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			CoinnyVSideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			CoinnyVSideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+		}
+		else if (EnergyVinny)
+		{
+			EVFrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			EVSideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+			EVSideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 0);
+		}
+		yield return new WaitForSeconds(GodFlickerRate1);
+		if (ORIGINALSVinny)
+		{
+			FrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			SideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			SideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+		}
+		else if (SunnyVinny)
+		{
+			SVFrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			SVSideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			SVSideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+		}
+		else if (CityVinny)
+		{
+			CVFrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			CVSideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			CVSideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+		}
+		else if (CoinnyVinny)
+		{
+			CoinnyVFrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			CoinnyVSideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			CoinnyVSideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+		}
+		else if (EnergyVinny)
+		{
+			EVFrontViewBodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			EVSideView1BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+			EVSideView2BodyBase.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
+		}
+	}
+
+	
+}
