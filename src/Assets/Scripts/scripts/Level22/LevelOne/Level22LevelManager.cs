@@ -1,4 +1,3 @@
-using Stores;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -165,7 +164,7 @@ public class Level22LevelManager : MonoBehaviour
             if (deathTimer <= 0)
             {
                 deathSplosion.SetActive(false);
-                if (theLevel22Player.EnergyDalrovik)
+                if (theLevel22Player.EnergyVinny)
                 {
                     if (noOfRevive < 1)
                     {
@@ -380,7 +379,7 @@ public class Level22LevelManager : MonoBehaviour
         }
 
         noOfRevive = PlayerPrefs.GetInt("NoOfRevive");
-        if (theLevel22Player.EnergyDalrovik == true)
+        if (theLevel22Player.EnergyVinny == true)
         {
             if (noOfRevive < 1)
             {

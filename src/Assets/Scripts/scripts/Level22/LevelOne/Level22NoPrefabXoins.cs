@@ -1,4 +1,3 @@
-using Stores;
 using UnityEngine;
 
 public class Level22NoPrefabXoins : MonoBehaviour

@@ -1,0 +1,21 @@
+// The start: `dotnet run --project host [scene] [left|right|back|seconds ...]` loads the scene ("Main Menu 2"
+// unless named), plays the inputs given in order, and prints what the screen shows.
+using System;
+using System.Globalization;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        Game.Start(args.Length > 0 ? args[0] : "Main Menu 2");
+        Game.Run(0.5f);
+        for (int i = 1; i < args.Length; i++)
+        {
+            if (args[i] == "left" || args[i] == "right") Game.Touch(args[i] == "right");
+            else if (args[i] == "back") Game.Back();
+            else if (float.TryParse(args[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Game.Run(seconds);
+            else Console.Error.WriteLine("Unknown input: " + args[i]);
+        }
+        Console.Write(Game.Describe());
+    }
+}

@@ -1,0 +1,167 @@
+// Stand-in of the Unity engine: Transform (position, rotation, scale, parent and children).
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum Space { World, Self }
+
+    public class Transform : Component, IEnumerable
+    {
+        Vector3 localPositionValue;
+        Quaternion localRotationValue = Quaternion.identity;
+        Vector3 localScaleValue = Vector3.one;
+        Transform parentTransform;
+        readonly List<Transform> children = new List<Transform>();
+
+        internal void CopyLocal(Transform other)
+        {
+            localPositionValue = other.localPositionValue;
+            localRotationValue = other.localRotationValue;
+            localScaleValue = other.localScaleValue;
+        }
+
+        public Vector3 localPosition { get { return localPositionValue; } set { localPositionValue = value; } }
+
+        public Quaternion localRotation { get { return localRotationValue; } set { localRotationValue = value; } }
+
+        public Vector3 localScale { get { return localScaleValue; } set { localScaleValue = value; } }
+
+        public Vector3 position
+        {
+            get { return parentTransform == null ? localPositionValue : parentTransform.TransformPoint(localPositionValue); }
+            set { localPositionValue = parentTransform == null ? value : parentTransform.InverseTransformPoint(value); }
+        }
+
+        public Quaternion rotation
+        {
+            get { return parentTransform == null ? localRotationValue : parentTransform.rotation * localRotationValue; }
+            set { localRotationValue = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
+        }
+
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+
+        public Vector3 localEulerAngles
+        {
+            get { return localRotationValue.eulerAngles; }
+            set { localRotationValue = Quaternion.Euler(value); }
+        }
+
+        public Vector3 lossyScale
+        {
+            get { return parentTransform == null ? localScaleValue : Vector3.Scale(parentTransform.lossyScale, localScaleValue); }
+        }
+
+        public Vector3 right { get { return rotation * Vector3.right; } }
+
+        public Vector3 up { get { return rotation * Vector3.up; } }
+
+        public Vector3 forward { get { return rotation * Vector3.forward; } }
+
+        public Vector3 TransformPoint(Vector3 point) { return position + rotation * Vector3.Scale(lossyScale, point); }
+
+        public Vector3 InverseTransformPoint(Vector3 point)
+        {
+            var local = Quaternion.Inverse(rotation) * (point - position);
+            var scale = lossyScale;
+            return new Vector3(Divide(local.x, scale.x), Divide(local.y, scale.y), Divide(local.z, scale.z));
+        }
+
+        static float Divide(float a, float b) { return b == 0f ? 0f : a / b; }
+
+        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            position += relativeTo == Space.Self ? rotation * translation : translation;
+        }
+
+        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+
+        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+
+        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
+
+        public void Rotate(Vector3 eulers, Space relativeTo)
+        {
+            var turn = Quaternion.Euler(eulers);
+            if (relativeTo == Space.Self) localRotationValue = localRotationValue * turn;
+            else rotation = turn * rotation;
+        }
+
+        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
+
+        public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
+
+        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
+
+        public void SetParent(Transform newParent) { SetParent(newParent, true); }
+
+        public void SetParent(Transform newParent, bool worldPositionStays)
+        {
+            Vector3 worldPosition = position;
+            Quaternion worldRotation = rotation;
+            if (parentTransform != null) parentTransform.children.Remove(this);
+            parentTransform = newParent;
+            if (newParent != null) newParent.children.Add(this);
+            if (worldPositionStays)
+            {
+                position = worldPosition;
+                rotation = worldRotation;
+            }
+            Engine.RefreshHierarchy(gameObject);
+        }
+
+        internal void DetachFromParent()
+        {
+            if (parentTransform != null) parentTransform.children.Remove(this);
+            parentTransform = null;
+        }
+
+        public int childCount { get { return children.Count; } }
+
+        public Transform GetChild(int index) { return children[index]; }
+
+        public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
+
+        public void SetSiblingIndex(int index)
+        {
+            if (parentTransform == null) return;
+            var siblings = parentTransform.children;
+            siblings.Remove(this);
+            siblings.Insert(Mathf.Clamp(index, 0, siblings.Count), this);
+        }
+
+        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
+
+        public void SetAsFirstSibling() { SetSiblingIndex(0); }
+
+        public Transform Find(string path)
+        {
+            Transform current = this;
+            foreach (var part in path.Split('/'))
+            {
+                Transform next = null;
+                foreach (var child in current.children)
+                    if (child.name == part) { next = child; break; }
+                if (next == null) return null;
+                current = next;
+            }
+            return current;
+        }
+
+        internal bool PathEndsWith(string path)
+        {
+            var parts = path.TrimStart('/').Split('/');
+            Transform current = this;
+            for (int i = parts.Length - 1; i >= 0; i--)
+            {
+                if (current == null || current.name != parts[i]) return false;
+                current = current.parent;
+            }
+            return !path.StartsWith("/") || current == null;
+        }
+
+        public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
+    }
+}

@@ -1,0 +1,29 @@
+// Each test starts from a fresh install: no saved state, no ad shown, nobody signed in; and ends with no
+// exception thrown by a script's message (the engine logs them and goes on, so a test would not see them).
+using System;
+using System.Linq;
+using GooglePlayGames;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+using Object = UnityEngine.Object;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+    protected GameTest()
+    {
+        PlayerPrefs.DeleteAll();
+        Advertisement.Reset();
+        PlayGamesPlatform.Reset();
+        UnityEngine.Random.InitState(1);
+    }
+
+    public void Dispose()
+    {
+        Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions.Select(e => e.ToString())));
+    }
+
+    protected static T Find<T>() where T : Object { return Object.FindObjectOfType<T>(); }
+}
