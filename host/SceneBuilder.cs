@@ -12,46 +12,55 @@ public sealed class SceneBuilder
 {
     static readonly Assembly game = typeof(CoinPooling).Assembly;
     readonly List<Component> scripts = new List<Component>();
-    readonly List<Component> prefabScripts = new List<Component>();
+    readonly List<Component> templateScripts = new List<Component>();
 
     /// <summary>One of the scene's scripts on its own GameObject (with the tag the scripts look for, and any engine
     /// components it carries); setup gives the inspector values a job needs, before the empty fields are filled.</summary>
     public T Add<T>(string tag = null, Action<T> setup = null, params Type[] with) where T : Component
     {
-        var go = new GameObject(typeof(T).Name);
-        if (tag != null) go.tag = tag;
-        foreach (var type in with) go.AddComponent(type);
-        var script = go.AddComponent<T>();
-        scripts.Add(script);
+        var script = (T)Add(typeof(T), tag, with);
         setup?.Invoke(script);
         return script;
     }
 
-    /// <summary>A prefab: an asset never active itself, whose copies carry the tag and components given.</summary>
+    public Component Add(Type type, string tag = null, params Type[] with)
+    {
+        var go = new GameObject(type.Name);
+        if (tag != null) go.tag = tag;
+        foreach (var part in with) go.AddComponent(part);
+        var script = go.AddComponent(type);
+        scripts.Add(script);
+        return script;
+    }
+
+    /// <summary>An inspector value, where the script has a field of that name (the level sets share their names).</summary>
+    public static void Set(Component script, string field, object value)
+    {
+        var info = script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        if (info != null) info.SetValue(script, value);
+    }
+
+    /// <summary>A prefab that the poolers copy: an inactive template in the scene (as the game's "NoPrefab"
+    /// objects are), carrying the tag and components given; its scripts' fields are filled as the scene's.</summary>
     public GameObject Prefab(string name, string tag = null, params Type[] components)
     {
-        var go = Engine.MakePrefab(new GameObject(name));
+        var go = Child(null, name, tag, components);
+        go.SetActive(false);
+        return go;
+    }
+
+    /// <summary>A part of a prefab (a coin of a coin group), with the tag and components given.</summary>
+    public GameObject Child(GameObject parent, string name, string tag = null, params Type[] components)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent.transform, false);
         if (tag != null) go.tag = tag;
         foreach (var type in components)
         {
             var component = go.AddComponent(type);
-            if (component is MonoBehaviour) prefabScripts.Add(component);
+            if (component is MonoBehaviour) templateScripts.Add(component);
         }
         return go;
-    }
-
-    /// <summary>A child of a prefab (a coin of a coin group), with the tag and components given.</summary>
-    public GameObject Child(GameObject parent, string name, string tag = null, params Type[] components)
-    {
-        var child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        if (tag != null) child.tag = tag;
-        foreach (var type in components)
-        {
-            var component = child.AddComponent(type);
-            if (component is MonoBehaviour) prefabScripts.Add(component);
-        }
-        return child;
     }
 
     /// <summary>A blank scene object, as a sprite or a UI panel of the scene: it carries a renderer and an image.</summary>
@@ -67,10 +76,10 @@ public sealed class SceneBuilder
     internal void FillFields()
     {
         foreach (var script in scripts) Fill(script, null);
-        foreach (var script in prefabScripts) Fill(script, script.transform);
+        foreach (var script in templateScripts) Fill(script, script.transform);
     }
 
-    void Fill(Component script, Transform prefabRoot)
+    void Fill(Component script, Transform parent)
     {
         for (var type = script.GetType(); type != null && type.Assembly == game; type = type.BaseType)
             foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -78,30 +87,34 @@ public sealed class SceneBuilder
                 if (field.IsInitOnly || !(field.IsPublic || field.IsDefined(typeof(SerializeField), false))) continue;
                 var current = field.GetValue(script);
                 if (current is Object o ? o != null : current is Array a ? a.Length > 0 : current != null) continue;
-                var value = ValueFor(field.FieldType, field.Name, prefabRoot);
+                var value = ValueFor(script, field.FieldType, field.Name, parent);
                 if (value != null) field.SetValue(script, value);
             }
     }
 
-    object ValueFor(Type type, string name, Transform prefabRoot)
+    // A project class gets the scene's object of it (an array all of them); an engine part gets the script's own
+    // where its object carries one, else a blank placeholder (a part of the template, for a template's script).
+    object ValueFor(Component script, Type type, string name, Transform parent)
     {
         if (type.IsArray)
         {
             var element = type.GetElementType();
-            if (element.Assembly != game || prefabRoot != null) return null;
+            if (element.Assembly != game) return null;
             var all = Matching(element).ToArray();
             var array = Array.CreateInstance(element, all.Length);
             Array.Copy(all, array, all.Length);
             return array;
         }
-        if (type.Assembly == game) return prefabRoot == null ? Matching(type).FirstOrDefault() : null;
-        if (type == typeof(GameObject)) return Placeholder(name, prefabRoot);
+        if (type.Assembly == game) return Matching(type).FirstOrDefault();
+        if (type == typeof(GameObject)) return Placeholder(name, parent);
         if (typeof(Component).IsAssignableFrom(type))
         {
-            if (type == typeof(Transform)) return Placeholder(name, prefabRoot).transform;
+            if (type == typeof(Transform)) return Placeholder(name, parent).transform;
+            var own = script.GetComponent(type);
+            if (own != null) return own;
             var concrete = type == typeof(Renderer) ? typeof(SpriteRenderer) : type == typeof(Collider2D) ? typeof(BoxCollider2D) : type;
             var go = new GameObject(name);
-            if (prefabRoot != null) go.transform.SetParent(prefabRoot, false);
+            if (parent != null) go.transform.SetParent(parent, false);
             return go.AddComponent(concrete);
         }
         if (typeof(Object).IsAssignableFrom(type) && !type.IsAbstract)
@@ -113,9 +126,5 @@ public sealed class SceneBuilder
         return null;
     }
 
-    IEnumerable<Component> Matching(Type type)
-    {
-        var exact = scripts.Where(s => s.GetType() == type).ToList();
-        return exact.Count > 0 ? exact : scripts.Where(type.IsInstanceOfType);
-    }
+    IEnumerable<Component> Matching(Type type) { return scripts.Where(s => s.GetType() == type); }
 }

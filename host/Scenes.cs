@@ -1,8 +1,11 @@
 // The scenes that the scripts load, each with the project classes it holds and only the inspector values
 // that a job needs (see ../shared/DESIGN.md). A scene not listed here loads empty.
+// As in Unity, a Slider clamps its value to [minValue, maxValue]: a scene sets maxValue where a script reads
+// a slider above 1 and does not set it itself.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Scenes
 {
@@ -18,6 +21,10 @@ public static class Scenes
             s.Add<frameRate>();
             s.Add<LoadingScreenManager>();
         },
+        // ---- run levels ----
+        ["Level 1"] = s => RunLevel(s, typeof(Level1PlayerController), typeof(onePlatformGen), typeof(Level1NoPrefabXoins),
+            typeof(Level1NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 5 }, typeof(Level1LevelManager), typeof(oneScoreManager),
+            typeof(Level1PowerUpManager), typeof(Level1PauseMenu), typeof(Level1RPB), typeof(Level1RadialPUImage), typeof(Level1Obj)),
     };
 
     public static bool Has(string name) { return table.ContainsKey(name); }
@@ -28,5 +35,91 @@ public static class Scenes
         var builder = new SceneBuilder();
         if (table.TryGetValue(name, out var build)) build(builder);
         builder.FillFields();
+    }
+
+    /// <summary>How many poolers of each kind a level's generator holds (its highest selector index + 1).</summary>
+    public sealed class Pools
+    {
+        public int xoins, newMap1, right, powerUps, x2Coins;
+    }
+
+    /// <summary>The tags of the power-ups, one per power-up pooler in turn.</summary>
+    static readonly string[] powerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Golden Shield", "Power Up Heavens Coins" };
+
+    /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches; the camera
+    /// following it with the generation point below; the generator at the top with its pools; and the level's
+    /// other classes, each on its own object. Buildings stand 2.5 to the side of the generator's line, so a player
+    /// falling straight down meets only the coins, which hang on that line.</summary>
+    public static void RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
+    {
+        var body = s.Add(player, "Player", typeof(Rigidbody2D), typeof(BoxCollider2D));
+        body.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
+        body.GetComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.8f);
+        SceneBuilder.Set(body, "flySpeed", 5f);
+        var camera = s.Add<CameraFollow>(setup: c =>
+        {
+            c.target = body.gameObject;
+            c.followBelow = -2f;
+        });
+        var generationPoint = SceneBuilder.Placeholder("rightGenerationPoint", camera.transform);
+        generationPoint.transform.localPosition = new Vector3(0f, -12f, 0f);
+        SceneBuilder.Placeholder("effect", camera.transform);
+        SceneBuilder.Placeholder("goldenEffect", camera.transform);
+        var building = Building(s);
+        var gen = s.Add(generator);
+        SceneBuilder.Set(gen, "theRightPlatform", building);
+        SceneBuilder.Set(gen, "rightGenerationPoint", generationPoint.transform);
+        SceneBuilder.Set(gen, "rightDistanceBetwixt", 3f);
+        for (int i = 0; i < pools.xoins; i++) s.Add<XoinPooling>(setup: p => Pool(p, CoinGroup(s, coin)));
+        for (int i = 0; i < pools.x2Coins; i++) s.Add<X2CoinPooling>(setup: p => Pool(p, CoinGroup(s, coin)));
+        for (int i = 0; i < pools.newMap1; i++) s.Add<NewMap1Pooling>(setup: p => Pool(p, Building(s)));
+        for (int i = 0; i < pools.right; i++) s.Add<RightPooling>(setup: p => Pool(p, Building(s)));
+        for (int i = 0; i < pools.powerUps; i++)
+        {
+            string tag = powerUpTags[i % powerUpTags.Length];
+            s.Add<PowerUpPooling>(setup: p => Pool(p, s.Prefab(tag, tag, powerUp, typeof(CircleCollider2D))));
+        }
+        foreach (var type in others)
+        {
+            var script = s.Add(type, null, typeof(Image));
+            SceneBuilder.Set(script, "adRevive", true);
+            SceneBuilder.Set(script, "waitToRespawn", 1f);
+            SceneBuilder.Set(script, "pointsPerSecond", 10f);
+        }
+    }
+
+    static void Pool(CoinPooling pool, GameObject prefab)
+    {
+        pool.pooledCoin = prefab;
+        pool.pooledAmt = 3;
+        foreach (var collider in prefab.GetComponentsInChildren<Collider2D>(true)) collider.isTrigger = true;
+    }
+
+    /// <summary>A building: a deadly block ("KILL") beside the generator's line; the generator reads its height.</summary>
+    static GameObject Building(SceneBuilder s)
+    {
+        var root = s.Prefab("Building", null, typeof(BoxCollider2D));
+        root.GetComponent<BoxCollider2D>().enabled = false;
+        var wall = s.Child(root, "Wall", "KILL", typeof(BoxCollider2D));
+        wall.transform.localPosition = new Vector3(2.5f, 0f, 0f);
+        wall.GetComponent<BoxCollider2D>().size = new Vector2(2f, 1f);
+        return root;
+    }
+
+    /// <summary>A coin group ("Xoinny"): child 0 the blue coins (worth 1), child 1 the red ones (worth 2), on the line.</summary>
+    static GameObject CoinGroup(SceneBuilder s, Type coin)
+    {
+        var group = s.Prefab("Xoins", "Xoinny");
+        for (int side = 0; side < 2; side++)
+        {
+            var row = s.Child(group, side == 0 ? "Blue" : "Red");
+            for (int i = 0; i < 3; i++)
+            {
+                var piece = s.Child(row, "Coin", null, coin, typeof(CircleCollider2D));
+                piece.transform.localPosition = new Vector3(0f, -i, 0f);
+                SceneBuilder.Set(piece.GetComponent(coin), "coinValue", side + 1);
+            }
+        }
+        return group;
     }
 }

@@ -11,7 +11,7 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal string methodName;
         internal object waitingFor;
-        internal float resumeAt;
+        internal double resumeAt;
         internal int stepFrame;
         internal bool done, stopped;
     }

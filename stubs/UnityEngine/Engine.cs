@@ -15,7 +15,7 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<Invocation> invocations = new List<Invocation>();
-        static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
+        static readonly List<KeyValuePair<Object, double>> pendingDestroys = new List<KeyValuePair<Object, double>>();
         static readonly List<AsyncOperation> pendingLoads = new List<AsyncOperation>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static bool loading;
@@ -45,18 +45,11 @@ namespace UnityEngine
             SceneManager.Reset();
         }
 
-        /// <summary>Marks a host-made object as a prefab: an asset that is never active and runs no script.</summary>
-        public static GameObject MakePrefab(GameObject go)
-        {
-            go.isPrefab = true;
-            return go;
-        }
-
         internal static void Register(GameObject go) { objects.Add(go); }
 
         internal static void Register(MonoBehaviour mb) { behaviours.Add(mb); }
 
-        internal static IEnumerable<GameObject> SceneObjects() { return objects.Where(go => !go.destroyed && !go.isPrefab).ToArray(); }
+        internal static IEnumerable<GameObject> SceneObjects() { return objects.Where(go => !go.destroyed).ToArray(); }
 
         // ---- activation: Awake, OnEnable, OnDisable as objects and scripts are switched on and off ----
 
@@ -215,8 +208,8 @@ namespace UnityEngine
             c.waitingFor = c.routine.Current;
             switch (c.waitingFor)
             {
-                case WaitForSeconds w: c.resumeAt = Time.time + w.seconds; break;
-                case WaitForSecondsRealtime r: c.resumeAt = Time.unscaledTime + r.seconds; break;
+                case WaitForSeconds w: c.resumeAt = Time.timeAsDouble + w.seconds; break;
+                case WaitForSecondsRealtime r: c.resumeAt = Time.unscaledTimeAsDouble + r.seconds; break;
                 case IEnumerator nested: c.waitingFor = StartCoroutine(c.owner, nested); break;
             }
         }
@@ -233,8 +226,8 @@ namespace UnityEngine
             {
                 case WaitForEndOfFrame _: return phase == YieldPhase.EndOfFrame;
                 case WaitForFixedUpdate _: return phase == YieldPhase.FixedUpdate;
-                case WaitForSeconds _: return phase == YieldPhase.Update && Time.time >= c.resumeAt;
-                case WaitForSecondsRealtime _: return phase == YieldPhase.Update && Time.unscaledTime >= c.resumeAt;
+                case WaitForSeconds _: return phase == YieldPhase.Update && Time.timeAsDouble >= c.resumeAt;
+                case WaitForSecondsRealtime _: return phase == YieldPhase.Update && Time.unscaledTimeAsDouble >= c.resumeAt;
                 case Coroutine other: return phase == YieldPhase.Update && (other == null || other.done);
                 case AsyncOperation op: return phase == YieldPhase.Update && op.isDone;
                 case CustomYieldInstruction custom: return phase == YieldPhase.Update && !custom.keepWaiting;
@@ -272,13 +265,13 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public string method;
-            public float dueAt;
+            public double dueAt;
             public float repeatRate;
         }
 
         internal static void ScheduleInvoke(MonoBehaviour owner, string method, float delay, float repeatRate)
         {
-            invocations.Add(new Invocation { owner = owner, method = method, dueAt = Time.time + delay, repeatRate = repeatRate });
+            invocations.Add(new Invocation { owner = owner, method = method, dueAt = Time.timeAsDouble + delay, repeatRate = repeatRate });
         }
 
         internal static void CancelInvokes(MonoBehaviour owner, string method)
@@ -296,7 +289,7 @@ namespace UnityEngine
             foreach (var i in invocations.ToArray())
             {
                 if (i.owner.destroyed) { invocations.Remove(i); continue; }
-                if (Time.time < i.dueAt || !invocations.Contains(i)) continue;
+                if (Time.timeAsDouble < i.dueAt || !invocations.Contains(i)) continue;
                 if (i.repeatRate > 0f) i.dueAt += i.repeatRate;
                 else invocations.Remove(i);
                 Send(i.owner, i.method);
@@ -307,14 +300,14 @@ namespace UnityEngine
 
         internal static void ScheduleDestroy(Object obj, float delay)
         {
-            pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
+            pendingDestroys.Add(new KeyValuePair<Object, double>(obj, Time.timeAsDouble + delay));
         }
 
         static void RunDestroys()
         {
             foreach (var pending in pendingDestroys.ToArray())
             {
-                if (Time.time < pending.Value) continue;
+                if (Time.timeAsDouble < pending.Value) continue;
                 pendingDestroys.Remove(pending);
                 if (!pending.Key.destroyed) DestroyNow(pending.Key);
             }

@@ -11,7 +11,6 @@ namespace UnityEngine
         Transform ownTransform;
         bool activeSelfState = true;
         internal bool keptOnLoad;
-        internal bool isPrefab;
 
         public string tag = "Untagged";
         public int layer;
@@ -44,7 +43,7 @@ namespace UnityEngine
         {
             get
             {
-                if (destroyed || isPrefab || !activeSelfState) return false;
+                if (destroyed || !activeSelfState) return false;
                 var parent = ownTransform.parent;
                 return parent == null || parent.gameObject.activeInHierarchy;
             }
@@ -118,7 +117,7 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var found = new List<T>();
-            if (!includeInactive && !activeInHierarchy && !isPrefab) return found.ToArray();
+            if (!includeInactive && !activeInHierarchy) return found.ToArray();
             found.AddRange(GetComponents<T>());
             foreach (Transform child in ownTransform)
                 found.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive));

@@ -7,29 +7,31 @@ namespace UnityEngine
     public static class Time
     {
         static float scaledDelta, unscaledDelta;
+        // The clocks run in double, as Unity's do inside, so that a tiny timeScale still moves them.
+        internal static double timeAsDouble, unscaledTimeAsDouble;
         internal static bool inFixedStep;
 
         public static float timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : scaledDelta; } }
         public static float unscaledDeltaTime { get { return unscaledDelta; } }
-        public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
+        public static float time { get { return (float)timeAsDouble; } }
+        public static float unscaledTime { get { return (float)unscaledTimeAsDouble; } }
         public static int frameCount { get; private set; }
 
         internal static void BeginFrame(float seconds)
         {
             unscaledDelta = seconds;
             scaledDelta = seconds * timeScale;
-            unscaledTime += seconds;
-            time += scaledDelta;
+            unscaledTimeAsDouble += seconds;
+            timeAsDouble += (double)seconds * timeScale;
             frameCount++;
         }
 
         internal static void Reset()
         {
             scaledDelta = unscaledDelta = 0f;
-            time = unscaledTime = 0f;
+            timeAsDouble = unscaledTimeAsDouble = 0.0;
             frameCount = 0;
             timeScale = 1f;
             inFixedStep = false;

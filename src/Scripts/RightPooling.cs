@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class RightPooling : CoinPooling
+{
+    public GameObject GetPooledObject()
+    {
+        return GetPooledCoins();
+    }
+}

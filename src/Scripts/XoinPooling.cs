@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class XoinPooling : CoinPooling
+{
+    public GameObject GetPooledXoins()
+    {
+        return GetPooledCoins();
+    }
+}
