@@ -17,5 +17,6 @@ public static class Program
             else Console.Error.WriteLine("Unknown input: " + args[i]);
         }
         Console.Write(Game.Describe());
+        if (UnityEngine.Engine.Exceptions.Count > 0) Console.Error.WriteLine(UnityEngine.Engine.Exceptions.Count + " exceptions in scripts' messages");
     }
 }

@@ -21,10 +21,45 @@ public static class Scenes
             s.Add<frameRate>();
             s.Add<LoadingScreenManager>();
         },
-        // ---- run levels ----
+        ["Character Selection 1"] = s =>
+        {
+            s.Add<CharSelection>();
+            s.Add<ScrollSnapRect>(setup: pager =>
+            {
+                pager.content = SceneBuilder.Placeholder("Characters").transform;
+                foreach (var page in new[] { "ORIGINALS", "City", "Sunny", "Coinny", "Energy", "Toy", "Singapore", "King" })
+                    SceneBuilder.Placeholder(page, pager.content);
+            });
+        },
+        // ---- menus: Settings, Mission 1, level selection, Spinning Wheel, Game Over, Success Game Over ----
+        // ---- end of menus ----
+
+        // ---- store ----
+        // ---- end of store ----
+
+        // ---- endless ----
+        // ---- end of endless ----
+
+        // ---- bonus worlds and the generic level set ----
+        // ---- end of bonus worlds ----
+
+        // ---- Level 4 and Level 15 ----
+        // ---- end of Level 4 ----
+
+        // ---- boss levels 10 to 60 ----
+        // ---- end of boss levels ----
+
+        // ---- Levels 70 and 80 ----
+        // ---- end of Levels 70 and 80 ----
+
+        // ---- mission scenes 10000 to 10003 and Levels 21 to 39 ----
+        // ---- end of mission scenes ----
+
+        // ---- run levels 1 to 9 and 123 to 126 ----
         ["Level 1"] = s => RunLevel(s, typeof(Level1PlayerController), typeof(onePlatformGen), typeof(Level1NoPrefabXoins),
             typeof(Level1NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 5 }, typeof(Level1LevelManager), typeof(oneScoreManager),
             typeof(Level1PowerUpManager), typeof(Level1PauseMenu), typeof(Level1RPB), typeof(Level1RadialPUImage), typeof(Level1Obj)),
+        // ---- end of run levels ----
     };
 
     public static bool Has(string name) { return table.ContainsKey(name); }
