@@ -64,10 +64,11 @@ public sealed class SceneBuilder
     }
 
     /// <summary>A blank scene object, as a sprite or a UI panel of the scene: it carries a renderer and an image.</summary>
-    public static GameObject Placeholder(string name, Transform parent = null)
+    public static GameObject Placeholder(string name, Transform parent = null, bool active = true)
     {
         var go = new GameObject(name, typeof(SpriteRenderer), typeof(Image));
         if (parent != null) go.transform.SetParent(parent, false);
+        go.SetActive(active);
         return go;
     }
 

@@ -23,7 +23,7 @@ public static class Scenes
         },
         ["Character Selection 1"] = s =>
         {
-            s.Add<CharSelection>();
+            s.Add<CharSelection>(setup: c => c.notEnoughTokens = SceneBuilder.Placeholder("notEnoughTokens", active: false));
             s.Add<ScrollSnapRect>(setup: pager =>
             {
                 pager.content = SceneBuilder.Placeholder("Characters").transform;

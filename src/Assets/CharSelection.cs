@@ -528,7 +528,7 @@ public class CharSelection : MonoBehaviour
         else if (selectedLevel == 44)
         {
             ObjectiveText.text = "Use Heavens Coins 4 Times";
-            image.GetComponent<Image>().sprite = MissionOjbective6;
+            image.GetComponent<Image>().sprite = MissionOjbective7;
 
         }
         else if (selectedLevel == 45)
