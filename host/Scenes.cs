@@ -35,6 +35,17 @@ public static class Scenes
         // ---- end of menus ----
 
         // ---- store ----
+        ["Store"] = s =>
+        {
+            var notEnough = s.Add<NotEnoughCoinManager>().gameObject;
+            notEnough.SetActive(false);
+            s.Add<StoreManager>(setup: store => store.NotEnoughCoins = notEnough);
+            s.Add<PurchaseManager>();
+            s.Add<TabbyBoi>(null, null, typeof(Image));
+            s.Add<BACK>(setup: back => back.NOTENOUGH = notEnough);
+            foreach (var upgrade in new[] { typeof(CoinSpinnerManager), typeof(DoubleCoinManager), typeof(BlueShieldManager), typeof(SwordATKManager), typeof(HeavensCoinsManager) })
+                SceneBuilder.Set(s.Add(upgrade), "NotEnoughCoin", notEnough);
+        },
         // ---- end of store ----
 
         // ---- endless ----

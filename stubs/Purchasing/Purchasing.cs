@@ -1,10 +1,106 @@
-// Stand-in of Unity IAP (UnityEngine.Purchasing): a billing service that these machines lack.
-namespace UnityEngine.Purchasing
-{
-    public enum PurchaseProcessingResult { Complete, Pending }
-}
+// Stand-in of Unity IAP (UnityEngine.Purchasing): a billing service that these machines lack. Only what the
+// project's PurchaseManager calls: the store is initialized with its products and hands the purchaser its
+// controller at once; a purchase asked of it answers through the purchaser's callbacks. It answers unpaid
+// (OnPurchaseFailed, PurchasingUnavailable) unless a test's own call sets PaymentAllowed: then the purchase is
+// paid (ProcessPurchase). No start, setting or argument of the program sets it; it grants nothing itself.
+using System.Collections.Generic;
+using UnityEngine.Purchasing.Extension;
 
 namespace UnityEngine.Purchasing.Extension
 {
-    public interface IStore { }
+    public interface IPurchasingModule { }
+}
+
+namespace UnityEngine.Purchasing
+{
+    public enum ProductType { Consumable, NonConsumable }
+
+    public enum PurchaseProcessingResult { Complete, Pending }
+
+    public enum PurchaseFailureReason { PurchasingUnavailable }
+
+    public class StandardPurchasingModule : IPurchasingModule
+    {
+        public static StandardPurchasingModule Instance() { return new StandardPurchasingModule(); }
+    }
+
+    public class ProductDefinition
+    {
+        public string id { get; }
+        public ProductType type { get; }
+
+        internal ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
+    }
+
+    public class Product
+    {
+        public ProductDefinition definition { get; }
+
+        internal Product(ProductDefinition definition) { this.definition = definition; }
+    }
+
+    public class PurchaseEventArgs
+    {
+        public Product purchasedProduct { get; }
+
+        internal PurchaseEventArgs(Product product) { purchasedProduct = product; }
+    }
+
+    public class ConfigurationBuilder
+    {
+        internal readonly Dictionary<string, Product> products = new Dictionary<string, Product>();
+
+        public static ConfigurationBuilder Instance(IPurchasingModule module) { return new ConfigurationBuilder(); }
+
+        public ConfigurationBuilder AddProduct(string id, ProductType type)
+        {
+            products[id] = new Product(new ProductDefinition(id, type));
+            return this;
+        }
+    }
+
+    public interface IStoreListener
+    {
+        void OnInitialized(IStoreController controller);
+        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
+        void OnPurchaseFailed(Product product, PurchaseFailureReason reason);
+    }
+
+    public interface IStoreController
+    {
+        void InitiatePurchase(string productId);
+    }
+
+    public static class UnityPurchasing
+    {
+        /// <summary>Whether a purchase is paid; only a test's own call sets it.</summary>
+        public static bool PaymentAllowed;
+
+        public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
+        {
+            listener.OnInitialized(new Store(listener, builder.products));
+        }
+
+        /// <summary>Back to a fresh start: unpaid.</summary>
+        public static void Reset() { PaymentAllowed = false; }
+
+        sealed class Store : IStoreController
+        {
+            readonly IStoreListener listener;
+            readonly Dictionary<string, Product> products;
+
+            public Store(IStoreListener listener, Dictionary<string, Product> products)
+            {
+                this.listener = listener;
+                this.products = products;
+            }
+
+            public void InitiatePurchase(string productId)
+            {
+                var product = products[productId];
+                if (PaymentAllowed) listener.ProcessPurchase(new PurchaseEventArgs(product));
+                else listener.OnPurchaseFailed(product, PurchaseFailureReason.PurchasingUnavailable);
+            }
+        }
+    }
 }

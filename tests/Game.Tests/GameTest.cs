@@ -5,6 +5,7 @@ using System.Linq;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using UnityEngine.Purchasing;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -17,6 +18,7 @@ public abstract class GameTest : IDisposable
         PlayerPrefs.DeleteAll();
         Advertisement.Reset();
         PlayGamesPlatform.Reset();
+        UnityPurchasing.Reset();
         UnityEngine.Random.InitState(1);
     }
 
