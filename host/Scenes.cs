@@ -32,6 +32,36 @@ public static class Scenes
             });
         },
         // ---- menus: Settings, Mission 1, level selection, Spinning Wheel, Game Over, Success Game Over ----
+        ["Settings"] = s =>
+        {
+            s.Add<SettingsManager>();
+            s.Add<SoundManager>();
+            s.Add<MusicManager>();
+        },
+        ["Mission 1"] = s => s.Add<MissionManager1>(),
+        // The older map: no script loads it any more ("Mission 1" took its place); it starts by name.
+        ["Mission"] = s => s.Add<MissionManager>(),
+        ["SELevelSelection"] = s => s.Add<SELevelSelectionManager>(setup: m => LevelBases(m, 1)),
+        ["SGLevelSelection"] = s => s.Add<SGLevelSelectionManager>(setup: m => LevelBases(m, 61)),
+        // The wheel with a peg between each two of its eight prizes ("noOfRotation"), and the trigger fixed above it,
+        // which counts the pegs that pass it.
+        ["Spinning Wheel"] = s =>
+        {
+            var wheel = SceneBuilder.Placeholder("SpinnyBoi");
+            for (int i = 0; i < 8; i++)
+            {
+                var peg = s.Child(wheel, "Peg", "noOfRotation", typeof(BoxCollider2D));
+                peg.transform.localPosition = Quaternion.Euler(0f, 0f, i * 45f + 22.5f) * new Vector3(0f, 2f, 0f);
+                peg.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+            }
+            var trigger = s.Add<Trigger>(null, null, typeof(Rigidbody2D), typeof(BoxCollider2D));
+            trigger.transform.position = new Vector3(0f, 2f, 0f);
+            trigger.GetComponent<Rigidbody2D>().gravityScale = 0f;
+            trigger.GetComponent<BoxCollider2D>().isTrigger = true;
+            s.Add<SpinWheelManager>(setup: m => m.SpinnyBoi = wheel);
+        },
+        ["Game Over"] = s => s.Add<GOButtonManager>(),
+        ["Success Game Over"] = s => s.Add<SuccessManager>(),
         // ---- end of menus ----
 
         // ---- store ----
@@ -156,5 +186,16 @@ public static class Scenes
             }
         }
         return group;
+    }
+
+    /// <summary>A level selection's twenty level bases, each with its first child (what the base shows once unlocked).</summary>
+    static void LevelBases(Component manager, int first)
+    {
+        for (int level = first; level < first + 20; level++)
+        {
+            var levelBase = SceneBuilder.Placeholder("Level" + level + "Base");
+            SceneBuilder.Placeholder("Unlocked", levelBase.transform);
+            SceneBuilder.Set(manager, levelBase.name, levelBase);
+        }
     }
 }

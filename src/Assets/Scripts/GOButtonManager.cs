@@ -312,7 +312,7 @@ public class GOButtonManager : MonoBehaviour
         }
         else if ((currentScene == "Level 5")||(currentScene == "Level 16")||(currentScene == "Level 25")||(currentScene == "Level 26")||
         (currentScene == "Level 38")||(currentScene == "Level 39")||(currentScene == "Level 47")||(currentScene == "Level 58")||(currentScene == "Level 59")||
-        (currentScene == "Level 6")||(currentScene == "Level 79"))
+        (currentScene == "Level 66")||(currentScene == "Level 79"))
         {
             Mission1.SetActive(false);
             Mission2.SetActive(false);
@@ -1014,7 +1014,7 @@ public class GOButtonManager : MonoBehaviour
             finalTotalCoinCount = Mathf.RoundToInt(totalcoinCount);
         }
         TotalCoinSUM.text = string.Empty + finalTotalCoinCount;
-        storeCoinCount += finalTotalCoinCount;
+        storeCoinCount += Mathf.RoundToInt(totalcoinCount);
         
         PlayerPrefs.SetInt("CoinHolder",storeCoinCount);
         

@@ -344,7 +344,7 @@ public class SuccessManager : MonoBehaviour
 
         else if (currentScene == "Level 5" || currentScene == "Level 16" || currentScene == "Level 25" || currentScene == "Level 26" 
             || currentScene == "Level 38" || currentScene == "Level 39" || currentScene == "Level 47" || currentScene == "Level 58" 
-            || currentScene == "Level 59" || currentScene == "Level 6" || currentScene == "Level 79")
+            || currentScene == "Level 59" || currentScene == "Level 66" || currentScene == "Level 79")
         {
             Mission1.SetActive(false);
             Mission2.SetActive(false);
@@ -1021,7 +1021,7 @@ public class SuccessManager : MonoBehaviour
 
         TotalCoinSUM.text = string.Empty + finalTotalCoinCount;
 
-        storeCoinCount = storeCoinCount + finalTotalCoinCount;
+        storeCoinCount = storeCoinCount + Mathf.RoundToInt(totalcoinCount);
         PlayerPrefs.SetInt("CoinHolder", storeCoinCount);
 
         int rando = UnityEngine.Random.Range(0, 3);
