@@ -38,6 +38,23 @@ public static class Scenes
         // ---- end of store ----
 
         // ---- endless ----
+        ["Endless"] = s => s.Add<EndlessManager>(setup: menu =>
+        {
+            menu.LoadingScreen = SceneBuilder.Placeholder("LoadingScreen");
+            menu.LoadingScreen.SetActive(false); // shown only once a world is picked
+        }),
+        ["Level 9999"] = s => RunLevel(s, typeof(Level9999PlayerController), typeof(endless9999PlatformGen), typeof(Level9999NoPrefabXoins),
+            typeof(Level9999NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 8, powerUps = 5 }, typeof(Level9999LevelManager),
+            typeof(endless9999ScoreManager), typeof(Level9999PowerUpManager), typeof(Level9999PauseMenu), typeof(Level9999RPB), typeof(Level9999RadialPUImage)),
+        ["Level 9998"] = s => RunLevel(s, typeof(Level9998PlayerController), typeof(endless9998PlatformGen), typeof(Level9998NoPrefabXoins),
+            typeof(Level9998NoPrefabPowerUp), new Pools { xoins = 10, right = 12, powerUps = 5 }, typeof(Level9998LevelManager),
+            typeof(endless9998ScoreManager), typeof(Level9998PowerUpManager), typeof(Level9998PauseMenu), typeof(Level9998RPB), typeof(Level9998RadialPUImage)),
+        ["Level 9997"] = s => RunLevel(s, typeof(Level9997PlayerController), typeof(endless9997PlatformGen), typeof(Level9997NoPrefabXoins),
+            typeof(Level9997NoPrefabPowerUp), new Pools { xoins = 10, right = 12, powerUps = 5 }, typeof(Level9997LevelManager),
+            typeof(endless9997ScoreManager), typeof(Level9997PowerUpManager), typeof(Level9997PauseMenu), typeof(Level9997RPB), typeof(Level9997RadialPUImage)),
+        ["Level 9996"] = s => RunLevel(s, typeof(Level9996PlayerController), typeof(endless9996PlatformGen), typeof(Level9996NoPrefabXoins),
+            typeof(Level9996NoPrefabPowerUp), new Pools { xoins = 10, right = 12, powerUps = 5 }, typeof(Level9996LevelManager),
+            typeof(endless9996ScoreManager), typeof(Level9996PowerUpManager), typeof(Level9996PauseMenu), typeof(Level9996RPB), typeof(Level9996RadialPUImage)),
         // ---- end of endless ----
 
         // ---- bonus worlds and the generic level set ----
@@ -81,7 +98,8 @@ public static class Scenes
     /// <summary>The tags of the power-ups, one per power-up pooler in turn.</summary>
     static readonly string[] powerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Golden Shield", "Power Up Heavens Coins" };
 
-    /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches; the camera
+    /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches (an endless
+    /// player's fall grows heavier over its `duration`, given here: at 0 a pause would make its gravity NaN); the camera
     /// following it with the generation point below; the generator at the top with its pools; and the level's
     /// other classes, each on its own object. Buildings stand 2.5 to the side of the generator's line, so a player
     /// falling straight down meets only the coins, which hang on that line.</summary>
@@ -91,6 +109,7 @@ public static class Scenes
         body.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
         body.GetComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.8f);
         SceneBuilder.Set(body, "flySpeed", 5f);
+        SceneBuilder.Set(body, "duration", 60f);
         var camera = s.Add<CameraFollow>(setup: c =>
         {
             c.target = body.gameObject;
