@@ -4,6 +4,7 @@
 // a slider above 1 and does not set it itself.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -50,6 +51,8 @@ public static class Scenes
         // ---- end of boss levels ----
 
         // ---- Levels 70 and 80 ----
+        ["Level 70"] = Level70,
+        ["Level 80"] = Level70,
         // ---- end of Levels 70 and 80 ----
 
         // ---- mission scenes 10000 to 10003 and Levels 21 to 39 ----
@@ -76,16 +79,20 @@ public static class Scenes
     public sealed class Pools
     {
         public int xoins, newMap1, right, powerUps, x2Coins;
+        /// <summary>The power-ups' tags in turn, where the level's differ from the usual ones.</summary>
+        public string[] powerUpTags = Scenes.powerUpTags;
     }
 
     /// <summary>The tags of the power-ups, one per power-up pooler in turn.</summary>
     static readonly string[] powerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Golden Shield", "Power Up Heavens Coins" };
+    /// <summary>The boss levels' power-ups: Coin x2 and Normal Shield before the boss, ATK (the sword) and DEF with it.</summary>
+    static readonly string[] bossPowerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up ATK", "Power Up DEF" };
 
     /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches; the camera
     /// following it with the generation point below; the generator at the top with its pools; and the level's
     /// other classes, each on its own object. Buildings stand 2.5 to the side of the generator's line, so a player
-    /// falling straight down meets only the coins, which hang on that line.</summary>
-    public static void RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
+    /// falling straight down meets only the coins, which hang on that line. Returns the player.</summary>
+    public static Component RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
     {
         var body = s.Add(player, "Player", typeof(Rigidbody2D), typeof(BoxCollider2D));
         body.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
@@ -111,7 +118,7 @@ public static class Scenes
         for (int i = 0; i < pools.right; i++) s.Add<RightPooling>(setup: p => Pool(p, Building(s)));
         for (int i = 0; i < pools.powerUps; i++)
         {
-            string tag = powerUpTags[i % powerUpTags.Length];
+            string tag = pools.powerUpTags[i % pools.powerUpTags.Length];
             s.Add<PowerUpPooling>(setup: p => Pool(p, s.Prefab(tag, tag, powerUp, typeof(CircleCollider2D))));
         }
         foreach (var type in others)
@@ -121,6 +128,58 @@ public static class Scenes
             SceneBuilder.Set(script, "waitToRespawn", 1f);
             SceneBuilder.Set(script, "pointsPerSecond", 10f);
         }
+        return body;
+    }
+
+    /// <summary>A boss level's boss ("BOSS", a body moved by its script), hidden until the level calls it, then following
+    /// the player 4 below, with its health slider full at the start; and the player's attack generator dropping the
+    /// pool's attack coins ("Coin ATK", the given scripts on a trigger) onto it. Returns the boss.</summary>
+    public static Component Boss(SceneBuilder s, Component player, Type boss, Type attackGenerator, Type attackPool, params Type[] attackCoin)
+    {
+        var health = SceneBuilder.Placeholder("BossHealthBar").AddComponent<Slider>();
+        health.maxValue = health.value = 1000f;
+        var script = s.Add(boss, "BOSS", typeof(Rigidbody2D), typeof(BoxCollider2D));
+        script.GetComponent<Rigidbody2D>().gravityScale = 0f;
+        script.GetComponent<BoxCollider2D>().isTrigger = true;
+        script.GetComponent<BoxCollider2D>().size = new Vector2(2f, 1.5f);
+        SceneBuilder.Set(script, "target", player.gameObject);
+        SceneBuilder.Set(script, "followTarget", true);
+        SceneBuilder.Set(script, "followBelow", 4f);
+        SceneBuilder.Set(script, "slider", health);
+        script.gameObject.SetActive(false);
+
+        var passed = SceneBuilder.Placeholder("PlayerDestroyPoint", player.transform);
+        passed.transform.localPosition = new Vector3(0f, -10f, 0f);
+        var coin = s.Prefab("Coin ATK", "Coin ATK", attackCoin.Append(typeof(CircleCollider2D)).ToArray());
+        coin.GetComponent<CircleCollider2D>().isTrigger = true;
+        foreach (var part in coin.GetComponents<MonoBehaviour>())
+        {
+            SceneBuilder.Set(part, "fallingSpeed", 80f);
+            SceneBuilder.Set(part, "PlayerDestroyPoint", passed.transform);
+        }
+        var pool = s.Add(attackPool);
+        SceneBuilder.Set(pool, "pooled" + attackPool.Name.Replace("Pooling", ""), coin);
+        SceneBuilder.Set(pool, "pooledAmount", 5);
+        SceneBuilder.Set(s.Add(attackGenerator), "Target", player.gameObject);
+        return script;
+    }
+
+    /// <summary>Levels 70 and 80, one set of scripts (the boss's health and speed follow the scene's name): the boss comes
+    /// after 8 seconds; before it the power-ups are Coin x2 and Normal Shield, with it ATK and DEF.</summary>
+    static void Level70(SceneBuilder s)
+    {
+        var player = RunLevel(s, typeof(Level70PlayerController), typeof(seventyPlatformGen), typeof(Level70NoPrefabXoins),
+            typeof(Level70NoPrefabPowerUp), new Pools { xoins = 3, right = 4, powerUps = 4, powerUpTags = bossPowerUpTags },
+            typeof(Level70LevelManager), typeof(seventyScoreManager), typeof(Level70PowerUpManager), typeof(Level70PauseMenu),
+            typeof(RageManager70), typeof(CameraShake));
+        var boss = (Level70BossMovement)Boss(s, player, typeof(Level70BossMovement), typeof(Level70PlayerATKGen), typeof(Level70CoinsATKPooling),
+            typeof(Level70ATKXoins), typeof(Level70CoinsATKDestroyer));
+        var generator = s.Find<seventyPlatformGen>();
+        generator.bossAppearTiming = 8f;
+        generator.BossV1 = s.Find<Level70LevelManager>().theBossV1 = s.Find<seventyScoreManager>().DeathBoss1 = boss.gameObject;
+        generator.BossHealthBar = boss.slider.gameObject;
+        s.Find<seventyScoreManager>().bossSlider = boss.slider;
+        s.Find<Level70LevelManager>().coinText = s.Find<Level70PlayerATKGen>().coinText = SceneBuilder.Placeholder("coinText").AddComponent<Text>();
     }
 
     static void Pool(CoinPooling pool, GameObject prefab)
