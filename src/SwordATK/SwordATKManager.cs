@@ -78,7 +78,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 12 seconds";
             currentPriceTag.text = "1000";
-            PlayerPrefs.SetInt("SwordATKLength", 12);
+            PlayerPrefs.SetInt("ATKLength", 12);
         }
         else if(currentLevel == 2)
         {
@@ -114,7 +114,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 14 seconds";
             currentPriceTag.text = "2000";
-            PlayerPrefs.SetInt("SwordATKLength", 14);
+            PlayerPrefs.SetInt("ATKLength", 14);
         }
         else if(currentLevel == 3)
         {
@@ -150,7 +150,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 16 seconds";
             currentPriceTag.text = "4000";
-            PlayerPrefs.SetInt("SwordATKLength", 16);
+            PlayerPrefs.SetInt("ATKLength", 16);
         }
         else if(currentLevel == 4)
         {
@@ -186,7 +186,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 18 seconds";
             currentPriceTag.text = "8000";
-            PlayerPrefs.SetInt("SwordATKLength", 18);
+            PlayerPrefs.SetInt("ATKLength", 18);
         }
         else if(currentLevel == 5)
         {
@@ -222,7 +222,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 20 seconds";
             currentPriceTag.text = "10000";
-            PlayerPrefs.SetInt("SwordATKLength", 20);
+            PlayerPrefs.SetInt("ATKLength", 20);
         }
         else if(currentLevel == 6)
         {
@@ -258,7 +258,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 22 seconds";
             currentPriceTag.text = "20000";
-            PlayerPrefs.SetInt("SwordATKLength", 22);
+            PlayerPrefs.SetInt("ATKLength", 22);
         }
         else if(currentLevel == 7)
         {
@@ -294,7 +294,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 24 seconds";
             currentPriceTag.text = "40000";
-            PlayerPrefs.SetInt("SwordATKLength", 24);
+            PlayerPrefs.SetInt("ATKLength", 24);
         }
         else if(currentLevel == 8)
         {
@@ -330,7 +330,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 26 seconds";
             currentPriceTag.text = "80000";
-            PlayerPrefs.SetInt("SwordATKLength", 26);
+            PlayerPrefs.SetInt("ATKLength", 26);
         }
         else if(currentLevel == 9)
         {
@@ -366,7 +366,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 28 seconds";
             currentPriceTag.text = "90000";
-            PlayerPrefs.SetInt("SwordATKLength", 28);
+            PlayerPrefs.SetInt("ATKLength", 28);
         }
         else if(currentLevel == 10)
         {
@@ -402,7 +402,7 @@ public class SwordATKManager : MonoBehaviour
 
             currentDescription.text = "Sword ATK lasts for 30 seconds";
             currentPriceTag.text = "MAX";
-            PlayerPrefs.SetInt("SwordATKLength", 30);
+            PlayerPrefs.SetInt("ATKLength", 30);
         }
     }
 
