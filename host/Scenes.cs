@@ -4,6 +4,7 @@
 // a slider above 1 and does not set it itself.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -47,6 +48,34 @@ public static class Scenes
         // ---- end of Level 4 ----
 
         // ---- boss levels 10 to 60 ----
+        ["Level 10"] = s => RunLevel(s, typeof(Level10PlayerController), typeof(tenPlatformGen), typeof(Level10NoPrefabXoins),
+            typeof(Level10NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 4, fight = new Fight {
+                boss = typeof(Level10BossMovement), noArrowBoss = typeof(NoArrowBossMovement), hp = 300,
+                attackPool = typeof(CoinsATKPooling), attackCoin = new[] { typeof(Level10ATKXoins), typeof(CoinsATKDestroyer) } } },
+            typeof(Level10LevelManager), typeof(tenScoreManager), typeof(Level10PowerUpManager), typeof(Level10PauseMenu),
+            typeof(Level10RPB), typeof(Level10RadialPUImage), typeof(PlayerATKGen), typeof(RageManager)),
+        ["Level 20"] = s => RunLevel(s, typeof(Level20PlayerController), typeof(twentyPlatformGen), typeof(Level20NoPrefabXoins),
+            typeof(Level20NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 4, fight = new Fight {
+                boss = typeof(Level20BossMovement), noArrowBoss = typeof(Level20NoArrowBossMovement), hp = 300,
+                attackPool = typeof(Level20CoinsATKPooling), attackCoin = new[] { typeof(Level20ATKXoins), typeof(Level20CoinsATKDestroyer) } } },
+            typeof(Level20LevelManager), typeof(twentyScoreManager), typeof(Level20PowerUpManager), typeof(Level20PauseMenu),
+            typeof(Level20RPB), typeof(Level20RadialPUImage), typeof(Level20PlayerATKGen), typeof(RageManager20)),
+        ["Level 30"] = s => RunLevel(s, typeof(Level30PlayerController), typeof(thirtyPlatformGen), typeof(Level30NoPrefabXoins),
+            typeof(Level30NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 4, fight = new Fight {
+                boss = typeof(Level30BossMovement), noArrowBoss = typeof(Level30NoArrowBossMovement), hp = 500,
+                attackPool = typeof(Level30CoinsATKPooling), attackCoin = new[] { typeof(Level30ATKXoins), typeof(Level30CoinsATKDestroyer) },
+                bulletPool = typeof(Level30BulletPooling), bullet = new[] { typeof(Level30Bullets), typeof(Level30BulletsDestroyer) } } },
+            typeof(Level30LevelManager), typeof(thirtyScoreManager), typeof(Level30PowerUpManager), typeof(Level30PauseMenu),
+            typeof(Level30RPB), typeof(Level30RadialPUImage), typeof(Level30PlayerATKGen), typeof(RageManager30)),
+        ["Level 40"] = s => RunLevel(s, typeof(Level40PlayerController), typeof(fourtyPlatformGen), typeof(Level40NoPrefabXoins),
+            typeof(Level40NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 4, fight = new Fight {
+                boss = typeof(Level40BossMovement), noArrowBoss = typeof(Level40NoArrowBossMovement), hp = 600,
+                attackPool = typeof(Level40CoinsATKPooling), attackCoin = new[] { typeof(Level40ATKXoins), typeof(Level40CoinsATKDestroyer) },
+                bulletPool = typeof(Level40BulletPooling), bullet = new[] { typeof(Level40Bullets), typeof(Level40BulletsDestroyer) } } },
+            typeof(Level40LevelManager), typeof(fourtyScoreManager), typeof(Level40PowerUpManager), typeof(Level40PauseMenu),
+            typeof(Level40RPB), typeof(Level40RadialPUImage), typeof(Level40PlayerATKGen), typeof(RageManager40)),
+        ["Level 50"] = Level50,
+        ["Level 60"] = Level50,
         // ---- end of boss levels ----
 
         // ---- Levels 70 and 80 ----
@@ -62,6 +91,17 @@ public static class Scenes
         // ---- end of run levels ----
     };
 
+    /// <summary>Levels 50 and 60: one set of scripts, the boss's health and speed set by the scene's name.</summary>
+    static void Level50(SceneBuilder s)
+    {
+        RunLevel(s, typeof(Level50PlayerController), typeof(fiftyPlatformGen), typeof(Level50NoPrefabXoins),
+            typeof(Level50NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 4, fight = new Fight {
+                boss = typeof(Level50BossMovement), hp = 800,
+                attackPool = typeof(Level50CoinsATKPooling), attackCoin = new[] { typeof(Level50ATKXoins), typeof(Level50CoinsATKDestroyer) } } },
+            typeof(Level50LevelManager), typeof(fiftyScoreManager), typeof(Level50PowerUpManager), typeof(Level50PauseMenu),
+            typeof(Level50RPB), typeof(Level50RadialPUImage), typeof(Level50PlayerATKGen), typeof(RageManager50));
+    }
+
     public static bool Has(string name) { return table.ContainsKey(name); }
 
     /// <summary>The engine's scene-load callback: makes the named scene's objects and fills their fields.</summary>
@@ -76,15 +116,29 @@ public static class Scenes
     public sealed class Pools
     {
         public int xoins, newMap1, right, powerUps, x2Coins;
+        /// <summary>A boss level's fight, which the generator starts when its bossAppearTiming runs out.</summary>
+        public Fight fight;
+    }
+
+    /// <summary>A boss level's fight: the boss that the generator summons and its no-arrow form (none in Levels 50
+    /// and 60), with the health they start with; the pooler of the player's attack coins and the scripts on its
+    /// template; and, in Levels 30 and 40, the pooler of the boss's bullets and the scripts on their template.</summary>
+    public sealed class Fight
+    {
+        public Type boss, noArrowBoss, attackPool, bulletPool;
+        public Type[] attackCoin, bullet;
+        public int hp;
     }
 
     /// <summary>The tags of the power-ups, one per power-up pooler in turn.</summary>
     static readonly string[] powerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Golden Shield", "Power Up Heavens Coins" };
+    /// <summary>In a boss level: before the boss the first two, after it the attack (sword) and the defence.</summary>
+    static readonly string[] bossPowerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up ATK", "Power Up DEF" };
 
     /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches; the camera
     /// following it with the generation point below; the generator at the top with its pools; and the level's
     /// other classes, each on its own object. Buildings stand 2.5 to the side of the generator's line, so a player
-    /// falling straight down meets only the coins, which hang on that line.</summary>
+    /// falling straight down meets only the coins, which hang on that line. A boss level adds its fight (see Fight).</summary>
     public static void RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
     {
         var body = s.Add(player, "Player", typeof(Rigidbody2D), typeof(BoxCollider2D));
@@ -109,18 +163,94 @@ public static class Scenes
         for (int i = 0; i < pools.x2Coins; i++) s.Add<X2CoinPooling>(setup: p => Pool(p, CoinGroup(s, coin)));
         for (int i = 0; i < pools.newMap1; i++) s.Add<NewMap1Pooling>(setup: p => Pool(p, Building(s)));
         for (int i = 0; i < pools.right; i++) s.Add<RightPooling>(setup: p => Pool(p, Building(s)));
+        var tags = pools.fight == null ? powerUpTags : bossPowerUpTags;
         for (int i = 0; i < pools.powerUps; i++)
         {
-            string tag = powerUpTags[i % powerUpTags.Length];
+            string tag = tags[i % tags.Length];
             s.Add<PowerUpPooling>(setup: p => Pool(p, s.Prefab(tag, tag, powerUp, typeof(CircleCollider2D))));
         }
+        var joinFight = pools.fight == null ? null : BossFight(s, pools.fight, body, camera.transform, generationPoint.transform);
+        joinFight?.Invoke(gen);
         foreach (var type in others)
         {
             var script = s.Add(type, null, typeof(Image));
             SceneBuilder.Set(script, "adRevive", true);
             SceneBuilder.Set(script, "waitToRespawn", 1f);
             SceneBuilder.Set(script, "pointsPerSecond", 10f);
+            joinFight?.Invoke(script);
         }
+    }
+
+    /// <summary>A boss level's fight: the boss and its no-arrow form ("BOSS", summoned below the player and following
+    /// it) sharing one health bar; the camera's shake; the attack coins ("Coin ATK") falling from the player until
+    /// they pass the generation point; and the bullets ("KILL") rising until they pass a point as far above the
+    /// camera. Returns what joins a level's script to the fight, by the field names that the boss levels share.</summary>
+    static Action<Component> BossFight(SceneBuilder s, Fight fight, Component player, Transform camera, Transform below)
+    {
+        var health = SceneBuilder.Placeholder("BossHealthBar").AddComponent<Slider>();
+        health.maxValue = health.value = fight.hp;
+        var boss = Boss(s, fight.boss, player, health);
+        var noArrowBoss = fight.noArrowBoss == null ? null : Boss(s, fight.noArrowBoss, player, health).gameObject;
+        SceneBuilder.Set(boss, "originalBoss", boss.gameObject);
+        SceneBuilder.Set(boss, "noArrowBoss", noArrowBoss);
+        s.Add<CameraShake>().transform.SetParent(camera, false);
+        var coin = FightPool(s, fight.attackPool, "Coin ATK", fight.attackCoin);
+        foreach (var script in coin.GetComponents<MonoBehaviour>())
+        {
+            SceneBuilder.Set(script, "fallingSpeed", 40f);
+            SceneBuilder.Set(script, "PlayerDestroyPoint", below);
+        }
+        if (fight.bulletPool != null)
+        {
+            var above = SceneBuilder.Placeholder("BulletDestroyPoint", camera).transform;
+            above.localPosition = -below.localPosition;
+            foreach (var script in FightPool(s, fight.bulletPool, "KILL", fight.bullet).GetComponents<MonoBehaviour>())
+            {
+                SceneBuilder.Set(script, "risingSpeed", 10f);
+                SceneBuilder.Set(script, "BulletDestroyPoint", above);
+            }
+        }
+        return script =>
+        {
+            SceneBuilder.Set(script, "bossAppearTiming", 5f);
+            SceneBuilder.Set(script, "Target", player.gameObject);
+            SceneBuilder.Set(script, "BossV1", boss.gameObject);
+            SceneBuilder.Set(script, "theBossV1", boss.gameObject);
+            SceneBuilder.Set(script, "DeathBoss1", boss.gameObject);
+            SceneBuilder.Set(script, "theBossV2", noArrowBoss);
+            SceneBuilder.Set(script, "DeathBoss2", noArrowBoss);
+            SceneBuilder.Set(script, "bossSlider", health);
+        };
+    }
+
+    /// <summary>A form of the boss: hidden until summoned, a trigger on a still body so that the coins it meets hit it.</summary>
+    static Component Boss(SceneBuilder s, Type type, Component player, Slider health)
+    {
+        var boss = s.Add(type, "BOSS", typeof(Rigidbody2D), typeof(BoxCollider2D));
+        boss.GetComponent<Rigidbody2D>().gravityScale = 0f;
+        var collider = boss.GetComponent<BoxCollider2D>();
+        collider.size = new Vector2(2f, 2f);
+        collider.isTrigger = true;
+        SceneBuilder.Set(boss, "target", player.gameObject);
+        SceneBuilder.Set(boss, "followTarget", true);
+        SceneBuilder.Set(boss, "followBelow", 4f);
+        SceneBuilder.Set(boss, "testFollow", 5.7f);
+        SceneBuilder.Set(boss, "speed", 1f);
+        SceneBuilder.Set(boss, "BossHp", (int)health.maxValue);
+        SceneBuilder.Set(boss, "slider", health);
+        boss.gameObject.SetActive(false);
+        return boss;
+    }
+
+    /// <summary>A fight's pooler (its template field is "pooled" and its name less "Pooling") and its template.</summary>
+    static GameObject FightPool(SceneBuilder s, Type pool, string tag, Type[] scripts)
+    {
+        var template = s.Prefab(tag, tag, scripts.Append(typeof(CircleCollider2D)).ToArray());
+        template.GetComponent<CircleCollider2D>().isTrigger = true;
+        var pooler = s.Add(pool);
+        SceneBuilder.Set(pooler, "pooled" + pool.Name.Replace("Pooling", ""), template);
+        SceneBuilder.Set(pooler, "pooledAmount", 10);
+        return template;
     }
 
     static void Pool(CoinPooling pool, GameObject prefab)
