@@ -106,6 +106,34 @@ public static class Scenes
         // ---- end of Level 4 ----
 
         // ---- boss levels 10 to 60 ----
+        ["Level 10"] = s => RunLevel(s, typeof(Level10PlayerController), typeof(tenPlatformGen), typeof(Level10NoPrefabXoins),
+            typeof(Level10NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 4, fight = new Fight {
+                boss = typeof(Level10BossMovement), noArrowBoss = typeof(NoArrowBossMovement), hp = 300,
+                attackPool = typeof(CoinsATKPooling), attackCoin = new[] { typeof(Level10ATKXoins), typeof(CoinsATKDestroyer) } } },
+            typeof(Level10LevelManager), typeof(tenScoreManager), typeof(Level10PowerUpManager), typeof(Level10PauseMenu),
+            typeof(Level10RPB), typeof(Level10RadialPUImage), typeof(PlayerATKGen), typeof(RageManager)),
+        ["Level 20"] = s => RunLevel(s, typeof(Level20PlayerController), typeof(twentyPlatformGen), typeof(Level20NoPrefabXoins),
+            typeof(Level20NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 4, fight = new Fight {
+                boss = typeof(Level20BossMovement), noArrowBoss = typeof(Level20NoArrowBossMovement), hp = 300,
+                attackPool = typeof(Level20CoinsATKPooling), attackCoin = new[] { typeof(Level20ATKXoins), typeof(Level20CoinsATKDestroyer) } } },
+            typeof(Level20LevelManager), typeof(twentyScoreManager), typeof(Level20PowerUpManager), typeof(Level20PauseMenu),
+            typeof(Level20RPB), typeof(Level20RadialPUImage), typeof(Level20PlayerATKGen), typeof(RageManager20)),
+        ["Level 30"] = s => RunLevel(s, typeof(Level30PlayerController), typeof(thirtyPlatformGen), typeof(Level30NoPrefabXoins),
+            typeof(Level30NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 4, fight = new Fight {
+                boss = typeof(Level30BossMovement), noArrowBoss = typeof(Level30NoArrowBossMovement), hp = 500,
+                attackPool = typeof(Level30CoinsATKPooling), attackCoin = new[] { typeof(Level30ATKXoins), typeof(Level30CoinsATKDestroyer) },
+                bulletPool = typeof(Level30BulletPooling), bullet = new[] { typeof(Level30Bullets), typeof(Level30BulletsDestroyer) } } },
+            typeof(Level30LevelManager), typeof(thirtyScoreManager), typeof(Level30PowerUpManager), typeof(Level30PauseMenu),
+            typeof(Level30RPB), typeof(Level30RadialPUImage), typeof(Level30PlayerATKGen), typeof(RageManager30)),
+        ["Level 40"] = s => RunLevel(s, typeof(Level40PlayerController), typeof(fourtyPlatformGen), typeof(Level40NoPrefabXoins),
+            typeof(Level40NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 4, fight = new Fight {
+                boss = typeof(Level40BossMovement), noArrowBoss = typeof(Level40NoArrowBossMovement), hp = 600,
+                attackPool = typeof(Level40CoinsATKPooling), attackCoin = new[] { typeof(Level40ATKXoins), typeof(Level40CoinsATKDestroyer) },
+                bulletPool = typeof(Level40BulletPooling), bullet = new[] { typeof(Level40Bullets), typeof(Level40BulletsDestroyer) } } },
+            typeof(Level40LevelManager), typeof(fourtyScoreManager), typeof(Level40PowerUpManager), typeof(Level40PauseMenu),
+            typeof(Level40RPB), typeof(Level40RadialPUImage), typeof(Level40PlayerATKGen), typeof(RageManager40)),
+        ["Level 50"] = Level50,
+        ["Level 60"] = Level50,
         // ---- end of boss levels ----
 
         // ---- Levels 70 and 80 ----
@@ -123,6 +151,17 @@ public static class Scenes
         // ---- end of run levels ----
     };
 
+    /// <summary>Levels 50 and 60: one set of scripts, the boss's health and speed set by the scene's name.</summary>
+    static void Level50(SceneBuilder s)
+    {
+        RunLevel(s, typeof(Level50PlayerController), typeof(fiftyPlatformGen), typeof(Level50NoPrefabXoins),
+            typeof(Level50NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 4, fight = new Fight {
+                boss = typeof(Level50BossMovement), hp = 800,
+                attackPool = typeof(Level50CoinsATKPooling), attackCoin = new[] { typeof(Level50ATKXoins), typeof(Level50CoinsATKDestroyer) } } },
+            typeof(Level50LevelManager), typeof(fiftyScoreManager), typeof(Level50PowerUpManager), typeof(Level50PauseMenu),
+            typeof(Level50RPB), typeof(Level50RadialPUImage), typeof(Level50PlayerATKGen), typeof(RageManager50));
+    }
+
     public static bool Has(string name) { return table.ContainsKey(name); }
 
     /// <summary>The engine's scene-load callback: makes the named scene's objects and fills their fields.</summary>
@@ -137,21 +176,31 @@ public static class Scenes
     public sealed class Pools
     {
         public int xoins, newMap1, right, powerUps, x2Coins;
-        /// <summary>The power-ups' tags in turn, where the level's differ from the usual ones.</summary>
-        public string[] powerUpTags = Scenes.powerUpTags;
+        /// <summary>A boss level's fight, which the generator starts when its bossAppearTiming runs out.</summary>
+        public Fight fight;
+    }
+
+    /// <summary>A boss level's fight: the boss that the generator summons and its no-arrow form (none in Levels 50
+    /// and 60), with the health they start with; the pooler of the player's attack coins and the scripts on its
+    /// template; and, in Levels 30 and 40, the pooler of the boss's bullets and the scripts on their template.</summary>
+    public sealed class Fight
+    {
+        public Type boss, noArrowBoss, attackPool, bulletPool;
+        public Type[] attackCoin, bullet;
+        public int hp;
     }
 
     /// <summary>The tags of the power-ups, one per power-up pooler in turn.</summary>
     static readonly string[] powerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Golden Shield", "Power Up Heavens Coins" };
-    /// <summary>The boss levels' power-ups: Coin x2 and Normal Shield before the boss, ATK (the sword) and DEF with it.</summary>
+    /// <summary>In a boss level: before the boss the first two, after it the attack (sword) and the defence.</summary>
     static readonly string[] bossPowerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up ATK", "Power Up DEF" };
 
     /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches (an endless
     /// player's fall grows heavier over its `duration`, given here: at 0 a pause would make its gravity NaN); the camera
     /// following it with the generation point below; the generator at the top with its pools; and the level's
     /// other classes, each on its own object. Buildings stand 2.5 to the side of the generator's line, so a player
-    /// falling straight down meets only the coins, which hang on that line. Returns the player.</summary>
-    public static Component RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
+    /// falling straight down meets only the coins, which hang on that line. A boss level adds its fight (see Fight).</summary>
+    public static void RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
     {
         var body = s.Add(player, "Player", typeof(Rigidbody2D), typeof(BoxCollider2D));
         body.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
@@ -176,70 +225,108 @@ public static class Scenes
         for (int i = 0; i < pools.x2Coins; i++) s.Add<X2CoinPooling>(setup: p => Pool(p, CoinGroup(s, coin)));
         for (int i = 0; i < pools.newMap1; i++) s.Add<NewMap1Pooling>(setup: p => Pool(p, Building(s)));
         for (int i = 0; i < pools.right; i++) s.Add<RightPooling>(setup: p => Pool(p, Building(s)));
+        var tags = pools.fight == null ? powerUpTags : bossPowerUpTags;
         for (int i = 0; i < pools.powerUps; i++)
         {
-            string tag = pools.powerUpTags[i % pools.powerUpTags.Length];
+            string tag = tags[i % tags.Length];
             s.Add<PowerUpPooling>(setup: p => Pool(p, s.Prefab(tag, tag, powerUp, typeof(CircleCollider2D))));
         }
+        var joinFight = pools.fight == null ? null : BossFight(s, pools.fight, body, camera.transform, generationPoint.transform);
+        joinFight?.Invoke(gen);
         foreach (var type in others)
         {
             var script = s.Add(type, null, typeof(Image));
             SceneBuilder.Set(script, "adRevive", true);
             SceneBuilder.Set(script, "waitToRespawn", 1f);
             SceneBuilder.Set(script, "pointsPerSecond", 10f);
+            joinFight?.Invoke(script);
         }
-        return body;
     }
 
-    /// <summary>A boss level's boss ("BOSS", a body moved by its script), hidden until the level calls it, then following
-    /// the player 4 below, with its health slider full at the start; and the player's attack generator dropping the
-    /// pool's attack coins ("Coin ATK", the given scripts on a trigger) onto it. Returns the boss.</summary>
-    public static Component Boss(SceneBuilder s, Component player, Type boss, Type attackGenerator, Type attackPool, params Type[] attackCoin)
-    {
-        var health = SceneBuilder.Placeholder("BossHealthBar").AddComponent<Slider>();
-        health.maxValue = health.value = 1000f;
-        var script = s.Add(boss, "BOSS", typeof(Rigidbody2D), typeof(BoxCollider2D));
-        script.GetComponent<Rigidbody2D>().gravityScale = 0f;
-        script.GetComponent<BoxCollider2D>().isTrigger = true;
-        script.GetComponent<BoxCollider2D>().size = new Vector2(2f, 1.5f);
-        SceneBuilder.Set(script, "target", player.gameObject);
-        SceneBuilder.Set(script, "followTarget", true);
-        SceneBuilder.Set(script, "followBelow", 4f);
-        SceneBuilder.Set(script, "slider", health);
-        script.gameObject.SetActive(false);
-
-        var passed = SceneBuilder.Placeholder("PlayerDestroyPoint", player.transform);
-        passed.transform.localPosition = new Vector3(0f, -10f, 0f);
-        var coin = s.Prefab("Coin ATK", "Coin ATK", attackCoin.Append(typeof(CircleCollider2D)).ToArray());
-        coin.GetComponent<CircleCollider2D>().isTrigger = true;
-        foreach (var part in coin.GetComponents<MonoBehaviour>())
-        {
-            SceneBuilder.Set(part, "fallingSpeed", 80f);
-            SceneBuilder.Set(part, "PlayerDestroyPoint", passed.transform);
-        }
-        var pool = s.Add(attackPool);
-        SceneBuilder.Set(pool, "pooled" + attackPool.Name.Replace("Pooling", ""), coin);
-        SceneBuilder.Set(pool, "pooledAmount", 5);
-        SceneBuilder.Set(s.Add(attackGenerator), "Target", player.gameObject);
-        return script;
-    }
-
-    /// <summary>Levels 70 and 80, one set of scripts (the boss's health and speed follow the scene's name): the boss comes
-    /// after 8 seconds; before it the power-ups are Coin x2 and Normal Shield, with it ATK and DEF.</summary>
+    /// <summary>Levels 70 and 80: one set of scripts, the boss's health and speed set by the scene's name; the level's
+    /// manager and the attack generator show one coin count.</summary>
     static void Level70(SceneBuilder s)
     {
-        var player = RunLevel(s, typeof(Level70PlayerController), typeof(seventyPlatformGen), typeof(Level70NoPrefabXoins),
-            typeof(Level70NoPrefabPowerUp), new Pools { xoins = 3, right = 4, powerUps = 4, powerUpTags = bossPowerUpTags },
+        RunLevel(s, typeof(Level70PlayerController), typeof(seventyPlatformGen), typeof(Level70NoPrefabXoins),
+            typeof(Level70NoPrefabPowerUp), new Pools { xoins = 3, right = 4, powerUps = 4, fight = new Fight {
+                boss = typeof(Level70BossMovement), hp = 1000,
+                attackPool = typeof(Level70CoinsATKPooling), attackCoin = new[] { typeof(Level70ATKXoins), typeof(Level70CoinsATKDestroyer) } } },
             typeof(Level70LevelManager), typeof(seventyScoreManager), typeof(Level70PowerUpManager), typeof(Level70PauseMenu),
-            typeof(RageManager70), typeof(CameraShake));
-        var boss = (Level70BossMovement)Boss(s, player, typeof(Level70BossMovement), typeof(Level70PlayerATKGen), typeof(Level70CoinsATKPooling),
-            typeof(Level70ATKXoins), typeof(Level70CoinsATKDestroyer));
-        var generator = s.Find<seventyPlatformGen>();
-        generator.bossAppearTiming = 8f;
-        generator.BossV1 = s.Find<Level70LevelManager>().theBossV1 = s.Find<seventyScoreManager>().DeathBoss1 = boss.gameObject;
-        generator.BossHealthBar = boss.slider.gameObject;
-        s.Find<seventyScoreManager>().bossSlider = boss.slider;
+            typeof(Level70PlayerATKGen), typeof(RageManager70));
         s.Find<Level70LevelManager>().coinText = s.Find<Level70PlayerATKGen>().coinText = SceneBuilder.Placeholder("coinText").AddComponent<Text>();
+    }
+
+    /// <summary>A boss level's fight: the boss and its no-arrow form ("BOSS", summoned below the player and following
+    /// it) sharing one health bar; the camera's shake; the attack coins ("Coin ATK") falling from the player until
+    /// they pass the generation point; and the bullets ("KILL") rising until they pass a point as far above the
+    /// camera. Returns what joins a level's script to the fight, by the field names that the boss levels share.</summary>
+    static Action<Component> BossFight(SceneBuilder s, Fight fight, Component player, Transform camera, Transform below)
+    {
+        var health = SceneBuilder.Placeholder("BossHealthBar").AddComponent<Slider>();
+        health.maxValue = health.value = fight.hp;
+        var boss = Boss(s, fight.boss, player, health);
+        var noArrowBoss = fight.noArrowBoss == null ? null : Boss(s, fight.noArrowBoss, player, health).gameObject;
+        SceneBuilder.Set(boss, "originalBoss", boss.gameObject);
+        SceneBuilder.Set(boss, "noArrowBoss", noArrowBoss);
+        s.Add<CameraShake>().transform.SetParent(camera, false);
+        var coin = FightPool(s, fight.attackPool, "Coin ATK", fight.attackCoin);
+        foreach (var script in coin.GetComponents<MonoBehaviour>())
+        {
+            SceneBuilder.Set(script, "fallingSpeed", 40f);
+            SceneBuilder.Set(script, "PlayerDestroyPoint", below);
+        }
+        if (fight.bulletPool != null)
+        {
+            var above = SceneBuilder.Placeholder("BulletDestroyPoint", camera).transform;
+            above.localPosition = -below.localPosition;
+            foreach (var script in FightPool(s, fight.bulletPool, "KILL", fight.bullet).GetComponents<MonoBehaviour>())
+            {
+                SceneBuilder.Set(script, "risingSpeed", 10f);
+                SceneBuilder.Set(script, "BulletDestroyPoint", above);
+            }
+        }
+        return script =>
+        {
+            SceneBuilder.Set(script, "bossAppearTiming", 5f);
+            SceneBuilder.Set(script, "Target", player.gameObject);
+            SceneBuilder.Set(script, "BossV1", boss.gameObject);
+            SceneBuilder.Set(script, "BossHealthBar", health.gameObject);
+            SceneBuilder.Set(script, "theBossV1", boss.gameObject);
+            SceneBuilder.Set(script, "DeathBoss1", boss.gameObject);
+            SceneBuilder.Set(script, "theBossV2", noArrowBoss);
+            SceneBuilder.Set(script, "DeathBoss2", noArrowBoss);
+            SceneBuilder.Set(script, "bossSlider", health);
+        };
+    }
+
+    /// <summary>A form of the boss: hidden until summoned, a trigger on a still body so that the coins it meets hit it.</summary>
+    static Component Boss(SceneBuilder s, Type type, Component player, Slider health)
+    {
+        var boss = s.Add(type, "BOSS", typeof(Rigidbody2D), typeof(BoxCollider2D));
+        boss.GetComponent<Rigidbody2D>().gravityScale = 0f;
+        var collider = boss.GetComponent<BoxCollider2D>();
+        collider.size = new Vector2(2f, 2f);
+        collider.isTrigger = true;
+        SceneBuilder.Set(boss, "target", player.gameObject);
+        SceneBuilder.Set(boss, "followTarget", true);
+        SceneBuilder.Set(boss, "followBelow", 4f);
+        SceneBuilder.Set(boss, "testFollow", 5.7f);
+        SceneBuilder.Set(boss, "speed", 1f);
+        SceneBuilder.Set(boss, "BossHp", (int)health.maxValue);
+        SceneBuilder.Set(boss, "slider", health);
+        boss.gameObject.SetActive(false);
+        return boss;
+    }
+
+    /// <summary>A fight's pooler (its template field is "pooled" and its name less "Pooling") and its template.</summary>
+    static GameObject FightPool(SceneBuilder s, Type pool, string tag, Type[] scripts)
+    {
+        var template = s.Prefab(tag, tag, scripts.Append(typeof(CircleCollider2D)).ToArray());
+        template.GetComponent<CircleCollider2D>().isTrigger = true;
+        var pooler = s.Add(pool);
+        SceneBuilder.Set(pooler, "pooled" + pool.Name.Replace("Pooling", ""), template);
+        SceneBuilder.Set(pooler, "pooledAmount", 10);
+        return template;
     }
 
     static void Pool(CoinPooling pool, GameObject prefab)

@@ -23,7 +23,7 @@ public class Level70Tests : GameTest
     public void BossComesWithItsHealthBarOnceItsTimeRunsOut()
     {
         Game.Start("Level 70");
-        Game.Run(7.5f);
+        Game.Run(4.5f);
         Assert.False(Boss().gameObject.activeSelf);
         Assert.False(Boss().slider.gameObject.activeSelf);
 
@@ -71,7 +71,7 @@ public class Level70Tests : GameTest
         PlayerPrefs.SetInt("playerID99z9zzBought", 1);
         PlayerPrefs.SetInt("playerID99z9zzSelected", 1);
         Game.Start(level);
-        Game.Run(8.5f);
+        Game.Run(5.5f);
         Find<RageManager70>().RageOn();
 
         Game.Run(14f);

@@ -19,27 +19,27 @@ public class StoreTests : GameTest
         return upgrade;
     }
 
-    // Each upgrade of the store and the name of its power-up in the saved keys (…Level, …Length).
-    public static readonly TheoryData<Type, string> Upgrades = new TheoryData<Type, string>
+    // Each upgrade of the store, its level's key (the power-up's name and Level) and the length's key that the levels read.
+    public static readonly TheoryData<Type, string, string> Upgrades = new TheoryData<Type, string, string>
     {
-        { typeof(CoinSpinnerManager), "CoinSpinner" },
-        { typeof(DoubleCoinManager), "DoubleCoin" },
-        { typeof(BlueShieldManager), "BlueShield" },
-        { typeof(SwordATKManager), "SwordATK" },
-        { typeof(HeavensCoinsManager), "HeavensCoins" },
+        { typeof(CoinSpinnerManager), "CoinSpinner", "CoinSpinnerLength" },
+        { typeof(DoubleCoinManager), "DoubleCoin", "DoubleCoinLength" },
+        { typeof(BlueShieldManager), "BlueShield", "BlueShieldLength" },
+        { typeof(SwordATKManager), "SwordATK", "ATKLength" },
+        { typeof(HeavensCoinsManager), "HeavensCoins", "HeavensCoinsLength" },
     };
 
     static string PriceTag(Component upgrade) { return ((Text)upgrade.GetType().GetField("currentPriceTag").GetValue(upgrade)).text; }
 
     [Theory]
     [MemberData(nameof(Upgrades))]
-    public void UpgradeWithEnoughCoinsTakesThePriceAndRaisesTheLevelAndTheLengthTheLevelsRead(Type manager, string power)
+    public void UpgradeWithEnoughCoinsTakesThePriceAndRaisesTheLevelAndTheLengthTheLevelsRead(Type manager, string power, string length)
     {
         var upgrade = BuyUpgrade(manager, power, 2, 2500);
 
         Assert.Equal(500, PlayerPrefs.GetInt("CoinHolder"));
         Assert.Equal(3, PlayerPrefs.GetInt(power + "Level"));
-        Assert.Equal(16, PlayerPrefs.GetInt(power + "Length"));
+        Assert.Equal(16, PlayerPrefs.GetInt(length));
         Assert.Equal("4000", PriceTag(upgrade));
         Assert.Equal(500.ToString("N0"), Find<StoreManager>().storeCoinText.text);
         Assert.False(Find<StoreManager>().NotEnoughCoins.activeSelf);
@@ -47,7 +47,7 @@ public class StoreTests : GameTest
 
     [Theory]
     [MemberData(nameof(Upgrades))]
-    public void UpgradeWithTooFewCoinsTakesNothingAndShowsTheNotEnoughPanelWhoseYesOpensTheCoinShop(Type manager, string power)
+    public void UpgradeWithTooFewCoinsTakesNothingAndShowsTheNotEnoughPanelWhoseYesOpensTheCoinShop(Type manager, string power, string length)
     {
         BuyUpgrade(manager, power, 2, 1999);
         var store = Find<StoreManager>();
@@ -64,13 +64,13 @@ public class StoreTests : GameTest
 
     [Theory]
     [MemberData(nameof(Upgrades))]
-    public void UpgradeAtTheTopLevelTakesNothingAndStaysThere(Type manager, string power)
+    public void UpgradeAtTheTopLevelTakesNothingAndStaysThere(Type manager, string power, string length)
     {
         var upgrade = BuyUpgrade(manager, power, 10, 200000);
 
         Assert.Equal(200000, PlayerPrefs.GetInt("CoinHolder"));
         Assert.Equal(10, PlayerPrefs.GetInt(power + "Level"));
-        Assert.Equal(30, PlayerPrefs.GetInt(power + "Length"));
+        Assert.Equal(30, PlayerPrefs.GetInt(length));
         Assert.Equal("MAX", PriceTag(upgrade));
     }
 
