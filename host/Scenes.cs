@@ -44,6 +44,8 @@ public static class Scenes
         // ---- end of bonus worlds ----
 
         // ---- Level 4 and Level 15 ----
+        ["Level 4"] = s => FourLevel(s),
+        ["Level 15"] = s => FourLevel(s),
         // ---- end of Level 4 ----
 
         // ---- boss levels 10 to 60 ----
@@ -121,6 +123,15 @@ public static class Scenes
             SceneBuilder.Set(script, "waitToRespawn", 1f);
             SceneBuilder.Set(script, "pointsPerSecond", 10f);
         }
+    }
+
+    /// <summary>"Level 4" and "Level 15": one set of scripts; fourPlatformGen picks up to 8 buildings for
+    /// "Level 15", coin groups up to index 10, and the shield power-ups at 1 and 2.</summary>
+    static void FourLevel(SceneBuilder s)
+    {
+        RunLevel(s, typeof(Level4PlayerController), typeof(fourPlatformGen), typeof(Level4NoPrefabXoins),
+            typeof(Level4NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 8, powerUps = 3 }, typeof(Level4LevelManager),
+            typeof(fourScoreManager), typeof(Level4PowerUpManager), typeof(Level4RPB), typeof(Level4RadialPUImage));
     }
 
     static void Pool(CoinPooling pool, GameObject prefab)

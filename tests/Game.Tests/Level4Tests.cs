@@ -1,0 +1,97 @@
+using System;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+public class Level4Tests : GameTest
+{
+    /// <summary>Lets the run go on until the scene changes (the death countdown is 10 seconds).</summary>
+    static void RunUntilLeaving(string scene)
+    {
+        for (int i = 0; i < 300 && Game.Scene == scene; i++) Game.Run(0.1f);
+    }
+
+    [Fact]
+    public void TouchesFlyThePlayerThroughCoinsToTheFirstObjectiveAndDeathEndsInSuccessWithTheCoinsSaved()
+    {
+        Game.Start("Level 4");
+        var player = Find<Level4PlayerController>();
+        var manager = Find<Level4LevelManager>();
+        Game.Run(3.5f);
+        int coins = manager.coinCount;
+        Assert.True(coins > 0);
+        Assert.Equal(" " + coins, manager.coinText.text);
+        Assert.True(manager.objOne);
+
+        Game.Touch(true, 0.5f);
+        Assert.Equal(2.5f, player.transform.position.x, 1);
+        RunUntilLeaving("Level 4");
+        Assert.Equal("Success Game Over", Game.Scene);
+        Assert.Equal(coins, PlayerPrefs.GetInt("CoinCount"));
+        Assert.Equal("Level 4", PlayerPrefs.GetString("EndthLevel"));
+        Assert.Equal(1, PlayerPrefs.GetInt("OrbNumber"));
+    }
+
+    [Theory]
+    [InlineData("Level 4")]
+    [InlineData("Level 15")]
+    public void DeathBeforeAnyObjectiveEndsInGameOverWithNoOrb(string level)
+    {
+        PlayerPrefs.SetInt("OrbNumber", 2);
+        Game.Start(level);
+        var player = Find<Level4PlayerController>();
+        Game.Touch(true, 0.5f);
+        Game.Run(1f);
+        int coins = Find<Level4LevelManager>().coinCount;
+        Assert.False(player.gameObject.activeSelf);
+        RunUntilLeaving(level);
+        Assert.Equal("Game Over", Game.Scene);
+        Assert.Equal(coins, PlayerPrefs.GetInt("CoinCount"));
+        Assert.Equal(level, PlayerPrefs.GetString("EndthLevel"));
+        Assert.Equal(0, PlayerPrefs.GetInt("OrbNumber"));
+    }
+
+    [Theory]
+    [InlineData(ShowResult.Finished, "Level 4")]
+    [InlineData(ShowResult.Skipped, "Game Over")]
+    public void AWatchedAdRevivesThePlayerAndTheRunGoesOn(ShowResult watched, string sceneAfterCountdown)
+    {
+        Game.Start("Level 4");
+        var manager = Find<Level4LevelManager>();
+        var player = Find<Level4PlayerController>();
+        Game.Touch(true, 0.5f);
+        Game.Run(1f);
+        Assert.True(manager.ReviveWithAds.activeSelf);
+
+        Advertisement.nextResult = watched;
+        manager.reviveWithAds();
+        Assert.Equal(watched == ShowResult.Finished, player.gameObject.activeSelf);
+        Game.Run(11f);
+        Assert.Equal(sceneAfterCountdown, Game.Scene);
+    }
+
+    [Fact]
+    public void TheBackKeyPausesTheRunAndResumeCountsDownBeforeTheFlightGoesOn()
+    {
+        Game.Start("Level 4");
+        var player = Find<Level4PlayerController>();
+        var manager = Find<Level4LevelManager>();
+        Game.Back();
+        Assert.True(manager.thePauseScreen.activeSelf);
+        Assert.False(player.canMove);
+        float y = player.transform.position.y;
+        Game.Touch(true, 0.5f);
+        Assert.Equal(0f, player.transform.position.x);
+        Assert.Equal(y, player.transform.position.y);
+
+        manager.ResumeGame();
+        Game.Run(0.5f);
+        Assert.False(manager.thePauseScreen.activeSelf);
+        Assert.Equal("3", manager.Resumptiontext.text);
+        Assert.False(player.canMove);
+        Game.Run(4f);
+        Assert.True(player.canMove);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(player.transform.position.y < y);
+    }
+}
