@@ -41,6 +41,50 @@ public static class Scenes
         // ---- end of endless ----
 
         // ---- bonus worlds and the generic level set ----
+        // The coin-spinner power-up sends a run to "Moon", the heavens-coins one to "Unicorn"; "Level 14" (Level 3's
+        // scripts, whose Unicorn shows the tilt tutorial) sends a run to both and reads their coins back.
+        ["Level 14"] = s => RunLevel(s, typeof(Level3PlayerController), typeof(threePlatformGen), typeof(Level3NoPrefabXoins),
+            typeof(Level3NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 8, powerUps = 5 }, typeof(Level3LevelManager),
+            typeof(threeScoreManager), typeof(Level3PowerUpManager), typeof(Level3PauseMenu), typeof(Level3RPB), typeof(Level3RadialPUImage)),
+        // Coins burst from the generator 3 above the player: straight down onto it, and left and aside past it.
+        ["Moon"] = s =>
+        {
+            BonusPlayer(s, typeof(MoonPlayerController));
+            s.Add<MoonScoreManager>();
+            s.Add<moonPauseMenu>();
+            s.Add<MoonCoinGenerator>().transform.position = new Vector3(0f, 3f, 0f);
+            var ways = new[] { typeof(BottomCoinDestroyer), typeof(LeftCoinDestroyer), typeof(DownLeftCoinDestroyer), typeof(DownRightCoinDestroyer) };
+            for (int i = 0; i < 8; i++)
+            {
+                var coin = s.Prefab("Moon Coin", null, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(MoonCoins), ways[i % ways.Length]);
+                coin.GetComponent<CircleCollider2D>().isTrigger = true;
+                coin.GetComponent<MoonCoins>().valueOfCoins = 1;
+                s.Add<MoonCoinPooling>(setup: p => { p.pooledMoonCoin = coin; p.pooledAmt = 3; });
+            }
+        },
+        // Rows of coins appear across the player's height; tilting sweeps the player along them.
+        ["Unicorn"] = s =>
+        {
+            var player = BonusPlayer(s, typeof(UniPlayerController));
+            s.Add<UniCameraController>(setup: c => c.target = player.gameObject);
+            s.Add<UnicornScoreManager>();
+            s.Add<unicornPauseMenu>();
+            s.Add<unicornRPB>();
+            s.Add<unicornRadialPUImage>(null, null, typeof(Image));
+            s.Add<UniPlatformGenerator>(setup: g => g.generator = true).transform.position = new Vector3(0f, 10f, 0f);
+            s.Add<CoinPooling>(setup: p =>
+            {
+                p.pooledCoin = s.Prefab("Unicorn Coins");
+                for (int x = -2; x <= 2; x++)
+                {
+                    var coin = s.Child(p.pooledCoin, "Unicorn Coin", null, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(UnicornCoins));
+                    coin.transform.localPosition = new Vector3(x * 1.5f, 0f, 0f);
+                    coin.GetComponent<CircleCollider2D>().isTrigger = true;
+                    coin.GetComponent<UnicornCoins>().valueOfCoins = 1;
+                }
+                p.pooledAmt = 3;
+            });
+        },
         // ---- end of bonus worlds ----
 
         // ---- Level 4 and Level 15 ----
@@ -69,8 +113,15 @@ public static class Scenes
     /// <summary>The engine's scene-load callback: makes the named scene's objects and fills their fields.</summary>
     public static void Build(string name)
     {
+        table.TryGetValue(name, out var build);
+        Build(build);
+    }
+
+    /// <summary>Makes the scene that the given code lays out (none: an empty scene) and fills its fields.</summary>
+    public static void Build(Action<SceneBuilder> build)
+    {
         var builder = new SceneBuilder();
-        if (table.TryGetValue(name, out var build)) build(builder);
+        build?.Invoke(builder);
         builder.FillFields();
     }
 
@@ -132,6 +183,16 @@ public static class Scenes
         RunLevel(s, typeof(Level4PlayerController), typeof(fourPlatformGen), typeof(Level4NoPrefabXoins),
             typeof(Level4NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 8, powerUps = 3 }, typeof(Level4LevelManager),
             typeof(fourScoreManager), typeof(Level4PowerUpManager), typeof(Level4RPB), typeof(Level4RadialPUImage));
+    }
+
+    /// <summary>The player of a bonus world: tagged "Player", floating (no gravity), steered by tilting.</summary>
+    static Component BonusPlayer(SceneBuilder s, Type player)
+    {
+        var body = s.Add(player, "Player", typeof(Rigidbody2D), typeof(BoxCollider2D));
+        body.GetComponent<Rigidbody2D>().gravityScale = 0f;
+        body.GetComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.8f);
+        SceneBuilder.Set(body, "flySpeed", 5f);
+        return body;
     }
 
     static void Pool(CoinPooling pool, GameObject prefab)

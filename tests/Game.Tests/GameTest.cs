@@ -26,4 +26,10 @@ public abstract class GameTest : IDisposable
     }
 
     protected static T Find<T>() where T : Object { return Object.FindObjectOfType<T>(); }
+
+    /// <summary>Runs frames while the scene stays, at most the given seconds: the frame that loads the next scene is the last.</summary>
+    protected static void RunWhileIn(string scene, float maxSeconds = 30f)
+    {
+        for (float t = 0f; t < maxSeconds && Game.Scene == scene; t += 0.02f) Engine.RunFrame();
+    }
 }

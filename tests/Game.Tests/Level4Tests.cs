@@ -1,16 +1,9 @@
-using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
 public class Level4Tests : GameTest
 {
-    /// <summary>Lets the run go on until the scene changes (the death countdown is 10 seconds).</summary>
-    static void RunUntilLeaving(string scene)
-    {
-        for (int i = 0; i < 300 && Game.Scene == scene; i++) Game.Run(0.1f);
-    }
-
     [Fact]
     public void TouchesFlyThePlayerThroughCoinsToTheFirstObjectiveAndDeathEndsInSuccessWithTheCoinsSaved()
     {
@@ -25,7 +18,7 @@ public class Level4Tests : GameTest
 
         Game.Touch(true, 0.5f);
         Assert.Equal(2.5f, player.transform.position.x, 1);
-        RunUntilLeaving("Level 4");
+        RunWhileIn("Level 4");
         Assert.Equal("Success Game Over", Game.Scene);
         Assert.Equal(coins, PlayerPrefs.GetInt("CoinCount"));
         Assert.Equal("Level 4", PlayerPrefs.GetString("EndthLevel"));
@@ -44,7 +37,7 @@ public class Level4Tests : GameTest
         Game.Run(1f);
         int coins = Find<Level4LevelManager>().coinCount;
         Assert.False(player.gameObject.activeSelf);
-        RunUntilLeaving(level);
+        RunWhileIn(level);
         Assert.Equal("Game Over", Game.Scene);
         Assert.Equal(coins, PlayerPrefs.GetInt("CoinCount"));
         Assert.Equal(level, PlayerPrefs.GetString("EndthLevel"));
@@ -66,7 +59,7 @@ public class Level4Tests : GameTest
         Advertisement.nextResult = watched;
         manager.reviveWithAds();
         Assert.Equal(watched == ShowResult.Finished, player.gameObject.activeSelf);
-        Game.Run(11f);
+        RunWhileIn("Level 4", 11f);
         Assert.Equal(sceneAfterCountdown, Game.Scene);
     }
 
