@@ -88,8 +88,8 @@ public static class Scenes
         // ---- end of bonus worlds ----
 
         // ---- Level 4 and Level 15 ----
-        ["Level 4"] = s => FourLevel(s),
-        ["Level 15"] = s => FourLevel(s),
+        ["Level 4"] = FourLevel,
+        ["Level 15"] = FourLevel,
         // ---- end of Level 4 ----
 
         // ---- boss levels 10 to 60 ----
@@ -176,8 +176,8 @@ public static class Scenes
         }
     }
 
-    /// <summary>"Level 4" and "Level 15": one set of scripts; fourPlatformGen picks up to 8 buildings for
-    /// "Level 15", coin groups up to index 10, and the shield power-ups at 1 and 2.</summary>
+    /// <summary>"Level 4" and "Level 15": one set of scripts; fourPlatformGen picks up to 8 buildings (for "Level 15"),
+    /// coin groups up to index 10, and power-ups from pools 1 and 2.</summary>
     static void FourLevel(SceneBuilder s)
     {
         RunLevel(s, typeof(Level4PlayerController), typeof(fourPlatformGen), typeof(Level4NoPrefabXoins),
