@@ -218,7 +218,7 @@ public class Level21PlayerController : MonoBehaviour
 
         if (canMove == true)
 		{
-            Navigation(Input.GetAxisRaw("Horizontal"), Input.GetAxisRaw("Vertical"));
+            TouchControls();
         }
 
         if (gameObject.tag == "GodMood")

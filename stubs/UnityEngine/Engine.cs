@@ -60,7 +60,12 @@ namespace UnityEngine
             if (loading || go.destroyed) return;
             foreach (var component in go.components.ToArray())
                 if (component is MonoBehaviour mb) Refresh(mb);
-            if (!go.activeInHierarchy) StopCoroutines(c => c.owner.gameObjectRef == go);
+            if (!go.activeInHierarchy)
+            {
+                StopCoroutines(c => c.owner.gameObjectRef == go);
+                // A body switched off leaves the physics world, and comes back at rest.
+                foreach (var body in go.components.OfType<Rigidbody2D>()) body.velocity = Vector2.zero;
+            }
             foreach (Transform child in go.transform) RefreshHierarchy(child.gameObject);
         }
 
