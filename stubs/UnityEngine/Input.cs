@@ -38,13 +38,6 @@ namespace UnityEngine
 
         public static bool GetKey(string name) { return keysHeld.Contains(name); }
 
-        /// <summary>"Horizontal" and "Vertical" from the arrow keys, as Unity's default input axes.</summary>
-        public static float GetAxisRaw(string axis)
-        {
-            string minus = axis == "Horizontal" ? "left" : "down", plus = axis == "Horizontal" ? "right" : "up";
-            return (keysHeld.Contains(plus) ? 1f : 0f) - (keysHeld.Contains(minus) ? 1f : 0f);
-        }
-
         // ---- the host's side ----
 
         /// <summary>A finger touches the screen at the given pixel position (phase Began for this frame).</summary>
