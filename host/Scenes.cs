@@ -188,6 +188,16 @@ public static class Scenes
         // ---- end of Levels 70 and 80 ----
 
         // ---- mission scenes 10000 to 10003 and Levels 21 to 39 ----
+        ["Level 10000"] = s => RunLevel(s, "SEM", "SEM", new Pools { xoins = 11, newMap1 = 8, powerUps = 5, tags = missionPowerUps }),
+        ["Level 10001"] = s => RunLevel(s, "VCM", "VCM", new Pools { xoins = 10, right = 12, powerUps = 5, tags = missionPowerUps }),
+        ["Level 10002"] = s => RunLevel(s, "TTM", "TTM", new Pools { xoins = 10, right = 12, powerUps = 5, tags = missionPowerUps }),
+        ["Level 10003"] = s => RunLevel(s, "SGM", "SGM", new Pools { xoins = 10, right = 12, powerUps = 5, tags = missionPowerUps }),
+        ["Level 21"] = Level21Set, ["Level 24"] = Level21Set, ["Level 31"] = Level21Set, ["Level 34"] = Level21Set, ["Level 37"] = Level21Set,
+        ["Level 22"] = Level22Set, ["Level 23"] = Level22Set, ["Level 33"] = Level22Set, ["Level 35"] = Level22Set,
+        ["Level 25"] = Level25Set, ["Level 26"] = Level25Set, ["Level 38"] = Level25Set, ["Level 39"] = Level25Set,
+        ["Level 27"] = Level27Set, ["Level 36"] = Level27Set,
+        ["Level 28"] = Level28Set, ["Level 29"] = Level28Set,
+        ["Level 32"] = s => RunLevel(s, "Level32", "two32", new Pools { xoins = 10, right = 12, powerUps = 5, tags = levelPowerUps }),
         // ---- end of mission scenes ----
 
         // ---- run levels 1 to 9 and 123 to 126 ----
@@ -225,10 +235,13 @@ public static class Scenes
         builder.FillFields();
     }
 
-    /// <summary>How many poolers of each kind a level's generator holds (its highest selector index + 1).</summary>
+    /// <summary>How many poolers of each kind a level's generator holds (its highest selector index + 1), and the
+    /// tags of its power-ups, one per power-up pooler in the order of the generator's selector (unless given: the
+    /// usual ones, or in a boss level the boss levels' ones).</summary>
     public sealed class Pools
     {
         public int xoins, newMap1, right, powerUps, x2Coins;
+        public string[] tags;
         /// <summary>A boss level's fight, which the generator starts when its bossAppearTiming runs out.</summary>
         public Fight fight;
     }
@@ -247,12 +260,37 @@ public static class Scenes
     static readonly string[] powerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Golden Shield", "Power Up Heavens Coins" };
     /// <summary>In a boss level: before the boss the first two, after it the attack (sword) and the defence.</summary>
     static readonly string[] bossPowerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up ATK", "Power Up DEF" };
+    /// <summary>The mission generators' order: x2 for the double-coin levels, the spinner and heavens coins for theirs, the
+    /// shield 3, or 4 once a golden shield is bought.</summary>
+    static readonly string[] missionPowerUps = { "Power Up Coin x2", "Power Up Coin Spinner", "Power Up Heavens Coins", "Power Up Normal Shield", "Power Up Golden Shield" };
+    /// <summary>The order of Levels 25 to 32's generators: they draw from 0 to 3, or from 0, 2, 3 and 4 once a golden shield
+    /// is bought (Level 22's draws from 0 to 2, or 0, 2 and 3: the first four of powerUpTags).</summary>
+    static readonly string[] levelPowerUps = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Heavens Coins", "Power Up Golden Shield" };
 
-    /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches (an endless
-    /// player's fall grows heavier over its `duration`, given here: at 0 a pause would make its gravity NaN); the camera
-    /// following it with the generation point below; the generator at the top with its pools; and the level's
-    /// other classes, each on its own object. Buildings stand 2.5 to the side of the generator's line, so a player
-    /// falling straight down meets only the coins, which hang on that line. A boss level adds its fight (see Fight).</summary>
+    // The per-level sets of Levels 21 to 39: each set's scripts tell its scenes apart by the scene's name.
+    static void Level21Set(SceneBuilder s) { RunLevel(s, "Level21", "two21", new Pools { xoins = 10, right = 12 }); }
+    static void Level22Set(SceneBuilder s) { RunLevel(s, "Level22", "two22", new Pools { xoins = 10, right = 12, powerUps = 4 }); }
+    static void Level25Set(SceneBuilder s) { RunLevel(s, "Level25", "two25", new Pools { xoins = 10, right = 12, powerUps = 5, tags = levelPowerUps }); }
+    static void Level27Set(SceneBuilder s) { RunLevel(s, "Level27", "two27", new Pools { xoins = 10, right = 12, powerUps = 5, tags = levelPowerUps }); }
+    static void Level28Set(SceneBuilder s) { RunLevel(s, "Level28", "two28", new Pools { xoins = 10, right = 12, powerUps = 5, tags = levelPowerUps }); }
+
+    /// <summary>A run level of a level set, its classes named as the sets name them: the set's PlayerController,
+    /// NoPrefabXoins (none in the arcade), NoPrefabPowerUp, LevelManager, PowerUpManager, PauseMenu, RPB and RadialPUImage,
+    /// and the generator set's PlatformGen and ScoreManager ("Level21" and "two21" for Level 21).</summary>
+    public static void RunLevel(SceneBuilder s, string set, string generatorSet, Pools pools)
+    {
+        Type Named(string name) { return typeof(CoinPooling).Assembly.GetType(name); }
+        RunLevel(s, Named(set + "PlayerController"), Named(generatorSet + "PlatformGen"), Named(set + "NoPrefabXoins"),
+            Named(set + "NoPrefabPowerUp"), pools, Named(set + "LevelManager"), Named(generatorSet + "ScoreManager"),
+            Named(set + "PowerUpManager"), Named(set + "PauseMenu"), Named(set + "RPB"), Named(set + "RadialPUImage"));
+    }
+
+    /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches (an endless or
+    /// mission player's fall grows heavier over its `duration`, given here: it divides by it); the camera following it
+    /// with the generation point below; the generator at the top with its pools, showing the objective for its first
+    /// 2 seconds; and the level's other classes, each on its own object, sharing with the generator the one objective
+    /// slider. Buildings stand 2.5 to the side of the generator's line, so a player falling straight down meets only
+    /// the coins and power-ups, which hang on that line. A boss level adds its fight (see Fight).</summary>
     public static void RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
     {
         var body = s.Add(player, "Player", typeof(Rigidbody2D), typeof(BoxCollider2D));
@@ -274,11 +312,14 @@ public static class Scenes
         SceneBuilder.Set(gen, "theRightPlatform", building);
         SceneBuilder.Set(gen, "rightGenerationPoint", generationPoint.transform);
         SceneBuilder.Set(gen, "rightDistanceBetwixt", 3f);
+        SceneBuilder.Set(gen, "objCountDown", 2f);
+        var objective = SceneBuilder.Placeholder("Objective").AddComponent<Slider>();
+        SceneBuilder.Set(gen, "slider", objective);
         for (int i = 0; i < pools.xoins; i++) s.Add<XoinPooling>(setup: p => Pool(p, CoinGroup(s, coin)));
         for (int i = 0; i < pools.x2Coins; i++) s.Add<X2CoinPooling>(setup: p => Pool(p, CoinGroup(s, coin)));
         for (int i = 0; i < pools.newMap1; i++) s.Add<NewMap1Pooling>(setup: p => Pool(p, Building(s)));
         for (int i = 0; i < pools.right; i++) s.Add<RightPooling>(setup: p => Pool(p, Building(s)));
-        var tags = pools.fight == null ? powerUpTags : bossPowerUpTags;
+        var tags = pools.tags ?? (pools.fight == null ? powerUpTags : bossPowerUpTags);
         for (int i = 0; i < pools.powerUps; i++)
         {
             string tag = tags[i % tags.Length];
@@ -292,6 +333,7 @@ public static class Scenes
             SceneBuilder.Set(script, "adRevive", true);
             SceneBuilder.Set(script, "waitToRespawn", 1f);
             SceneBuilder.Set(script, "pointsPerSecond", 10f);
+            SceneBuilder.Set(script, "slider", objective);
             joinFight?.Invoke(script);
         }
     }
