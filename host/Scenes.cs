@@ -56,9 +56,38 @@ public static class Scenes
         // ---- end of mission scenes ----
 
         // ---- run levels 1 to 9 and 123 to 126 ----
-        ["Level 1"] = s => RunLevel(s, typeof(Level1PlayerController), typeof(onePlatformGen), typeof(Level1NoPrefabXoins),
-            typeof(Level1NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 5 }, typeof(Level1LevelManager), typeof(oneScoreManager),
-            typeof(Level1PowerUpManager), typeof(Level1PauseMenu), typeof(Level1RPB), typeof(Level1RadialPUImage), typeof(Level1Obj)),
+        ["Level 1"] = s =>
+        {
+            RunLevel(s, "Level1", "one", new Pools { xoins = 11, newMap1 = 5 });
+            s.Find<oneScoreManager>().slider.maxValue = 300;
+        },
+        ["Level 2"] = s => RunLevel(s, "Level2", "two", new Pools { xoins = 11, newMap1 = 8, powerUps = 1 }),
+        ["Level 12"] = s => table["Level 2"](s),
+        // Level 3's objective is the coin spinner of pool 1, Levels 14's and 19's the heavens coins of pool 2.
+        ["Level 3"] = s => RunLevel(s, "Level3", "three", new Pools { xoins = 11, newMap1 = 8, powerUps = 3,
+            tags = new[] { "Power Up Coin x2", "Power Up Coin Spinner", "Power Up Heavens Coins" } }),
+        ["Level 14"] = s => table["Level 3"](s),
+        ["Level 19"] = s => table["Level 3"](s),
+        ["Level 5"] = s => RunLevel(s, "Level5", "five", new Pools { xoins = 11, newMap1 = 8, powerUps = 3 }),
+        ["Level 16"] = s => table["Level 5"](s),
+        // Level 6 draws pool 2 once the golden shield is bought.
+        ["Level 6"] = s => RunLevel(s, "Level6", "six", new Pools { xoins = 11, newMap1 = 8, powerUps = 3,
+            tags = new[] { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Golden Shield" } }),
+        ["Level 13"] = s => table["Level 6"](s),
+        ["Level 7"] = s => RunLevel(s, "Level7", "seven", new Pools { xoins = 11, newMap1 = 8, powerUps = 4 }),
+        ["Level 17"] = s => table["Level 7"](s),
+        ["Level 8"] = s => RunLevel(s, "Level8", "eight", new Pools { xoins = 11, newMap1 = 8, powerUps = 4 }),
+        ["Level 11"] = s => table["Level 8"](s),
+        ["Level 18"] = s => table["Level 8"](s),
+        ["Level 9"] = s =>
+        {
+            RunLevel(s, "Level9", "nine", new Pools { xoins = 11, newMap1 = 5, powerUps = 4 });
+            s.Find<nineScoreManager>().slider.maxValue = 900;
+        },
+        ["Level 123"] = s => RunLevel(s, "Level123", "endless123", new Pools { right = 12, powerUps = 4, tags = arcadePowerUpTags }),
+        ["Level 124"] = s => table["Level 123"](s),
+        ["Level 125"] = s => table["Level 123"](s),
+        ["Level 126"] = s => table["Level 123"](s),
         // ---- end of run levels ----
     };
 
@@ -72,19 +101,22 @@ public static class Scenes
         builder.FillFields();
     }
 
-    /// <summary>How many poolers of each kind a level's generator holds (its highest selector index + 1).</summary>
+    /// <summary>How many poolers of each kind a level's generator holds (its highest selector index + 1), and the
+    /// tags of its power-ups, one per power-up pooler in turn.</summary>
     public sealed class Pools
     {
         public int xoins, newMap1, right, powerUps, x2Coins;
+        public string[] tags = powerUpTags;
     }
 
     /// <summary>The tags of the power-ups, one per power-up pooler in turn.</summary>
     static readonly string[] powerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Golden Shield", "Power Up Heavens Coins" };
+    static readonly string[] arcadePowerUpTags = { "Power Up Score x2", "Power Up LR Flip", "Power Up Speed Up", "Power Up Ship" };
 
     /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches; the camera
     /// following it with the generation point below; the generator at the top with its pools; and the level's
-    /// other classes, each on its own object. Buildings stand 2.5 to the side of the generator's line, so a player
-    /// falling straight down meets only the coins, which hang on that line.</summary>
+    /// other classes, each on its own object, sharing the one objective slider. Buildings stand 2.5 to the side of the
+    /// generator's line, so a player falling straight down meets only the coins and power-ups, which hang on that line.</summary>
     public static void RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
     {
         var body = s.Add(player, "Player", typeof(Rigidbody2D), typeof(BoxCollider2D));
@@ -111,16 +143,30 @@ public static class Scenes
         for (int i = 0; i < pools.right; i++) s.Add<RightPooling>(setup: p => Pool(p, Building(s)));
         for (int i = 0; i < pools.powerUps; i++)
         {
-            string tag = powerUpTags[i % powerUpTags.Length];
+            string tag = pools.tags[i % pools.tags.Length];
             s.Add<PowerUpPooling>(setup: p => Pool(p, s.Prefab(tag, tag, powerUp, typeof(CircleCollider2D))));
         }
+        var slider = SceneBuilder.Placeholder("slider").AddComponent<Slider>();
+        SceneBuilder.Set(gen, "slider", slider);
         foreach (var type in others)
         {
             var script = s.Add(type, null, typeof(Image));
+            SceneBuilder.Set(script, "slider", slider);
             SceneBuilder.Set(script, "adRevive", true);
             SceneBuilder.Set(script, "waitToRespawn", 1f);
             SceneBuilder.Set(script, "pointsPerSecond", 10f);
         }
+    }
+
+    /// <summary>A run level of a level set, its classes named as the sets name them: the set's PlayerController,
+    /// NoPrefabXoins (none in the arcade), NoPrefabPowerUp, LevelManager, PowerUpManager, PauseMenu, RPB and RadialPUImage,
+    /// and the generator set's PlatformGen and ScoreManager ("Level2" and "two" for Level 2).</summary>
+    public static void RunLevel(SceneBuilder s, string set, string generatorSet, Pools pools)
+    {
+        Type Named(string name) { return typeof(CoinPooling).Assembly.GetType(name); }
+        RunLevel(s, Named(set + "PlayerController"), Named(generatorSet + "PlatformGen"), Named(set + "NoPrefabXoins"),
+            Named(set + "NoPrefabPowerUp"), pools, Named(set + "LevelManager"), Named(generatorSet + "ScoreManager"),
+            Named(set + "PowerUpManager"), Named(set + "PauseMenu"), Named(set + "RPB"), Named(set + "RadialPUImage"));
     }
 
     static void Pool(CoinPooling pool, GameObject prefab)

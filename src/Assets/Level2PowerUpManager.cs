@@ -59,9 +59,9 @@ public class Level2PowerUpManager : MonoBehaviour {
                 Coinx2Active = false;
                 theLevel2RPB.Coinx2Power = false;
 
-                if (PlayerPrefs.HasKey("x2CoinCountdown"))
+                if (PlayerPrefs.HasKey("DoubleCoinLength"))
                     {
-                        theLevel2RPB.currentAmount = (PlayerPrefs.GetInt("x2CoinCountdown")) * 10;
+                        theLevel2RPB.currentAmount = (PlayerPrefs.GetInt("DoubleCoinLength")) * 10;
                     }
                     else
                     {
