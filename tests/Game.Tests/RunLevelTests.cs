@@ -20,6 +20,16 @@ public class RunLevelTests : GameTest
 
     static Text Shown(string name) { return Object.FindObjectsOfType<Text>().First(t => t.name == name); }
 
+    /// <summary>Flies the player into the buildings' walls beside the falling line and lets it crash.</summary>
+    static GameObject Die()
+    {
+        var player = Player().gameObject;
+        Game.Touch(right: true, 0.5f);
+        for (int i = 0; i < 100 && player.activeSelf; i++) Game.Run(0.1f);
+        Assert.False(player.activeSelf);
+        return player;
+    }
+
     [Theory]
     [InlineData("Level 1", "Game Over", "SEGOScoreCount")]
     [InlineData("Level 2", "Game Over", "SEGOScoreCount")]
@@ -56,22 +66,12 @@ public class RunLevelTests : GameTest
         for (int i = 0; i < 50 && !arcade && coinText.text == " 0"; i++) Engine.RunFrame();
         Assert.True(arcade || int.Parse(coinText.text) > 0);
 
-        Game.Touch(right: true, 0.5f);
-        for (int i = 0; i < 100 && Game.Scene == scene; i++) Game.Run(0.2f);
+        Die();
+        for (int i = 0; i < 60 && Game.Scene == scene; i++) Game.Run(0.2f);
         Assert.Equal(end, Game.Scene);
         Assert.Equal(arcade ? 0 : int.Parse(coinText.text), PlayerPrefs.GetInt("CoinCount"));
         Assert.True(PlayerPrefs.GetFloat(scoreKey) > 0f);
         Assert.Equal(scene, PlayerPrefs.GetString("EndthLevel"));
-    }
-
-    /// <summary>Flies the player into the buildings' walls beside the falling line and lets it crash.</summary>
-    static GameObject Die()
-    {
-        var player = Player().gameObject;
-        Game.Touch(right: true, 0.5f);
-        for (int i = 0; i < 100 && player.activeSelf; i++) Game.Run(0.1f);
-        Assert.False(player.activeSelf);
-        return player;
     }
 
     [Fact]
