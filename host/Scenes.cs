@@ -102,9 +102,6 @@ public static class Scenes
         // ---- bonus worlds and the generic level set ----
         // The coin-spinner power-up sends a run to "Moon", the heavens-coins one to "Unicorn"; "Level 14" (Level 3's
         // scripts, whose Unicorn shows the tilt tutorial) sends a run to both and reads their coins back.
-        ["Level 14"] = s => RunLevel(s, typeof(Level3PlayerController), typeof(threePlatformGen), typeof(Level3NoPrefabXoins),
-            typeof(Level3NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 8, powerUps = 5 }, typeof(Level3LevelManager),
-            typeof(threeScoreManager), typeof(Level3PowerUpManager), typeof(Level3PauseMenu), typeof(Level3RPB), typeof(Level3RadialPUImage)),
         // Coins burst from the generator 3 above the player: straight down onto it, and left and aside past it.
         ["Moon"] = s =>
         {
@@ -201,9 +198,38 @@ public static class Scenes
         // ---- end of mission scenes ----
 
         // ---- run levels 1 to 9 and 123 to 126 ----
-        ["Level 1"] = s => RunLevel(s, typeof(Level1PlayerController), typeof(onePlatformGen), typeof(Level1NoPrefabXoins),
-            typeof(Level1NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 5 }, typeof(Level1LevelManager), typeof(oneScoreManager),
-            typeof(Level1PowerUpManager), typeof(Level1PauseMenu), typeof(Level1RPB), typeof(Level1RadialPUImage), typeof(Level1Obj)),
+        ["Level 1"] = s =>
+        {
+            RunLevel(s, "Level1", "one", new Pools { xoins = 11, newMap1 = 5 });
+            s.Find<oneScoreManager>().slider.maxValue = 300;
+        },
+        ["Level 2"] = s => RunLevel(s, "Level2", "two", new Pools { xoins = 11, newMap1 = 8, powerUps = 1 }),
+        ["Level 12"] = s => table["Level 2"](s),
+        // Level 3's objective is the coin spinner of pool 1, Levels 14's and 19's the heavens coins of pool 2.
+        ["Level 3"] = s => RunLevel(s, "Level3", "three", new Pools { xoins = 11, newMap1 = 8, powerUps = 3,
+            tags = new[] { "Power Up Coin x2", "Power Up Coin Spinner", "Power Up Heavens Coins" } }),
+        ["Level 14"] = s => table["Level 3"](s),
+        ["Level 19"] = s => table["Level 3"](s),
+        ["Level 5"] = s => RunLevel(s, "Level5", "five", new Pools { xoins = 11, newMap1 = 8, powerUps = 3 }),
+        ["Level 16"] = s => table["Level 5"](s),
+        // Level 6 draws pool 2 once the golden shield is bought.
+        ["Level 6"] = s => RunLevel(s, "Level6", "six", new Pools { xoins = 11, newMap1 = 8, powerUps = 3,
+            tags = new[] { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Golden Shield" } }),
+        ["Level 13"] = s => table["Level 6"](s),
+        ["Level 7"] = s => RunLevel(s, "Level7", "seven", new Pools { xoins = 11, newMap1 = 8, powerUps = 4 }),
+        ["Level 17"] = s => table["Level 7"](s),
+        ["Level 8"] = s => RunLevel(s, "Level8", "eight", new Pools { xoins = 11, newMap1 = 8, powerUps = 4 }),
+        ["Level 11"] = s => table["Level 8"](s),
+        ["Level 18"] = s => table["Level 8"](s),
+        ["Level 9"] = s =>
+        {
+            RunLevel(s, "Level9", "nine", new Pools { xoins = 11, newMap1 = 5, powerUps = 4 });
+            s.Find<nineScoreManager>().slider.maxValue = 900;
+        },
+        ["Level 123"] = s => RunLevel(s, "Level123", "endless123", new Pools { right = 12, powerUps = 4, tags = arcadePowerUpTags }),
+        ["Level 124"] = s => table["Level 123"](s),
+        ["Level 125"] = s => table["Level 123"](s),
+        ["Level 126"] = s => table["Level 123"](s),
         // ---- end of run levels ----
     };
 
@@ -263,6 +289,8 @@ public static class Scenes
     /// <summary>The mission generators' order: x2 for the double-coin levels, the spinner and heavens coins for theirs, the
     /// shield 3, or 4 once a golden shield is bought.</summary>
     static readonly string[] missionPowerUps = { "Power Up Coin x2", "Power Up Coin Spinner", "Power Up Heavens Coins", "Power Up Normal Shield", "Power Up Golden Shield" };
+    /// <summary>The arcade's power-ups (Levels 123 to 126).</summary>
+    static readonly string[] arcadePowerUpTags = { "Power Up Score x2", "Power Up LR Flip", "Power Up Speed Up", "Power Up Ship" };
     /// <summary>The order of Levels 25 to 32's generators: they draw from 0 to 3, or from 0, 2, 3 and 4 once a golden shield
     /// is bought (Level 22's draws from 0 to 2, or 0, 2 and 3: the first four of powerUpTags).</summary>
     static readonly string[] levelPowerUps = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Heavens Coins", "Power Up Golden Shield" };
