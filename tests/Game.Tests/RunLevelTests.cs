@@ -1,4 +1,5 @@
-// The run levels: Level 1 to 9 with the sibling scenes their scripts name, and the arcade Levels 123 to 126.
+// The run levels: Level 1 to 9 with the sibling scenes their scripts name, the arcade Levels 123 to 126, the
+// mission scenes 10000 to 10003 and Levels 21 to 39.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -51,9 +52,41 @@ public class RunLevelTests : GameTest
     [InlineData("Level 124", "Arcade Game Over", "BLUEArcadeGOScoreCount")]
     [InlineData("Level 125", "Arcade Game Over", "GREENArcadeGOScoreCount")]
     [InlineData("Level 126", "Arcade Game Over", "PURPLEArcadeGOScoreCount")]
-    public void TouchesFlyThePlayerACoinCountsAndAWallEndsTheRunIntoItsEndScene(string scene, string end, string scoreKey)
+    [InlineData("Level 10000", "Game Over", "SEGOScoreCount", 6)]
+    [InlineData("Level 10001", "Game Over", "VCGOScoreCount", 21)]
+    [InlineData("Level 10002", "Game Over", "TTGOScoreCount", 41)]
+    [InlineData("Level 10003", "Game Over", "SGGOScoreCount", 61)]
+    [InlineData("Level 21", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 22", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 23", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 24", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 25", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 26", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 27", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 28", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 29", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 31", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 32", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 33", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 34", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 35", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 36", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 37", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 38", "Game Over", "VCGOScoreCount")]
+    [InlineData("Level 39", "Game Over", "VCGOScoreCount")]
+    public void TouchesFlyThePlayerACoinCountsAndAWallEndsTheRunIntoItsEndScene(string scene, string end, string scoreKey, int missionLevel = 0)
     {
-        Game.Start(scene);
+        if (missionLevel == 0) Game.Start(scene);
+        else
+        {
+            // a mission scene is reached as the map's level button and character selection's PLAY reach it
+            PlayerPrefs.SetInt("LevelSelector", missionLevel);
+            PlayerPrefs.SetString("SelectedLevel", "Level " + missionLevel);
+            Game.Start("Character Selection 1");
+            Find<CharSelection>().PLAY();
+            Game.Run(0.1f);
+            Assert.Equal(scene, Game.Scene);
+        }
         var player = Player();
         Game.Touch(right: false, 0.2f);
         float left = player.position.x;
@@ -71,7 +104,7 @@ public class RunLevelTests : GameTest
         Assert.Equal(end, Game.Scene);
         Assert.Equal(arcade ? 0 : int.Parse(coinText.text), PlayerPrefs.GetInt("CoinCount"));
         Assert.True(PlayerPrefs.GetFloat(scoreKey) > 0f);
-        Assert.Equal(scene, PlayerPrefs.GetString("EndthLevel"));
+        Assert.Equal(missionLevel == 0 ? scene : "Level " + missionLevel, PlayerPrefs.GetString("EndthLevel"));
     }
 
     [Fact]
@@ -90,6 +123,30 @@ public class RunLevelTests : GameTest
         Assert.Equal(100 + coins, PlayerPrefs.GetInt("CoinHolder"));
         Assert.True(PlayerPrefs.GetFloat("SEGOScoreCount") > 0f);
         Assert.Equal("Level 1", PlayerPrefs.GetString("EndthLevel"));
+    }
+
+    // VCM's level 21 (set by the map) is its glide layout: the slider is the distance fallen, the third objective 450
+    // meters, here a third of it with character selection's triple progress bought for 50 tokens.
+    [Fact]
+    public void MissionThirdObjectiveSavesItsOrbsCoinsAndScoreAndLoadsSuccessGameOver()
+    {
+        PlayerPrefs.SetInt("TokenHolder", 50);
+        PlayerPrefs.SetInt("LevelSelector", 21);
+        PlayerPrefs.SetString("SelectedLevel", "Level 21");
+        Game.Start("Character Selection 1");
+        var selection = Find<CharSelection>();
+        selection.TripleProgressToken();
+        selection.PLAY();
+        Game.Run(0.1f);
+        Assert.Equal("Level 10001", Game.Scene);
+
+        for (int i = 0; i < 40 && Game.Scene == "Level 10001"; i++) Game.Run(0.5f);
+        Assert.Equal("Success Game Over", Game.Scene);
+        Assert.Equal(3, PlayerPrefs.GetInt("OrbNumber"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Level21OrbNumber"));
+        Assert.Equal("Level 21", PlayerPrefs.GetString("EndthLevel"));
+        Assert.True(PlayerPrefs.GetInt("CoinCount") > 0);
+        Assert.True(PlayerPrefs.GetFloat("VCGOScoreCount") > 0f);
     }
 
     [Theory]
