@@ -150,26 +150,26 @@ public static class Scenes
 
         // ---- boss levels 10 to 60 ----
         ["Level 10"] = s => RunLevel(s, typeof(Level10PlayerController), typeof(tenPlatformGen), typeof(Level10NoPrefabXoins),
-            typeof(Level10NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 4, fight = new Fight {
+            typeof(Level10NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 6, fight = new Fight {
                 boss = typeof(Level10BossMovement), noArrowBoss = typeof(NoArrowBossMovement), hp = 300,
                 attackPool = typeof(CoinsATKPooling), attackCoin = new[] { typeof(Level10ATKXoins), typeof(CoinsATKDestroyer) } } },
             typeof(Level10LevelManager), typeof(tenScoreManager), typeof(Level10PowerUpManager), typeof(Level10PauseMenu),
             typeof(Level10RPB), typeof(Level10RadialPUImage), typeof(PlayerATKGen), typeof(RageManager)),
         ["Level 20"] = s => RunLevel(s, typeof(Level20PlayerController), typeof(twentyPlatformGen), typeof(Level20NoPrefabXoins),
-            typeof(Level20NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 4, fight = new Fight {
+            typeof(Level20NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 6, fight = new Fight {
                 boss = typeof(Level20BossMovement), noArrowBoss = typeof(Level20NoArrowBossMovement), hp = 300,
                 attackPool = typeof(Level20CoinsATKPooling), attackCoin = new[] { typeof(Level20ATKXoins), typeof(Level20CoinsATKDestroyer) } } },
             typeof(Level20LevelManager), typeof(twentyScoreManager), typeof(Level20PowerUpManager), typeof(Level20PauseMenu),
             typeof(Level20RPB), typeof(Level20RadialPUImage), typeof(Level20PlayerATKGen), typeof(RageManager20)),
         ["Level 30"] = s => RunLevel(s, typeof(Level30PlayerController), typeof(thirtyPlatformGen), typeof(Level30NoPrefabXoins),
-            typeof(Level30NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 4, fight = new Fight {
+            typeof(Level30NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 6, fight = new Fight {
                 boss = typeof(Level30BossMovement), noArrowBoss = typeof(Level30NoArrowBossMovement), hp = 500,
                 attackPool = typeof(Level30CoinsATKPooling), attackCoin = new[] { typeof(Level30ATKXoins), typeof(Level30CoinsATKDestroyer) },
                 bulletPool = typeof(Level30BulletPooling), bullet = new[] { typeof(Level30Bullets), typeof(Level30BulletsDestroyer) } } },
             typeof(Level30LevelManager), typeof(thirtyScoreManager), typeof(Level30PowerUpManager), typeof(Level30PauseMenu),
             typeof(Level30RPB), typeof(Level30RadialPUImage), typeof(Level30PlayerATKGen), typeof(RageManager30)),
         ["Level 40"] = s => RunLevel(s, typeof(Level40PlayerController), typeof(fourtyPlatformGen), typeof(Level40NoPrefabXoins),
-            typeof(Level40NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 4, fight = new Fight {
+            typeof(Level40NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 6, fight = new Fight {
                 boss = typeof(Level40BossMovement), noArrowBoss = typeof(Level40NoArrowBossMovement), hp = 600,
                 attackPool = typeof(Level40CoinsATKPooling), attackCoin = new[] { typeof(Level40ATKXoins), typeof(Level40CoinsATKDestroyer) },
                 bulletPool = typeof(Level40BulletPooling), bullet = new[] { typeof(Level40Bullets), typeof(Level40BulletsDestroyer) } } },
@@ -237,7 +237,7 @@ public static class Scenes
     static void Level50(SceneBuilder s)
     {
         RunLevel(s, typeof(Level50PlayerController), typeof(fiftyPlatformGen), typeof(Level50NoPrefabXoins),
-            typeof(Level50NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 4, fight = new Fight {
+            typeof(Level50NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 6, fight = new Fight {
                 boss = typeof(Level50BossMovement), hp = 800,
                 attackPool = typeof(Level50CoinsATKPooling), attackCoin = new[] { typeof(Level50ATKXoins), typeof(Level50CoinsATKDestroyer) } } },
             typeof(Level50LevelManager), typeof(fiftyScoreManager), typeof(Level50PowerUpManager), typeof(Level50PauseMenu),
@@ -284,8 +284,9 @@ public static class Scenes
 
     /// <summary>The tags of the power-ups, one per power-up pooler in turn.</summary>
     static readonly string[] powerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Coin Spinner", "Power Up Golden Shield", "Power Up Heavens Coins" };
-    /// <summary>In a boss level: before the boss the first two, after it the attack (sword) and the defence.</summary>
-    static readonly string[] bossPowerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up ATK", "Power Up DEF" };
+    /// <summary>In a boss level: before the boss the first two (the golden shield of 5 for the normal one once it is
+    /// bought), after it the attack (sword) and the defence; none of them draws 4.</summary>
+    static readonly string[] bossPowerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up ATK", "Power Up DEF", "Power Up Coin Spinner", "Power Up Golden Shield" };
     /// <summary>The mission generators' order: x2 for the double-coin levels, the spinner and heavens coins for theirs, the
     /// shield 3, or 4 once a golden shield is bought.</summary>
     static readonly string[] missionPowerUps = { "Power Up Coin x2", "Power Up Coin Spinner", "Power Up Heavens Coins", "Power Up Normal Shield", "Power Up Golden Shield" };

@@ -238,11 +238,11 @@ public class twentyPlatformGen : MonoBehaviour
                 int randomisePower = UnityEngine.Random.Range(0, 2);
                 if (randomisePower == 0)
                 {
-                    PowerUpSelector = 0;
+                    powerUpSelector = 0;
                 }
                 else
                 {
-                    PowerUpSelector = 5;
+                    powerUpSelector = 5;
                 }
             }
 

@@ -245,11 +245,11 @@ public class fourtyPlatformGen : MonoBehaviour
                 int randy = Random.Range(0, 2);
                 if (randy == 0)
                 {
-                    PowerUpSelector = 0;
+                    powerUpSelector = 0;
                 }
                 else
                 {
-                    PowerUpSelector = 5;
+                    powerUpSelector = 5;
                 }
             }
             else if (bossAppearTiming <= 0f)

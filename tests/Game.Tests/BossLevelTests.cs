@@ -57,6 +57,18 @@ public class BossLevelTests : GameTest
     }
 
     [Theory, MemberData(nameof(BossLevels))]
+    public void BoughtGoldenShieldTakesTheNormalShieldsPlaceBeforeTheBoss(string scene)
+    {
+        PlayerPrefs.SetInt("BoughtGoldenShield", 1);
+        Game.Start(scene);
+        dynamic generator = With("bossAppearTiming");
+        for (int i = 0; i < 10; i++) generator.PowerUpGeneration();
+        var tags = GameObject.FindObjectsOfType<GameObject>().Select(g => g.tag).Where(t => t.StartsWith("Power Up")).ToList();
+        Assert.Contains("Power Up Golden Shield", tags);
+        Assert.DoesNotContain("Power Up Normal Shield", tags);
+    }
+
+    [Theory, MemberData(nameof(BossLevels))]
     public void SwordAttackLengthBoughtInTheStoreIsHowLongTheFightsAttackLasts(string scene)
     {
         PlayerPrefs.SetInt("SwordATKLevel", 1);

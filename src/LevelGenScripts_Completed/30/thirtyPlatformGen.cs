@@ -268,11 +268,11 @@ public class thirtyPlatformGen : MonoBehaviour
                 int value8 = UnityEngine.Random.Range(0, 2);
                 if (value8 == 0)
                 {
-                    PowerUpSelector = 0;
+                    powerUpSelector = 0;
                 }
                 else
                 {
-                    PowerUpSelector = 5;
+                    powerUpSelector = 5;
                 }
             }
             else if (bossAppearTiming <= 0) {

@@ -208,10 +208,10 @@ transform.rotation.z);
                 int Versus = Random.Range(0, 2);
                 if(Versus == 0)
                 {
-                    PowerUpSelector = 0;
+                    powerUpSelector = 0;
                 } else if(Versus == 1)
                 {
-                    PowerUpSelector = 5;
+                    powerUpSelector = 5;
                 }
             }
             else if (bossAppearTiming <= 0)

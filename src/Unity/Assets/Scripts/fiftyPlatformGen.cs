@@ -279,11 +279,11 @@ public class fiftyPlatformGen : MonoBehaviour {
                 int YOU = Random.Range(0, 2);
                 if (YOU == 0)
                 {
-                    PowerUpSelector = 0;
+                    powerUpSelector = 0;
                 }
                 else
                 {
-                    PowerUpSelector = 5;
+                    powerUpSelector = 5;
                 }
             }
             else if (bossAppearTiming <= 0f)
