@@ -19,9 +19,6 @@ namespace UnityEngine.Advertisements
         /// <summary>What the next ads answer; a test's own call may set it.</summary>
         public static ShowResult nextResult = ShowResult.Finished;
 
-        /// <summary>How many ads were shown: the host's eye.</summary>
-        public static int shownCount;
-
         public static void Initialize(string gameId) { isInitialized = true; }
 
         public static bool IsReady(string placementId) { return isInitialized; }
@@ -29,7 +26,6 @@ namespace UnityEngine.Advertisements
         public static void Show(string placementId, ShowOptions options)
         {
             if (!isInitialized) return;
-            shownCount++;
             if (options != null && options.resultCallback != null) options.resultCallback(nextResult);
         }
 
@@ -38,7 +34,6 @@ namespace UnityEngine.Advertisements
         {
             isInitialized = false;
             nextResult = ShowResult.Finished;
-            shownCount = 0;
         }
     }
 }

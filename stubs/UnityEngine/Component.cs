@@ -50,7 +50,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled { get { return enabledState && gameObjectRef.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -68,19 +67,8 @@ namespace UnityEngine
             var method = Engine.FindMethod(GetType(), methodName);
             if (method == null) throw new MissingMethodException(GetType().Name, methodName);
             var args = method.GetParameters().Length == 0 ? null : new[] { value };
-            var routine = (IEnumerator)method.Invoke(this, args);
-            var coroutine = Engine.StartCoroutine(this, routine);
-            if (coroutine != null) coroutine.methodName = methodName;
-            return coroutine;
+            return Engine.StartCoroutine(this, (IEnumerator)method.Invoke(this, args));
         }
-
-        public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.methodName == methodName); }
-
-        public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.routine == routine); }
-
-        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
-
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
 
         public void Invoke(string methodName, float time) { Engine.ScheduleInvoke(this, methodName, time, -1f); }
 
@@ -92,7 +80,5 @@ namespace UnityEngine
         public void CancelInvoke() { Engine.CancelInvokes(this, null); }
 
         public void CancelInvoke(string methodName) { Engine.CancelInvokes(this, methodName); }
-
-        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string methodName;
         internal object waitingFor;
         internal double resumeAt;
         internal int stepFrame;
@@ -22,21 +21,13 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
+    public sealed class WaitForSecondsRealtime : YieldInstruction
     {
         internal readonly float seconds;
         public WaitForSecondsRealtime(float time) { seconds = time; }
-        public override bool keepWaiting { get { return false; } }
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-    public abstract class CustomYieldInstruction
-    {
-        public abstract bool keepWaiting { get; }
-    }
 
     public class AsyncOperation : YieldInstruction
     {

@@ -230,12 +230,10 @@ namespace UnityEngine
             switch (c.waitingFor)
             {
                 case WaitForEndOfFrame _: return phase == YieldPhase.EndOfFrame;
-                case WaitForFixedUpdate _: return phase == YieldPhase.FixedUpdate;
                 case WaitForSeconds _: return phase == YieldPhase.Update && Time.timeAsDouble >= c.resumeAt;
                 case WaitForSecondsRealtime _: return phase == YieldPhase.Update && Time.unscaledTimeAsDouble >= c.resumeAt;
                 case Coroutine other: return phase == YieldPhase.Update && (other == null || other.done);
                 case AsyncOperation op: return phase == YieldPhase.Update && op.isDone;
-                case CustomYieldInstruction custom: return phase == YieldPhase.Update && !custom.keepWaiting;
                 default: return phase == YieldPhase.Update && Time.frameCount > c.stepFrame;
             }
         }
@@ -282,11 +280,6 @@ namespace UnityEngine
         internal static void CancelInvokes(MonoBehaviour owner, string method)
         {
             invocations.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invocations.Any(i => i.owner == (object)owner && i.method == method);
         }
 
         static void RunInvokes()
@@ -358,12 +351,12 @@ namespace UnityEngine
 
         internal static void AddPendingLoad(AsyncOperation op) { pendingLoads.Add(op); }
 
-        /// <summary>Unloads the current scene (but for objects kept on load) and builds the named one at once.</summary>
+        /// <summary>Unloads the current scene and builds the named one at once.</summary>
         public static void LoadSceneNow(string name)
         {
             SceneManager.pendingScene = null;
             foreach (var go in objects.ToArray())
-                if (!go.destroyed && go.transform.parent == null && !go.keptOnLoad) DestroyNow(go);
+                if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
             SceneManager.activeSceneName = name;
             loading = true;
             try { SceneBuilder?.Invoke(name); }

@@ -10,7 +10,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         Transform ownTransform;
         bool activeSelfState = true;
-        internal bool keptOnLoad;
 
         public string tag = "Untagged";
         public int layer;

@@ -1,6 +1,5 @@
 // Stand-in of the Unity engine: Input (touches, keys, axes, tilt), fed by the host between frames.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -12,7 +11,6 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -34,8 +32,6 @@ namespace UnityEngine
 
         public static bool GetKeyDown(string name) { return keysDown.Contains(name); }
 
-        public static bool GetKey(KeyCode key) { return keysHeld.Contains(key.ToString()); }
-
         public static bool GetKey(string name) { return keysHeld.Contains(name); }
 
         // ---- the host's side ----
@@ -51,9 +47,7 @@ namespace UnityEngine
         public static void MoveTouch(int fingerId, Vector2 position)
         {
             int i = current.FindIndex(t => t.fingerId == fingerId);
-            if (i < 0) return;
-            var touch = current[i];
-            current[i] = new Touch { fingerId = fingerId, position = position, deltaPosition = position - touch.position, phase = TouchPhase.Moved };
+            if (i >= 0) current[i] = new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Moved };
         }
 
         /// <summary>A finger leaves the screen (phase Ended for this frame, then it is gone).</summary>
@@ -63,18 +57,15 @@ namespace UnityEngine
             if (i < 0) return;
             var touch = current[i];
             touch.phase = TouchPhase.Ended;
-            touch.deltaPosition = Vector2.zero;
             current[i] = touch;
         }
 
         /// <summary>A key goes down (GetKeyDown true for this frame) and stays held until released.</summary>
-        public static void PressKey(string name)
+        public static void PressKey(KeyCode key)
         {
-            keysHeld.Add(name);
-            keysDown.Add(name);
+            keysHeld.Add(key.ToString());
+            keysDown.Add(key.ToString());
         }
-
-        public static void PressKey(KeyCode key) { PressKey(key.ToString()); }
 
         public static void ReleaseKey(string name) { keysHeld.Remove(name); }
 
@@ -89,7 +80,6 @@ namespace UnityEngine
             {
                 var touch = current[i];
                 touch.phase = TouchPhase.Stationary;
-                touch.deltaPosition = Vector2.zero;
                 current[i] = touch;
             }
         }

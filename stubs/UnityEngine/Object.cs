@@ -143,14 +143,6 @@ namespace UnityEngine
             Engine.ScheduleDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
-
-        public static void DontDestroyOnLoad(Object target)
-        {
-            GameObject go = target is Component c ? c.gameObject : target as GameObject;
-            if (go != null) go.transform.root.gameObject.keptOnLoad = true;
-        }
-
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
         public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }

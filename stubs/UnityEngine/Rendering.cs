@@ -42,14 +42,8 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool isPlaying { get; private set; }
-        /// <summary>How many times Play was called: the host's ear.</summary>
-        public int timesPlayed;
 
-        public void Play()
-        {
-            isPlaying = true;
-            timesPlayed++;
-        }
+        public void Play() { isPlaying = true; }
 
         public void Stop() { isPlaying = false; }
     }

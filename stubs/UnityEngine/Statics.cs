@@ -73,11 +73,10 @@ namespace UnityEngine
     public static class Application
     {
         public static int targetFrameRate = -1;
-        /// <summary>The last page the game asked to open, and whether it asked to quit (nothing is opened or quit here).</summary>
-        public static string lastOpenedURL;
+        /// <summary>Whether the game asked to quit (nothing is opened or quit here).</summary>
         public static bool quitRequested;
 
-        public static void OpenURL(string url) { lastOpenedURL = url; }
+        public static void OpenURL(string url) { }
 
         public static void Quit() { quitRequested = true; }
     }

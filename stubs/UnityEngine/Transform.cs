@@ -52,12 +52,6 @@ namespace UnityEngine
             get { return parentTransform == null ? localScaleValue : Vector3.Scale(parentTransform.lossyScale, localScaleValue); }
         }
 
-        public Vector3 right { get { return rotation * Vector3.right; } }
-
-        public Vector3 up { get { return rotation * Vector3.up; } }
-
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-
         public Vector3 TransformPoint(Vector3 point) { return position + rotation * Vector3.Scale(lossyScale, point); }
 
         public Vector3 InverseTransformPoint(Vector3 point)
@@ -80,20 +74,7 @@ namespace UnityEngine
 
         public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
 
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            var turn = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotationValue = localRotationValue * turn;
-            else rotation = turn * rotation;
-        }
-
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-
         public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
-
-        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
         public void SetParent(Transform newParent) { SetParent(newParent, true); }
 
@@ -122,8 +103,6 @@ namespace UnityEngine
 
         public Transform GetChild(int index) { return children[index]; }
 
-        public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
-
         public void SetSiblingIndex(int index)
         {
             if (parentTransform == null) return;
@@ -133,22 +112,6 @@ namespace UnityEngine
         }
 
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-
-        public Transform Find(string path)
-        {
-            Transform current = this;
-            foreach (var part in path.Split('/'))
-            {
-                Transform next = null;
-                foreach (var child in current.children)
-                    if (child.name == part) { next = child; break; }
-                if (next == null) return null;
-                current = next;
-            }
-            return current;
-        }
 
         internal bool PathEndsWith(string path)
         {

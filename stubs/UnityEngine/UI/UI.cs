@@ -1,27 +1,5 @@
-// Stand-in of the Unity engine: UnityEngine.UI (Text, Image, Slider, Button) and UnityEngine.Events.
+// Stand-in of the Unity engine: UnityEngine.UI (Text, Image, Slider).
 // Nothing is drawn: each keeps what is set on it.
-using System.Collections.Generic;
-using UnityEngine.Events;
-
-namespace UnityEngine.Events
-{
-    public delegate void UnityAction();
-
-    public class UnityEvent
-    {
-        readonly List<UnityAction> listeners = new List<UnityAction>();
-
-        public void AddListener(UnityAction call) { listeners.Add(call); }
-
-        public void RemoveAllListeners() { listeners.Clear(); }
-
-        public void Invoke()
-        {
-            foreach (var call in listeners.ToArray()) call();
-        }
-    }
-}
-
 namespace UnityEngine.UI
 {
     public class Graphic : Behaviour
@@ -51,11 +29,5 @@ namespace UnityEngine.UI
             get { return current; }
             set { current = Mathf.Clamp(value, minValue, maxValue); }
         }
-    }
-
-    public class Button : Behaviour
-    {
-        public bool interactable = true;
-        public UnityEvent onClick = new UnityEvent();
     }
 }
