@@ -22,16 +22,9 @@ public static class Scenes
             s.Add<frameRate>();
             s.Add<LoadingScreenManager>();
         },
-        ["Character Selection 1"] = s =>
-        {
-            s.Add<CharSelection>(setup: c => c.notEnoughTokens = SceneBuilder.Placeholder("notEnoughTokens", active: false));
-            s.Add<ScrollSnapRect>(setup: pager =>
-            {
-                pager.content = SceneBuilder.Placeholder("Characters").transform;
-                foreach (var page in new[] { "ORIGINALS", "City", "Sunny", "Coinny", "Energy", "Toy", "Singapore", "King" })
-                    SceneBuilder.Placeholder(page, pager.content);
-            });
-        },
+        // The older map (MissionManager) loads "Character Selection", the later ones "Character Selection 1".
+        ["Character Selection 1"] = CharacterSelection,
+        ["Character Selection"] = CharacterSelection,
         // ---- menus: Settings, Mission 1, level selection, Spinning Wheel, Game Over, Success Game Over ----
         ["Settings"] = s =>
         {
@@ -244,7 +237,17 @@ public static class Scenes
             typeof(Level50RPB), typeof(Level50RadialPUImage), typeof(Level50PlayerATKGen), typeof(RageManager50));
     }
 
-    public static bool Has(string name) { return table.ContainsKey(name); }
+    /// <summary>Character selection: the pager's content holds a page per character, in the order CharSelection reads.</summary>
+    static void CharacterSelection(SceneBuilder s)
+    {
+        s.Add<CharSelection>(setup: c => c.notEnoughTokens = SceneBuilder.Placeholder("notEnoughTokens", active: false));
+        s.Add<ScrollSnapRect>(setup: pager =>
+        {
+            pager.content = SceneBuilder.Placeholder("Characters").transform;
+            foreach (var page in new[] { "ORIGINALS", "City", "Sunny", "Coinny", "Energy", "Toy", "Singapore", "King" })
+                SceneBuilder.Placeholder(page, pager.content);
+        });
+    }
 
     /// <summary>The engine's scene-load callback: makes the named scene's objects and fills their fields.</summary>
     public static void Build(string name)
