@@ -14,12 +14,6 @@ public class BossLevelTests : GameTest
         return Object.FindObjectsOfType<MonoBehaviour>().First(m => m.GetType().GetField(field) != null);
     }
 
-    static void RunUntil(Func<bool> done, float seconds)
-    {
-        for (float t = 0f; t < seconds && !done(); t += 0.02f) Engine.RunFrame();
-        Assert.True(done());
-    }
-
     /// <summary>Each with its own scripts; Level 60 has Level 50's, its boss set apart by the scene's name.</summary>
     public static readonly TheoryData<string> BossLevels = new TheoryData<string> { "Level 10", "Level 20", "Level 30", "Level 40", "Level 50" };
 

@@ -29,6 +29,13 @@ public abstract class GameTest : IDisposable
 
     protected static T Find<T>() where T : Object { return Object.FindObjectOfType<T>(); }
 
+    /// <summary>Runs frames until the condition holds, at most the given seconds, and checks that it holds.</summary>
+    protected static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0f; t < seconds && !done(); t += 0.02f) Engine.RunFrame();
+        Assert.True(done());
+    }
+
     /// <summary>Runs frames while the scene stays, at most the given seconds: the frame that loads the next scene is the last.</summary>
     protected static void RunWhileIn(string scene, float maxSeconds = 30f)
     {

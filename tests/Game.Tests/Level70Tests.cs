@@ -6,12 +6,6 @@ public class Level70Tests : GameTest
 {
     static Level70BossMovement Boss() { return Find<seventyPlatformGen>().BossV1.GetComponent<Level70BossMovement>(); }
 
-    static void RunUntil(System.Func<bool> done, float seconds)
-    {
-        for (float t = 0; t < seconds && !done(); t += 0.1f) Game.Run(0.1f);
-        Assert.True(done());
-    }
-
     /// <summary>Every coin group shows the given row: 0 the gold coins, 1 the red ones (worth 2).</summary>
     static bool CoinsShow(int row)
     {
