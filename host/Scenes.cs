@@ -98,7 +98,7 @@ public static class Scenes
         // Coins burst from the generator 3 above the player: straight down onto it, and left and aside past it.
         ["Moon"] = s =>
         {
-            BonusPlayer(s, typeof(MoonPlayerController));
+            Player(s, typeof(MoonPlayerController), 0f);
             s.Add<MoonScoreManager>();
             s.Add<moonPauseMenu>();
             s.Add<MoonCoinGenerator>().transform.position = new Vector3(0f, 3f, 0f);
@@ -114,7 +114,7 @@ public static class Scenes
         // Rows of coins appear across the player's height; tilting sweeps the player along them.
         ["Unicorn"] = s =>
         {
-            var player = BonusPlayer(s, typeof(UniPlayerController));
+            var player = Player(s, typeof(UniPlayerController), 0f);
             s.Add<UniCameraController>(setup: c => c.target = player.gameObject);
             s.Add<UnicornScoreManager>();
             s.Add<unicornPauseMenu>();
@@ -142,32 +142,24 @@ public static class Scenes
         // ---- end of Level 4 ----
 
         // ---- boss levels 10 to 60 ----
-        ["Level 10"] = s => RunLevel(s, typeof(Level10PlayerController), typeof(tenPlatformGen), typeof(Level10NoPrefabXoins),
-            typeof(Level10NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 6, fight = new Fight {
+        ["Level 10"] = s => RunLevel(s, "Level10", "ten", new Pools { xoins = 10, newMap1 = 4, powerUps = 6, fight = new Fight {
                 boss = typeof(Level10BossMovement), noArrowBoss = typeof(NoArrowBossMovement), hp = 300,
                 attackPool = typeof(CoinsATKPooling), attackCoin = new[] { typeof(Level10ATKXoins), typeof(CoinsATKDestroyer) } } },
-            typeof(Level10LevelManager), typeof(tenScoreManager), typeof(Level10PowerUpManager), typeof(Level10PauseMenu),
-            typeof(Level10RPB), typeof(Level10RadialPUImage), typeof(PlayerATKGen), typeof(RageManager)),
-        ["Level 20"] = s => RunLevel(s, typeof(Level20PlayerController), typeof(twentyPlatformGen), typeof(Level20NoPrefabXoins),
-            typeof(Level20NoPrefabPowerUp), new Pools { xoins = 10, newMap1 = 4, powerUps = 6, fight = new Fight {
+            typeof(PlayerATKGen), typeof(RageManager)),
+        ["Level 20"] = s => RunLevel(s, "Level20", "twenty", new Pools { xoins = 10, newMap1 = 4, powerUps = 6, fight = new Fight {
                 boss = typeof(Level20BossMovement), noArrowBoss = typeof(Level20NoArrowBossMovement), hp = 300,
                 attackPool = typeof(Level20CoinsATKPooling), attackCoin = new[] { typeof(Level20ATKXoins), typeof(Level20CoinsATKDestroyer) } } },
-            typeof(Level20LevelManager), typeof(twentyScoreManager), typeof(Level20PowerUpManager), typeof(Level20PauseMenu),
-            typeof(Level20RPB), typeof(Level20RadialPUImage), typeof(Level20PlayerATKGen), typeof(RageManager20)),
-        ["Level 30"] = s => RunLevel(s, typeof(Level30PlayerController), typeof(thirtyPlatformGen), typeof(Level30NoPrefabXoins),
-            typeof(Level30NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 6, fight = new Fight {
+            typeof(Level20PlayerATKGen), typeof(RageManager20)),
+        ["Level 30"] = s => RunLevel(s, "Level30", "thirty", new Pools { xoins = 10, right = 6, powerUps = 6, fight = new Fight {
                 boss = typeof(Level30BossMovement), noArrowBoss = typeof(Level30NoArrowBossMovement), hp = 500,
                 attackPool = typeof(Level30CoinsATKPooling), attackCoin = new[] { typeof(Level30ATKXoins), typeof(Level30CoinsATKDestroyer) },
                 bulletPool = typeof(Level30BulletPooling), bullet = new[] { typeof(Level30Bullets), typeof(Level30BulletsDestroyer) } } },
-            typeof(Level30LevelManager), typeof(thirtyScoreManager), typeof(Level30PowerUpManager), typeof(Level30PauseMenu),
-            typeof(Level30RPB), typeof(Level30RadialPUImage), typeof(Level30PlayerATKGen), typeof(RageManager30)),
-        ["Level 40"] = s => RunLevel(s, typeof(Level40PlayerController), typeof(fourtyPlatformGen), typeof(Level40NoPrefabXoins),
-            typeof(Level40NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 6, fight = new Fight {
+            typeof(Level30PlayerATKGen), typeof(RageManager30)),
+        ["Level 40"] = s => RunLevel(s, "Level40", "fourty", new Pools { xoins = 10, right = 6, powerUps = 6, fight = new Fight {
                 boss = typeof(Level40BossMovement), noArrowBoss = typeof(Level40NoArrowBossMovement), hp = 600,
                 attackPool = typeof(Level40CoinsATKPooling), attackCoin = new[] { typeof(Level40ATKXoins), typeof(Level40CoinsATKDestroyer) },
                 bulletPool = typeof(Level40BulletPooling), bullet = new[] { typeof(Level40Bullets), typeof(Level40BulletsDestroyer) } } },
-            typeof(Level40LevelManager), typeof(fourtyScoreManager), typeof(Level40PowerUpManager), typeof(Level40PauseMenu),
-            typeof(Level40RPB), typeof(Level40RadialPUImage), typeof(Level40PlayerATKGen), typeof(RageManager40)),
+            typeof(Level40PlayerATKGen), typeof(RageManager40)),
         ["Level 50"] = Level50,
         ["Level 60"] = Level50,
         // ---- end of boss levels ----
@@ -229,12 +221,10 @@ public static class Scenes
     /// <summary>Levels 50 and 60: one set of scripts, the boss's health and speed set by the scene's name.</summary>
     static void Level50(SceneBuilder s)
     {
-        RunLevel(s, typeof(Level50PlayerController), typeof(fiftyPlatformGen), typeof(Level50NoPrefabXoins),
-            typeof(Level50NoPrefabPowerUp), new Pools { xoins = 10, right = 6, powerUps = 6, fight = new Fight {
+        RunLevel(s, "Level50", "fifty", new Pools { xoins = 10, right = 6, powerUps = 6, fight = new Fight {
                 boss = typeof(Level50BossMovement), hp = 800,
                 attackPool = typeof(Level50CoinsATKPooling), attackCoin = new[] { typeof(Level50ATKXoins), typeof(Level50CoinsATKDestroyer) } } },
-            typeof(Level50LevelManager), typeof(fiftyScoreManager), typeof(Level50PowerUpManager), typeof(Level50PauseMenu),
-            typeof(Level50RPB), typeof(Level50RadialPUImage), typeof(Level50PlayerATKGen), typeof(RageManager50));
+            typeof(Level50PlayerATKGen), typeof(RageManager50));
     }
 
     /// <summary>Character selection: the pager's content holds a page per character, in the order CharSelection reads.</summary>
@@ -307,14 +297,16 @@ public static class Scenes
     static void Level28Set(SceneBuilder s) { RunLevel(s, "Level28", "two28", new Pools { xoins = 10, right = 12, powerUps = 5, tags = levelPowerUps }); }
 
     /// <summary>A run level of a level set, its classes named as the sets name them: the set's PlayerController,
-    /// NoPrefabXoins (none in the arcade), NoPrefabPowerUp, LevelManager, PowerUpManager, PauseMenu, RPB and RadialPUImage,
-    /// and the generator set's PlatformGen and ScoreManager ("Level21" and "two21" for Level 21).</summary>
-    public static void RunLevel(SceneBuilder s, string set, string generatorSet, Pools pools)
+    /// NoPrefabXoins (none in the arcade), NoPrefabPowerUp, LevelManager, PowerUpManager, PauseMenu, RPB and RadialPUImage
+    /// (those the set has), and the generator set's PlatformGen and ScoreManager ("Level21" and "two21" for Level 21);
+    /// then the classes given besides (a boss level's attack generator and rage).</summary>
+    public static void RunLevel(SceneBuilder s, string set, string generatorSet, Pools pools, params Type[] besides)
     {
         Type Named(string name) { return typeof(CoinPooling).Assembly.GetType(name); }
+        var others = new[] { set + "LevelManager", generatorSet + "ScoreManager", set + "PowerUpManager", set + "PauseMenu", set + "RPB", set + "RadialPUImage" }
+            .Select(Named).Where(type => type != null).Concat(besides).ToArray();
         RunLevel(s, Named(set + "PlayerController"), Named(generatorSet + "PlatformGen"), Named(set + "NoPrefabXoins"),
-            Named(set + "NoPrefabPowerUp"), pools, Named(set + "LevelManager"), Named(generatorSet + "ScoreManager"),
-            Named(set + "PowerUpManager"), Named(set + "PauseMenu"), Named(set + "RPB"), Named(set + "RadialPUImage"));
+            Named(set + "NoPrefabPowerUp"), pools, others);
     }
 
     /// <summary>A run level: the player ("Player", a falling body with a collider) flown by touches (an endless or
@@ -325,10 +317,7 @@ public static class Scenes
     /// the coins and power-ups, which hang on that line. A boss level adds its fight (see Fight).</summary>
     public static void RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
     {
-        var body = s.Add(player, "Player", typeof(Rigidbody2D), typeof(BoxCollider2D));
-        body.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
-        body.GetComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.8f);
-        SceneBuilder.Set(body, "flySpeed", 5f);
+        var body = Player(s, player, 0.3f);
         SceneBuilder.Set(body, "duration", 60f);
         var camera = s.Add<CameraFollow>(setup: c =>
         {
@@ -374,11 +363,9 @@ public static class Scenes
     /// manager and the attack generator show one coin count.</summary>
     static void Level70(SceneBuilder s)
     {
-        RunLevel(s, typeof(Level70PlayerController), typeof(seventyPlatformGen), typeof(Level70NoPrefabXoins),
-            typeof(Level70NoPrefabPowerUp), new Pools { xoins = 3, right = 4, powerUps = 4, fight = new Fight {
+        RunLevel(s, "Level70", "seventy", new Pools { xoins = 3, right = 4, powerUps = 4, fight = new Fight {
                 boss = typeof(Level70BossMovement), hp = 1000,
                 attackPool = typeof(Level70CoinsATKPooling), attackCoin = new[] { typeof(Level70ATKXoins), typeof(Level70CoinsATKDestroyer) } } },
-            typeof(Level70LevelManager), typeof(seventyScoreManager), typeof(Level70PowerUpManager), typeof(Level70PauseMenu),
             typeof(Level70PlayerATKGen), typeof(RageManager70));
         s.Find<Level70LevelManager>().coinText = s.Find<Level70PlayerATKGen>().coinText = SceneBuilder.Placeholder("coinText").AddComponent<Text>();
     }
@@ -460,16 +447,15 @@ public static class Scenes
     /// coin groups up to index 10, and power-ups from pools 1 and 2.</summary>
     static void FourLevel(SceneBuilder s)
     {
-        RunLevel(s, typeof(Level4PlayerController), typeof(fourPlatformGen), typeof(Level4NoPrefabXoins),
-            typeof(Level4NoPrefabPowerUp), new Pools { xoins = 11, newMap1 = 8, powerUps = 3 }, typeof(Level4LevelManager),
-            typeof(fourScoreManager), typeof(Level4PowerUpManager), typeof(Level4RPB), typeof(Level4RadialPUImage));
+        RunLevel(s, "Level4", "four", new Pools { xoins = 11, newMap1 = 8, powerUps = 3 });
     }
 
-    /// <summary>The player of a bonus world: tagged "Player", floating (no gravity), steered by tilting.</summary>
-    static Component BonusPlayer(SceneBuilder s, Type player)
+    /// <summary>The player: tagged "Player", a body with the given gravity (none in a bonus world, where it floats,
+    /// steered by tilting) and a collider.</summary>
+    static Component Player(SceneBuilder s, Type player, float gravityScale)
     {
         var body = s.Add(player, "Player", typeof(Rigidbody2D), typeof(BoxCollider2D));
-        body.GetComponent<Rigidbody2D>().gravityScale = 0f;
+        body.GetComponent<Rigidbody2D>().gravityScale = gravityScale;
         body.GetComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.8f);
         SceneBuilder.Set(body, "flySpeed", 5f);
         return body;
