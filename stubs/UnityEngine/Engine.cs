@@ -53,8 +53,6 @@ namespace UnityEngine
 
         // ---- activation: Awake, OnEnable, OnDisable as objects and scripts are switched on and off ----
 
-        internal static void Activate(GameObject root) { RefreshHierarchy(root); }
-
         internal static void RefreshHierarchy(GameObject go)
         {
             if (loading || go.destroyed) return;
@@ -248,11 +246,6 @@ namespace UnityEngine
             }
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
-        {
-            StopCoroutines(c => c.owner == (object)owner && which(c));
-        }
-
         static void StopCoroutines(Func<Coroutine, bool> which)
         {
             foreach (var c in coroutines.Where(which).ToArray())
@@ -340,7 +333,7 @@ namespace UnityEngine
                     Send(mb, "OnDisable");
                 }
                 if (mb.awoken) Send(mb, "OnDestroy");
-                StopCoroutines(mb, c => true);
+                StopCoroutines(c => c.owner == (object)mb);
                 CancelInvokes(mb, null);
                 behaviours.Remove(mb);
             }

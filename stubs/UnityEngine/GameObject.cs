@@ -21,7 +21,7 @@ namespace UnityEngine
         public GameObject(string name, params Type[] components) : this(name, true)
         {
             foreach (var type in components) AddComponentSilently(type);
-            Engine.Activate(this);
+            Engine.RefreshHierarchy(this);
         }
 
         internal GameObject(string name, bool silent)

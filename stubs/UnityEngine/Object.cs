@@ -75,7 +75,7 @@ namespace UnityEngine
             if (parent != null) copy.transform.SetParent(parent, false);
             if (position.HasValue) copy.transform.position = position.Value;
             if (rotation.HasValue) copy.transform.rotation = rotation.Value;
-            Engine.Activate(copy);
+            Engine.RefreshHierarchy(copy);
             return map[original];
         }
 

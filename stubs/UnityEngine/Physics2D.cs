@@ -17,16 +17,17 @@ namespace UnityEngine
         {
             var bodies = Object.FindObjectsOfType<Rigidbody2D>();
             foreach (var body in bodies) body.Move(dt);
-            var colliders = Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToArray();
+            var colliders = Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled)
+                .Select(c => (collider: c, body: c.attachedRigidbody, bounds: c.WorldBounds())).ToArray();
             var now = new HashSet<(Collider2D, Collider2D)>();
             foreach (var a in colliders)
             {
-                if (a.attachedRigidbody == null) continue;
+                if (a.body == null) continue;
                 foreach (var b in colliders)
                 {
-                    if (a == b || b.attachedRigidbody == a.attachedRigidbody) continue;
-                    if (b.attachedRigidbody != null && b.GetInstanceID() < a.GetInstanceID()) continue;
-                    if (a.Overlaps(b)) now.Add(Pair(a, b));
+                    if (b.body == a.body) continue;
+                    if (b.body != null && b.collider.GetInstanceID() < a.collider.GetInstanceID()) continue;
+                    if (Overlap(a.bounds, b.bounds)) now.Add(Pair(a.collider, b.collider));
                 }
             }
             foreach (var pair in now.Where(p => !touching.Contains(p)).ToArray())
@@ -40,6 +41,8 @@ namespace UnityEngine
                 Tell(pair, "Exit");
             }
         }
+
+        static bool Overlap(Rect a, Rect b) { return a.xMin <= b.xMax && b.xMin <= a.xMax && a.yMin <= b.yMax && b.yMin <= a.yMax; }
 
         static (Collider2D, Collider2D) Pair(Collider2D a, Collider2D b)
         {
@@ -97,12 +100,6 @@ namespace UnityEngine
             var size = new Vector2(Mathf.Abs(LocalSize.x * scale.x), Mathf.Abs(LocalSize.y * scale.y));
             Vector2 centre = (Vector2)transform.position + new Vector2(offset.x * scale.x, offset.y * scale.y);
             return new Rect(centre.x - size.x / 2f, centre.y - size.y / 2f, size.x, size.y);
-        }
-
-        internal bool Overlaps(Collider2D other)
-        {
-            Rect a = WorldBounds(), b = other.WorldBounds();
-            return a.xMin <= b.xMax && b.xMin <= a.xMax && a.yMin <= b.yMax && b.yMin <= a.yMax;
         }
     }
 
