@@ -86,7 +86,7 @@ public class twentyScoreManager : MonoBehaviour {
                 PlayerPrefs.SetString("EndthLevel", theCurrentScene1);
 
                 coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel20LevelManager.coinCount;
+                if (!posOnce) coinHolder += theLevel20LevelManager.coinCount;
                 PlayerPrefs.SetInt("CoinHolder", coinHolder);
 
                 PlayerPrefs.SetInt("NumberthShield", 0);

@@ -73,7 +73,7 @@ public class fourtyScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", sceneName);
             coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theLevel40LevelManager.coinCount;
+            if (!posOnce) coinHolder += theLevel40LevelManager.coinCount;
             PlayerPrefs.SetInt("CoinHolder", coinHolder);
             PlayerPrefs.SetInt("NumberthShield", 0);
             bossPos = DeathBoss2.transform.position;

@@ -18,7 +18,7 @@ public class BossLevelTests : GameTest
     public static readonly TheoryData<string> BossLevels = new TheoryData<string> { "Level 10", "Level 20", "Level 30", "Level 40", "Level 50" };
 
     [Theory, MemberData(nameof(BossLevels)), InlineData("Level 60")]
-    public void BossComesWhenTheLevelsTimeRunsOutLosesHealthToAttackCoinsAndFallsToTheKingsRageWithThreeOrbs(string scene)
+    public void BossComesWhenTheLevelsTimeRunsOutLosesHealthToAttackCoinsAndFallsToTheKingsRageWithThreeOrbsAndTheRunsCoinsPaidOnce(string scene)
     {
         PlayerPrefs.SetInt("playerID99z9zzBought", 1);
         PlayerPrefs.SetInt("playerID99z9zzSelected", 1);
@@ -45,7 +45,11 @@ public class BossLevelTests : GameTest
         Game.Run(0.2f);
         Assert.True(fight.BossHp <= 0);
         Assert.Equal((int)fight.BossHp, PlayerPrefs.GetInt("BossHp"));
-        Game.Run(1f);
+        dynamic level = Object.FindObjectsOfType<MonoBehaviour>().First(m => m.GetType().Name.EndsWith("LevelManager"));
+        Game.Run(0.6f);
+        Assert.True(level.coinCount > 0);
+        Assert.Equal((int)level.coinCount, PlayerPrefs.GetInt("CoinHolder"));
+        Game.Run(0.4f);
         Assert.Equal("Success Game Over", Game.Scene);
         Assert.Equal(3, PlayerPrefs.GetInt("OrbNumber"));
     }

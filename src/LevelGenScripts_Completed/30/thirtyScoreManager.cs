@@ -92,7 +92,7 @@ public class thirtyScoreManager : MonoBehaviour
             PlayerPrefs.SetString("EndthLevel", sceneName);
 
             coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theLevel30LevelManager.coinCount;
+            if (!posOnce) coinHolder += theLevel30LevelManager.coinCount;
             PlayerPrefs.SetInt("CoinHolder", coinHolder);
 
             PlayerPrefs.SetInt("NumberthShield", 0);

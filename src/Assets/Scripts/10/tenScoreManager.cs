@@ -66,7 +66,7 @@ public class tenScoreManager : MonoBehaviour {
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", thatlevel);
             coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theLevel10LevelManager.coinCount;
+            if (!posOnce) coinHolder += theLevel10LevelManager.coinCount;
             PlayerPrefs.SetInt("CoinHolder", coinHolder);
             PlayerPrefs.SetInt("NumberthShield", 0);
             bossPos = DeathBoss2.transform.position;

@@ -106,7 +106,7 @@ public class fiftyScoreManager : MonoBehaviour
 
                 PlayerPrefs.SetString("EndthLevel", str);
                 coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel50LevelManager.coinCount;
+                if (!posOnce) coinHolder += theLevel50LevelManager.coinCount;
                 PlayerPrefs.SetInt("CoinHolder", coinHolder);
                 PlayerPrefs.SetInt("NumberthShield", 0);
 
@@ -163,7 +163,7 @@ public class fiftyScoreManager : MonoBehaviour
                 PlayerPrefs.SetString("EndthLevel", str);
 
                 coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel50LevelManager.coinCount;
+                if (!posOnce) coinHolder += theLevel50LevelManager.coinCount;
                 PlayerPrefs.SetInt("CoinHolder", coinHolder);
                 PlayerPrefs.SetInt("NumberthShield", 0);
 
