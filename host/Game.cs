@@ -9,18 +9,10 @@ using UnityEngine.UI;
 public static class Game
 {
     /// <summary>Clears the engine and loads the named scene as the game does.</summary>
-    public static void Start(string scene) { Start(scene, null); }
-
-    /// <summary>As Start, where the named scene is one that no script loads by name: laid out by the given code with
-    /// the table's pieces (RunLevel...); the scenes that its scripts load come from the table.</summary>
-    public static void Start(string scene, System.Action<SceneBuilder> layout)
+    public static void Start(string scene)
     {
         Engine.Reset();
-        Engine.SceneBuilder = name =>
-        {
-            if (name == scene && layout != null) Scenes.Build(layout);
-            else Scenes.Build(name);
-        };
+        Engine.SceneBuilder = Scenes.Build;
         Engine.LoadSceneNow(scene);
         Engine.RunFrame();
     }

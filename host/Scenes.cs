@@ -1,5 +1,7 @@
 // The scenes that the scripts load, each with the project classes it holds and only the inspector values
-// that a job needs (see ../shared/DESIGN.md). A scene not listed here loads empty.
+// that a job needs (see ../shared/DESIGN.md). A scene not listed here loads empty. No script loads "Mission",
+// "Generic Level", "Level 2" to "Level 9", the non-boss Levels 11 to 39 or "Level 123" to "Level 126" by those
+// names: they start by name.
 // As in Unity, a Slider clamps its value to [minValue, maxValue]: a scene sets maxValue where a script reads
 // a slider above 1 and does not set it itself.
 using System;
@@ -134,6 +136,9 @@ public static class Scenes
                 p.pooledAmt = 3;
             });
         },
+        // The generic level set: no script loads it by name; it starts by name.
+        ["Generic Level"] = s => RunLevel(s, typeof(PlayerController), typeof(MainPlatformGen), typeof(Coins), null,
+            new Pools { right = 4, xoins = 4 }, typeof(LevelManager), typeof(ScoreManager), typeof(PowerUpManager)),
         // ---- end of bonus worlds ----
 
         // ---- Level 4 and Level 15 ----
@@ -243,12 +248,6 @@ public static class Scenes
     public static void Build(string name)
     {
         table.TryGetValue(name, out var build);
-        Build(build);
-    }
-
-    /// <summary>Makes the scene that the given code lays out (none: an empty scene) and fills its fields.</summary>
-    public static void Build(Action<SceneBuilder> build)
-    {
         var builder = new SceneBuilder();
         build?.Invoke(builder);
         builder.FillFields();

@@ -88,8 +88,7 @@ public class BonusWorldTests : GameTest
     [Fact]
     public void GenericLevelCountsTouchedCoinsAndItsDeathCountdownEndsInGameOverWithTheCoinsSaved()
     {
-        Game.Start("Generic Level", s => Scenes.RunLevel(s, typeof(PlayerController), typeof(MainPlatformGen), typeof(Coins), null,
-            new Scenes.Pools { right = 4, xoins = 4 }, typeof(LevelManager), typeof(ScoreManager), typeof(PowerUpManager)));
+        Game.Start("Generic Level");
         var manager = Find<LevelManager>();
         Game.Run(2f);
         int coins = manager.coinCount;
