@@ -31,6 +31,33 @@ public static class Game
         Engine.RunFrame();
     }
 
+    /// <summary>One finger across the screen's middle, from one side to the other: towards the left, or the right.</summary>
+    public static void Swipe(bool left)
+    {
+        float from = Screen.width * (left ? 0.9f : 0.1f), y = Screen.height * 0.5f;
+        Input.BeginTouch(0, new Vector2(from, y));
+        Engine.RunFrame();
+        Input.MoveTouch(0, new Vector2(Screen.width - from, y));
+        Engine.RunFrame();
+        Input.EndTouch(0);
+        Engine.RunFrame();
+    }
+
+    /// <summary>Presses the button wired to "Class.Method", a public method of the scene's active object of that
+    /// class, as its onClick calls it, and lets the frame run; false where the scene has no such object or method.</summary>
+    public static bool Press(string button)
+    {
+        int dot = button.IndexOf('.');
+        var type = dot > 0 ? typeof(CoinPooling).Assembly.GetType(button.Substring(0, dot)) : null;
+        var script = type == null ? null : Object.FindObjectOfType(type);
+        var method = script == null ? null : type.GetMethod(button.Substring(dot + 1), System.Type.EmptyTypes);
+        if (method == null) return false;
+        try { method.Invoke(script, null); }
+        catch (System.Reflection.TargetInvocationException e) { Debug.LogException(e.InnerException); }
+        Engine.RunFrame();
+        return true;
+    }
+
     /// <summary>The phone's back key, pressed for one frame.</summary>
     public static void Back()
     {

@@ -5,16 +5,6 @@ using Xunit;
 
 public class CharSelectionTests : GameTest
 {
-    static void Swipe(float fromX, float toX)
-    {
-        Input.BeginTouch(0, new Vector2(fromX, 900f));
-        Engine.RunFrame();
-        Input.MoveTouch(0, new Vector2(toX, 900f));
-        Engine.RunFrame();
-        Input.EndTouch(0);
-        Engine.RunFrame();
-    }
-
     [Fact]
     public void SwipeTurnsThePageAndPlaySelectsTheOwnedCharacterAndLoadsTheLevel()
     {
@@ -24,12 +14,12 @@ public class CharSelectionTests : GameTest
         Game.Start("Character Selection 1");
         var pager = Find<ScrollSnapRect>();
 
-        Swipe(900f, 200f);
+        Game.Swipe(true);
         Assert.Equal(1, pager._currentPage);
-        Swipe(200f, 900f);
-        Swipe(200f, 900f);
+        Game.Swipe(false);
+        Game.Swipe(false);
         Assert.Equal(0, pager._currentPage);
-        Swipe(900f, 200f);
+        Game.Swipe(true);
 
         Find<CharSelection>().PLAY();
         Game.Run(0.1f);
@@ -44,8 +34,8 @@ public class CharSelectionTests : GameTest
     {
         PlayerPrefs.SetInt("LevelSelector", 21);
         Game.Start("Character Selection 1");
-        Swipe(900f, 200f);
-        Swipe(900f, 200f);
+        Game.Swipe(true);
+        Game.Swipe(true);
 
         Find<CharSelection>().PLAY();
         Game.Run(0.1f);
