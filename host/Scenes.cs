@@ -256,7 +256,7 @@ public static class Scenes
     /// <summary>How many poolers of each kind a level's generator holds (its highest selector index + 1), and the
     /// tags of its power-ups, one per power-up pooler in the order of the generator's selector (unless given: the
     /// usual ones, or in a boss level the boss levels' ones).</summary>
-    public sealed class Pools
+    sealed class Pools
     {
         public int xoins, newMap1, right, powerUps, x2Coins;
         public string[] tags;
@@ -267,7 +267,7 @@ public static class Scenes
     /// <summary>A boss level's fight: the boss that the generator summons and its no-arrow form (none in Levels 50
     /// and 60), with the health they start with; the pooler of the player's attack coins and the scripts on its
     /// template; and, in Levels 30 and 40, the pooler of the boss's bullets and the scripts on their template.</summary>
-    public sealed class Fight
+    sealed class Fight
     {
         public Type boss, noArrowBoss, attackPool, bulletPool;
         public Type[] attackCoin, bullet;
@@ -299,7 +299,7 @@ public static class Scenes
     /// NoPrefabXoins (none in the arcade), NoPrefabPowerUp, LevelManager, PowerUpManager, PauseMenu, RPB and RadialPUImage
     /// (those the set has), and the generator set's PlatformGen and ScoreManager ("Level21" and "two21" for Level 21);
     /// then the classes given besides (a boss level's attack generator and rage).</summary>
-    public static void RunLevel(SceneBuilder s, string set, string generatorSet, Pools pools, params Type[] besides)
+    static void RunLevel(SceneBuilder s, string set, string generatorSet, Pools pools, params Type[] besides)
     {
         Type Named(string name) { return typeof(CoinPooling).Assembly.GetType(name); }
         var others = new[] { set + "LevelManager", generatorSet + "ScoreManager", set + "PowerUpManager", set + "PauseMenu", set + "RPB", set + "RadialPUImage" }
@@ -314,7 +314,7 @@ public static class Scenes
     /// 2 seconds; and the level's other classes, each on its own object, sharing with the generator the one objective
     /// slider. Buildings stand 2.5 to the side of the generator's line, so a player falling straight down meets only
     /// the coins and power-ups, which hang on that line. A boss level adds its fight (see Fight).</summary>
-    public static void RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
+    static void RunLevel(SceneBuilder s, Type player, Type generator, Type coin, Type powerUp, Pools pools, params Type[] others)
     {
         var body = Player(s, player, 0.3f);
         SceneBuilder.Set(body, "duration", 60f);
