@@ -443,10 +443,11 @@ public static class Scenes
     }
 
     /// <summary>"Level 4" and "Level 15": one set of scripts; fourPlatformGen picks up to 8 buildings (for "Level 15"),
-    /// coin groups up to index 10, and power-ups from pools 1 and 2.</summary>
+    /// coin groups up to index 10, and power-ups from pools 1 (the normal shield) and 2 (the golden shield, once bought).</summary>
     static void FourLevel(SceneBuilder s)
     {
-        RunLevel(s, "Level4", "four", new Pools { xoins = 11, newMap1 = 8, powerUps = 3 });
+        RunLevel(s, "Level4", "four", new Pools { xoins = 11, newMap1 = 8, powerUps = 3,
+            tags = new[] { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Golden Shield" } });
     }
 
     /// <summary>The player: tagged "Player", a body with the given gravity (none in a bonus world, where it floats,

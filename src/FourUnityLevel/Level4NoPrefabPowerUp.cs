@@ -8,6 +8,7 @@ public class Level4NoPrefabPowerUp : MonoBehaviour
     public float x2CoinLength;
     public float normalShieldLength;
     public float goldenShieldLength;
+    public AudioSource PUpickUp;
 
     void Update()
     {
@@ -23,6 +24,7 @@ public class Level4NoPrefabPowerUp : MonoBehaviour
                 return;
             }
             isCollidingDesu = true;
+            PUpickUp.Play();
 
             if (gameObject.tag == "Power Up Coin x2")
             {

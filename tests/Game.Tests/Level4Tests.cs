@@ -87,4 +87,17 @@ public class Level4Tests : GameTest
         Assert.Equal(1f, Time.timeScale);
         Assert.True(player.transform.position.y < y);
     }
+
+    [Fact]
+    public void ABoughtGoldenShieldsPowerUpTurnsThePlayersGoldenShieldOnWithThePickUpSound()
+    {
+        PlayerPrefs.SetInt("BoughtGoldenShield", 1);
+        Game.Start("Level 4");
+        var powerUps = Find<Level4PowerUpManager>();
+        Find<fourPlatformGen>().PowerUpGeneration();
+        var powerUp = Find<Level4NoPrefabPowerUp>();
+        for (int i = 0; i < 100 && !powerUps.goldenShieldPowerActive; i++) Game.Run(0.05f);
+        Assert.True(powerUps.playerGoldenShield.activeSelf);
+        Assert.True(powerUp.PUpickUp.isPlaying);
+    }
 }
