@@ -19,6 +19,9 @@ namespace UnityEngine.Purchasing
 
     public enum PurchaseFailureReason { PurchasingUnavailable }
 
+    /// <summary>Why the store could not open; this stand-in always opens, so it names none.</summary>
+    public enum InitializationFailureReason { }
+
     public class StandardPurchasingModule : IPurchasingModule
     {
         public static StandardPurchasingModule Instance() { return new StandardPurchasingModule(); }
@@ -27,9 +30,8 @@ namespace UnityEngine.Purchasing
     public class ProductDefinition
     {
         public string id { get; }
-        public ProductType type { get; }
 
-        internal ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
+        internal ProductDefinition(string id) { this.id = id; }
     }
 
     public class Product
@@ -54,17 +56,21 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            products[id] = new Product(new ProductDefinition(id, type));
+            products[id] = new Product(new ProductDefinition(id));
             return this;
         }
     }
 
     public interface IStoreListener
     {
-        void OnInitialized(IStoreController controller);
+        void OnInitialized(IStoreController controller, IExtensionProvider extensions);
+        void OnInitializeFailed(InitializationFailureReason error);
         PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
         void OnPurchaseFailed(Product product, PurchaseFailureReason reason);
     }
+
+    /// <summary>The store's platform extensions; this stand-in has none.</summary>
+    public interface IExtensionProvider { }
 
     public interface IStoreController
     {
@@ -78,13 +84,14 @@ namespace UnityEngine.Purchasing
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
-            listener.OnInitialized(new Store(listener, builder.products));
+            var store = new Store(listener, builder.products);
+            listener.OnInitialized(store, store);
         }
 
         /// <summary>Back to a fresh start: unpaid.</summary>
         public static void Reset() { PaymentAllowed = false; }
 
-        sealed class Store : IStoreController
+        sealed class Store : IStoreController, IExtensionProvider
         {
             readonly IStoreListener listener;
             readonly Dictionary<string, Product> products;

@@ -61,9 +61,14 @@ public class PurchaseManager : MonoBehaviour, IStoreListener {
 		UnityPurchasing.Initialize (this, builder);
 	}
 
-	public void OnInitialized (IStoreController controller)
+	public void OnInitialized (IStoreController controller, IExtensionProvider extensions)
 	{
 		store = controller;
+	}
+
+	public void OnInitializeFailed (InitializationFailureReason error)
+	{
+		Debug.Log ("The store could not open: " + error);
 	}
 
 	public PurchaseProcessingResult ProcessPurchase (PurchaseEventArgs e)
