@@ -1,4 +1,4 @@
-// Stand-in of Google Play Games (GooglePlayGames, and UnityEngine.Social that it backs once activated):
+// Stand-in of Google Play Games (GooglePlayGames, and UnityEngine.Social that it backs):
 // no sign-in service here. Nobody is signed in unless a test's own call (SignInAllowed) lets a sign-in
 // succeed; scores reported are recorded, and a leaderboard shown is remembered.
 using System;
@@ -46,7 +46,6 @@ namespace GooglePlayGames
     {
         /// <summary>Whether a sign-in succeeds; only a test's own call sets it.</summary>
         public static bool SignInAllowed;
-        public static bool activated;
 
         public static PlayGamesPlatform Instance { get; private set; } = new PlayGamesPlatform();
 
@@ -58,7 +57,6 @@ namespace GooglePlayGames
 
         public static PlayGamesPlatform Activate()
         {
-            activated = true;
             return Instance;
         }
 
@@ -76,11 +74,10 @@ namespace GooglePlayGames
             callback?.Invoke(ok);
         }
 
-        /// <summary>Back to a fresh start: not activated, nobody signed in, nothing reported.</summary>
+        /// <summary>Back to a fresh start: nobody signed in, nothing reported.</summary>
         public static void Reset()
         {
             SignInAllowed = false;
-            activated = false;
             Instance = new PlayGamesPlatform();
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: Component, Behaviour and MonoBehaviour (coroutines, Invoke).
+// Stand-in of the Unity engine: Component, Behaviour and MonoBehaviour (coroutines, InvokeRepeating).
 using System;
 using System.Collections;
 
@@ -16,23 +16,9 @@ namespace UnityEngine
 
         public string tag { get { return gameObjectRef.tag; } set { gameObjectRef.tag = value; } }
 
-        public bool CompareTag(string tag) { return gameObjectRef.tag == tag; }
-
         public T GetComponent<T>() { return gameObjectRef.GetComponent<T>(); }
 
         public Component GetComponent(Type type) { return gameObjectRef.GetComponent(type); }
-
-        public T[] GetComponents<T>() { return gameObjectRef.GetComponents<T>(); }
-
-        public T GetComponentInChildren<T>() { return gameObjectRef.GetComponentInChildren<T>(); }
-
-        public T GetComponentInChildren<T>(bool includeInactive) { return gameObjectRef.GetComponentInChildren<T>(includeInactive); }
-
-        public T[] GetComponentsInChildren<T>() { return gameObjectRef.GetComponentsInChildren<T>(); }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObjectRef.GetComponentsInChildren<T>(includeInactive); }
-
-        public T GetComponentInParent<T>() { return gameObjectRef.GetComponentInParent<T>(); }
     }
 
     public class Behaviour : Component
@@ -56,8 +42,6 @@ namespace UnityEngine
     {
         internal bool awoken, onEnableCalled, started;
 
-        public static void print(object message) { Debug.Log(message); }
-
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
@@ -70,15 +54,9 @@ namespace UnityEngine
             return Engine.StartCoroutine(this, (IEnumerator)method.Invoke(this, args));
         }
 
-        public void Invoke(string methodName, float time) { Engine.ScheduleInvoke(this, methodName, time, -1f); }
-
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Engine.ScheduleInvoke(this, methodName, time, repeatRate);
         }
-
-        public void CancelInvoke() { Engine.CancelInvokes(this, null); }
-
-        public void CancelInvoke(string methodName) { Engine.CancelInvokes(this, methodName); }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in of the Unity engine: the player loop. Scripts' messages in Unity's order, coroutines,
-// Invoke, Destroy and scene loading. Its public members are the host's side of the engine.
+// InvokeRepeating and scene loading. Its public members are the host's side of the engine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,7 +15,6 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<Invocation> invocations = new List<Invocation>();
-        static readonly List<KeyValuePair<Object, double>> pendingDestroys = new List<KeyValuePair<Object, double>>();
         static readonly List<AsyncOperation> pendingLoads = new List<AsyncOperation>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static bool loading;
@@ -35,7 +34,6 @@ namespace UnityEngine
             behaviours.Clear();
             coroutines.Clear();
             invocations.Clear();
-            pendingDestroys.Clear();
             pendingLoads.Clear();
             Exceptions.Clear();
             fixedTimeLeft = 0f;
@@ -127,7 +125,7 @@ namespace UnityEngine
         // ---- the frame ----
 
         /// <summary>Runs one frame of the given length in real seconds: FixedUpdate and physics, Start, Update,
-        /// invokes and coroutines, LateUpdate, end of frame, destroys, then a scene load that was asked for.</summary>
+        /// invokes and coroutines, LateUpdate, then a scene load that was asked for.</summary>
         public static void RunFrame(float seconds = 0.02f)
         {
             Time.BeginFrame(seconds);
@@ -147,8 +145,6 @@ namespace UnityEngine
             RunInvokes();
             ResumeCoroutines(YieldPhase.Update);
             ForEachRunning("LateUpdate");
-            ResumeCoroutines(YieldPhase.EndOfFrame);
-            RunDestroys();
             Input.EndFrame();
             if (SceneManager.pendingScene != null) LoadSceneNow(SceneManager.pendingScene);
         }
@@ -177,7 +173,7 @@ namespace UnityEngine
 
         // ---- coroutines ----
 
-        internal enum YieldPhase { Update, FixedUpdate, EndOfFrame }
+        internal enum YieldPhase { Update, FixedUpdate }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
@@ -212,7 +208,6 @@ namespace UnityEngine
             switch (c.waitingFor)
             {
                 case WaitForSeconds w: c.resumeAt = Time.timeAsDouble + w.seconds; break;
-                case WaitForSecondsRealtime r: c.resumeAt = Time.unscaledTimeAsDouble + r.seconds; break;
                 case IEnumerator nested: c.waitingFor = StartCoroutine(c.owner, nested); break;
             }
         }
@@ -227,9 +222,7 @@ namespace UnityEngine
         {
             switch (c.waitingFor)
             {
-                case WaitForEndOfFrame _: return phase == YieldPhase.EndOfFrame;
                 case WaitForSeconds _: return phase == YieldPhase.Update && Time.timeAsDouble >= c.resumeAt;
-                case WaitForSecondsRealtime _: return phase == YieldPhase.Update && Time.unscaledTimeAsDouble >= c.resumeAt;
                 case Coroutine other: return phase == YieldPhase.Update && (other == null || other.done);
                 case AsyncOperation op: return phase == YieldPhase.Update && op.isDone;
                 default: return phase == YieldPhase.Update && Time.frameCount > c.stepFrame;
@@ -270,11 +263,6 @@ namespace UnityEngine
             invocations.Add(new Invocation { owner = owner, method = method, dueAt = Time.timeAsDouble + delay, repeatRate = repeatRate });
         }
 
-        internal static void CancelInvokes(MonoBehaviour owner, string method)
-        {
-            invocations.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        }
-
         static void RunInvokes()
         {
             foreach (var i in invocations.ToArray())
@@ -287,40 +275,15 @@ namespace UnityEngine
             }
         }
 
-        // ---- Destroy ----
+        // ---- unloading a scene ----
 
-        internal static void ScheduleDestroy(Object obj, float delay)
+        static void DestroyNow(GameObject go)
         {
-            pendingDestroys.Add(new KeyValuePair<Object, double>(obj, Time.timeAsDouble + delay));
-        }
-
-        static void RunDestroys()
-        {
-            foreach (var pending in pendingDestroys.ToArray())
-            {
-                if (Time.timeAsDouble < pending.Value) continue;
-                pendingDestroys.Remove(pending);
-                if (!pending.Key.destroyed) DestroyNow(pending.Key);
-            }
-        }
-
-        internal static void DestroyNow(Object obj)
-        {
-            if (obj is GameObject go)
-            {
-                foreach (Transform child in go.transform) DestroyNow(child.gameObject);
-                foreach (var component in go.components.ToArray()) DestroyComponent(component);
-                go.transform.DetachFromParent();
-                go.destroyed = true;
-                objects.Remove(go);
-            }
-            else if (obj is Transform t) DestroyNow(t.gameObject);
-            else if (obj is Component c)
-            {
-                DestroyComponent(c);
-                c.gameObjectRef.components.Remove(c);
-            }
-            else obj.destroyed = true;
+            foreach (Transform child in go.transform) DestroyNow(child.gameObject);
+            foreach (var component in go.components.ToArray()) DestroyComponent(component);
+            go.transform.DetachFromParent();
+            go.destroyed = true;
+            objects.Remove(go);
         }
 
         static void DestroyComponent(Component component)
@@ -334,7 +297,7 @@ namespace UnityEngine
                 }
                 if (mb.awoken) Send(mb, "OnDestroy");
                 StopCoroutines(c => c.owner == (object)mb);
-                CancelInvokes(mb, null);
+                invocations.RemoveAll(i => i.owner == (object)mb);
                 behaviours.Remove(mb);
             }
             component.destroyed = true;

@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: GameObject (components, active state, tags, Find).
+// Stand-in of the Unity engine: GameObject (components, active state, tags, finding by tag).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,9 +12,6 @@ namespace UnityEngine
         bool activeSelfState = true;
 
         public string tag = "Untagged";
-        public int layer;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, false) { }
 
@@ -104,15 +101,6 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
 
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-        }
-
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var found = new List<T>();
@@ -133,19 +121,7 @@ namespace UnityEngine
             return default(T);
         }
 
-        public static GameObject Find(string name)
-        {
-            foreach (var go in Engine.SceneObjects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (name.Contains("/") ? go.transform.PathEndsWith(name) : go.name == name) return go;
-            }
-            return null;
-        }
-
         public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {

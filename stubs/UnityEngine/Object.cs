@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine (UnityEngine.Object): Unity's null rule, Instantiate, Destroy, FindObjectOfType.
+// Stand-in of the Unity engine (UnityEngine.Object): Unity's null rule, Instantiate, FindObjectOfType.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,28 +41,7 @@ namespace UnityEngine
 
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, null, null); }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, null, null, parent); }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Clone(original, position, rotation, null);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Clone(original, position, rotation, parent);
-        }
-
-        public static Object Instantiate(Object original) { return Clone(original, null, null, null); }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Clone(original, position, rotation, null);
-        }
-
-        static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        public static T Instantiate<T>(T original) where T : Object
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original is Component c ? c.gameObject : original as GameObject;
@@ -72,18 +51,14 @@ namespace UnityEngine
             foreach (var pair in map)
                 if (pair.Key is Component from && !(from is Transform)) CopySerializedFields(from, (Component)pair.Value, map);
             copy.name = source.name + "(Clone)";
-            if (parent != null) copy.transform.SetParent(parent, false);
-            if (position.HasValue) copy.transform.position = position.Value;
-            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
             Engine.RefreshHierarchy(copy);
-            return map[original];
+            return (T)map[original];
         }
 
         static GameObject CopyHierarchy(GameObject source, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(source.name, true);
             copy.tag = source.tag;
-            copy.layer = source.layer;
             copy.SetActiveSilently(source.activeSelf);
             map[source] = copy;
             map[source.transform] = copy.transform;
@@ -133,14 +108,6 @@ namespace UnityEngine
                 return copy;
             }
             return value;
-        }
-
-        public static void Destroy(Object obj) { Destroy(obj, 0f); }
-
-        public static void Destroy(Object obj, float t)
-        {
-            if (IsNull(obj)) return;
-            Engine.ScheduleDestroy(obj, t);
         }
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }

@@ -1,6 +1,6 @@
 // Stand-in of the Unity engine: 2D physics kept plain. Rigidbodies fall with gravity and move by their
-// velocity; when two colliders' bounds (one of them on a rigidbody) first overlap, OnTriggerEnter2D (either
-// a trigger) or OnCollisionEnter2D goes to both objects, and the Exit message when they part.
+// velocity; when two colliders' bounds (one of them on a rigidbody, either a trigger) first overlap,
+// OnTriggerEnter2D goes to both objects, and OnTriggerExit2D when they part.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -27,7 +27,7 @@ namespace UnityEngine
                 {
                     if (b.body == a.body) continue;
                     if (b.body != null && b.collider.GetInstanceID() < a.collider.GetInstanceID()) continue;
-                    if (Overlap(a.bounds, b.bounds)) now.Add(Pair(a.collider, b.collider));
+                    if ((a.collider.isTrigger || b.collider.isTrigger) && Overlap(a.bounds, b.bounds)) now.Add(Pair(a.collider, b.collider));
                 }
             }
             foreach (var pair in now.Where(p => !touching.Contains(p)).ToArray())
@@ -52,16 +52,8 @@ namespace UnityEngine
         static void Tell((Collider2D, Collider2D) pair, string when)
         {
             var (a, b) = pair;
-            if (a.isTrigger || b.isTrigger)
-            {
-                if (a) Engine.SendToObject(a.gameObject, "OnTrigger" + when + "2D", b);
-                if (b) Engine.SendToObject(b.gameObject, "OnTrigger" + when + "2D", a);
-            }
-            else
-            {
-                if (a) Engine.SendToObject(a.gameObject, "OnCollision" + when + "2D", new Collision2D(b));
-                if (b) Engine.SendToObject(b.gameObject, "OnCollision" + when + "2D", new Collision2D(a));
-            }
+            if (a) Engine.SendToObject(a.gameObject, "OnTrigger" + when + "2D", b);
+            if (b) Engine.SendToObject(b.gameObject, "OnTrigger" + when + "2D", a);
         }
     }
 
@@ -69,18 +61,12 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float gravityScale = 1f;
-        Vector2? moveTo;
-
-        public void AddForce(Vector2 force) { velocity += force; }
-
-        public void MovePosition(Vector2 position) { moveTo = position; }
 
         internal void Move(float dt)
         {
             velocity += Physics2D.gravity * gravityScale * dt;
             Vector3 p = transform.position;
-            Vector2 next = moveTo ?? (Vector2)p + velocity * dt;
-            moveTo = null;
+            Vector2 next = (Vector2)p + velocity * dt;
             transform.position = new Vector3(next.x, next.y, p.z);
         }
     }
@@ -90,7 +76,7 @@ namespace UnityEngine
         public bool isTrigger;
         public Vector2 offset;
 
-        public Rigidbody2D attachedRigidbody { get { return GetComponentInParent<Rigidbody2D>(); } }
+        public Rigidbody2D attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody2D>(); } }
 
         internal virtual Vector2 LocalSize { get { return Vector2.one; } }
 
@@ -113,14 +99,5 @@ namespace UnityEngine
     {
         public float radius = 0.5f;
         internal override Vector2 LocalSize { get { return new Vector2(radius * 2f, radius * 2f); } }
-    }
-
-    public class PolygonCollider2D : Collider2D { }
-
-    public class Collision2D
-    {
-        public Collision2D(Collider2D other) { collider = other; }
-        public Collider2D collider { get; private set; }
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 }

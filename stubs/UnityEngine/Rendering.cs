@@ -1,5 +1,5 @@
 // Stand-in of the Unity engine: the drawn and heard parts (Sprite, Material, Renderer, SpriteRenderer,
-// Animator, AudioSource, AudioClip). Nothing is drawn or played: each keeps what is set on it.
+// Animator, AudioSource). Nothing is drawn or played: each keeps what is set on it.
 namespace UnityEngine
 {
     public class Sprite : Object { }
@@ -14,32 +14,20 @@ namespace UnityEngine
         Material ownMaterial;
         public bool enabled = true;
 
-        public Material material
-        {
-            get { return ownMaterial ?? (ownMaterial = new Material()); }
-            set { ownMaterial = value; }
-        }
+        public Material material { get { return ownMaterial ?? (ownMaterial = new Material()); } }
     }
 
-    public class SpriteRenderer : Renderer
-    {
-        public Sprite sprite;
-        public Color color = Color.white;
-    }
+    public class SpriteRenderer : Renderer { }
 
     public class Animator : Behaviour
     {
         public float speed = 1f;
-        public string playing;
 
-        public void Play(string stateName) { playing = stateName; }
+        public void Play(string stateName) { }
     }
-
-    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public float volume = 1f;
         public bool isPlaying { get; private set; }
 

@@ -6,32 +6,28 @@ namespace UnityEngine
 {
     public static class Time
     {
-        static float scaledDelta, unscaledDelta;
-        // The clocks run in double, as Unity's do inside, so that a tiny timeScale still moves them.
-        internal static double timeAsDouble, unscaledTimeAsDouble;
+        static float scaledDelta;
+        // The clock runs in double, as Unity's does inside, so that a tiny timeScale still moves it.
+        internal static double timeAsDouble;
         internal static bool inFixedStep;
 
         public static float timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : scaledDelta; } }
-        public static float unscaledDeltaTime { get { return unscaledDelta; } }
         public static float time { get { return (float)timeAsDouble; } }
-        public static float unscaledTime { get { return (float)unscaledTimeAsDouble; } }
         public static int frameCount { get; private set; }
 
         internal static void BeginFrame(float seconds)
         {
-            unscaledDelta = seconds;
             scaledDelta = seconds * timeScale;
-            unscaledTimeAsDouble += seconds;
             timeAsDouble += (double)seconds * timeScale;
             frameCount++;
         }
 
         internal static void Reset()
         {
-            scaledDelta = unscaledDelta = 0f;
-            timeAsDouble = unscaledTimeAsDouble = 0.0;
+            scaledDelta = 0f;
+            timeAsDouble = 0.0;
             frameCount = 0;
             timeScale = 1f;
             inFixedStep = false;
@@ -96,18 +92,13 @@ namespace UnityEngine
         }
 
         public static int GetInt(string key) { return Get(key, 0); }
-        public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
         public static float GetFloat(string key) { return Get(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
         public static string GetString(string key) { return Get(key, ""); }
-        public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
         public static void SetInt(string key, int value) { values[key] = value; }
         public static void SetFloat(string key, float value) { values[key] = value; }
         public static void SetString(string key, string value) { values[key] = value; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]

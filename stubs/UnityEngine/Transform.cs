@@ -23,9 +23,7 @@ namespace UnityEngine
 
         public Vector3 localPosition { get { return localPositionValue; } set { localPositionValue = value; } }
 
-        public Quaternion localRotation { get { return localRotationValue; } set { localRotationValue = value; } }
-
-        public Vector3 localScale { get { return localScaleValue; } set { localScaleValue = value; } }
+        public Vector3 localScale { set { localScaleValue = value; } }
 
         public Vector3 position
         {
@@ -40,12 +38,6 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-
-        public Vector3 localEulerAngles
-        {
-            get { return localRotationValue.eulerAngles; }
-            set { localRotationValue = Quaternion.Euler(value); }
-        }
 
         public Vector3 lossyScale
         {
@@ -70,13 +62,7 @@ namespace UnityEngine
             position += relativeTo == Space.Self ? rotation * translation : translation;
         }
 
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
-        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-        public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
-
-        public void SetParent(Transform newParent) { SetParent(newParent, true); }
+        public Transform parent { get { return parentTransform; } }
 
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
@@ -112,18 +98,6 @@ namespace UnityEngine
         }
 
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-        internal bool PathEndsWith(string path)
-        {
-            var parts = path.TrimStart('/').Split('/');
-            Transform current = this;
-            for (int i = parts.Length - 1; i >= 0; i--)
-            {
-                if (current == null || current.name != parts[i]) return false;
-                current = current.parent;
-            }
-            return !path.StartsWith("/") || current == null;
-        }
 
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
     }
