@@ -204,7 +204,7 @@ public static class Scenes
         ["Level 16"] = s => table["Level 5"](s),
         // Level 6 draws pool 2 once the golden shield is bought.
         ["Level 6"] = s => RunLevel(s, "Level6", "six", new Pools { xoins = 11, newMap1 = 8, powerUps = 3,
-            tags = new[] { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Golden Shield" } }),
+            tags = shieldPowerUpTags }),
         ["Level 13"] = s => table["Level 6"](s),
         ["Level 7"] = s => RunLevel(s, "Level7", "seven", new Pools { xoins = 11, newMap1 = 8, powerUps = 4 }),
         ["Level 17"] = s => table["Level 7"](s),
@@ -282,6 +282,8 @@ public static class Scenes
     /// <summary>The mission generators' order: x2 for the double-coin levels, the spinner and heavens coins for theirs, the
     /// shield 3, or 4 once a golden shield is bought.</summary>
     static readonly string[] missionPowerUps = { "Power Up Coin x2", "Power Up Coin Spinner", "Power Up Heavens Coins", "Power Up Normal Shield", "Power Up Golden Shield" };
+    /// <summary>Levels 4 and 6: pool 1 the normal shield, pool 2 the golden shield once it is bought.</summary>
+    static readonly string[] shieldPowerUpTags = { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Golden Shield" };
     /// <summary>The arcade's power-ups (Levels 123 to 126).</summary>
     static readonly string[] arcadePowerUpTags = { "Power Up Score x2", "Power Up LR Flip", "Power Up Speed Up", "Power Up Ship" };
     /// <summary>The order of Levels 25 to 32's generators: they draw from 0 to 3, or from 0, 2, 3 and 4 once a golden shield
@@ -447,7 +449,7 @@ public static class Scenes
     static void FourLevel(SceneBuilder s)
     {
         RunLevel(s, "Level4", "four", new Pools { xoins = 11, newMap1 = 8, powerUps = 3,
-            tags = new[] { "Power Up Coin x2", "Power Up Normal Shield", "Power Up Golden Shield" } });
+            tags = shieldPowerUpTags });
     }
 
     /// <summary>The player: tagged "Player", a body with the given gravity (none in a bonus world, where it floats,
