@@ -73,7 +73,6 @@ namespace UnityEngine
             {
                 mb.awoken = true;
                 Send(mb, "Awake");
-                if (mb.destroyed) return;
                 active = mb.gameObjectRef.activeInHierarchy;
             }
             bool enable = active && mb.enabledState;
@@ -158,7 +157,7 @@ namespace UnityEngine
         static void CallStarts()
         {
             foreach (var mb in behaviours.ToArray())
-                if (!mb.started && mb.onEnableCalled && !mb.destroyed)
+                if (!mb.started && mb.onEnableCalled)
                 {
                     mb.started = true;
                     Send(mb, "Start");
@@ -168,7 +167,7 @@ namespace UnityEngine
         static void ForEachRunning(string message)
         {
             foreach (var mb in behaviours.ToArray())
-                if (mb.started && mb.onEnableCalled && !mb.destroyed) Send(mb, message);
+                if (mb.started && mb.onEnableCalled) Send(mb, message);
         }
 
         // ---- coroutines ----
@@ -234,7 +233,7 @@ namespace UnityEngine
             foreach (var c in coroutines.ToArray())
             {
                 if (c.done || c.stopped) continue;
-                if (c.owner.destroyed || !c.owner.gameObjectRef.activeInHierarchy) { Finish(c); continue; }
+                if (!c.owner.gameObjectRef.activeInHierarchy) { Finish(c); continue; }
                 if (Ready(c, phase)) Step(c);
             }
         }
@@ -267,8 +266,7 @@ namespace UnityEngine
         {
             foreach (var i in invocations.ToArray())
             {
-                if (i.owner.destroyed) { invocations.Remove(i); continue; }
-                if (Time.timeAsDouble < i.dueAt || !invocations.Contains(i)) continue;
+                if (Time.timeAsDouble < i.dueAt) continue;
                 if (i.repeatRate > 0f) i.dueAt += i.repeatRate;
                 else invocations.Remove(i);
                 Send(i.owner, i.method);
