@@ -44,7 +44,8 @@ public static class Game
     }
 
     /// <summary>Presses the button wired to "Class.Method", a public method of the scene's active object of that
-    /// class, as its onClick calls it, and lets the frame run; false where the scene has no such object or method.</summary>
+    /// class, as its onClick calls it (after the scene's pending Starts, as a tap comes within a frame), and lets the
+    /// frame run; false where the scene has no such object or method.</summary>
     public static bool Press(string button)
     {
         int dot = button.IndexOf('.');
@@ -52,6 +53,7 @@ public static class Game
         var script = type == null ? null : Object.FindObjectOfType(type);
         var method = script == null ? null : type.GetMethod(button.Substring(dot + 1), System.Type.EmptyTypes);
         if (method == null) return false;
+        Engine.CallStarts();
         try { method.Invoke(script, null); }
         catch (System.Reflection.TargetInvocationException e) { Debug.LogException(e.InnerException); }
         Engine.RunFrame();

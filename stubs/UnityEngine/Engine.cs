@@ -154,7 +154,8 @@ namespace UnityEngine
             for (float t = 0f; t < seconds - 1e-4f; t += frame) RunFrame(frame);
         }
 
-        static void CallStarts()
+        /// <summary>Sends Start to each enabled script that has not had it yet, as the frame does before its Updates.</summary>
+        public static void CallStarts()
         {
             foreach (var mb in behaviours.ToArray())
                 if (!mb.started && mb.onEnableCalled)

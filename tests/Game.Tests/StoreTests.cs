@@ -83,13 +83,13 @@ public class StoreTests : GameTest
     };
 
     [Fact]
-    public void EveryPremiumButtonWithTheStoreUnpaidGrantsNothingAndTheItemsShowAsNotOwned()
+    public void EveryPremiumButtonPressedOnOpeningTheStoreUnpaidGrantsNothingAndTheItemsShowAsNotOwned()
     {
         PlayerPrefs.SetInt("CoinHolder", 100);
-        Game.Start("Store");
+        Game.Start("Main Menu 2");
+        Game.Press("SceneLoader.Store");
+        foreach (var button in premiumButtons) Assert.True(Game.Press("StoreManager." + button));
         var store = Find<StoreManager>();
-        foreach (var button in premiumButtons) typeof(StoreManager).GetMethod(button).Invoke(store, null);
-        Game.Run(0.1f);
 
         Assert.Equal(100, PlayerPrefs.GetInt("CoinHolder"));
         Assert.Equal(0, PlayerPrefs.GetInt("TokenHolder"));
