@@ -60,18 +60,21 @@ public class Level70Tests : GameTest
     [Theory]
     [InlineData("Level 70", "Level70OrbNumber", "Level80OrbNumber")]
     [InlineData("Level 80", "Level80OrbNumber", "Level70OrbNumber")]
-    public void BossDefeatedByKingVinnysRageEndsInSuccessWithTheLevelsThreeOrbs(string level, string orbKey, string otherKey)
+    public void BossDefeatedByKingVinnysRageEndsInSuccessWithTheLevelsThreeOrbsAndTheRunsCoinsPaidOnce(string level, string orbKey, string otherKey)
     {
         PlayerPrefs.SetInt("playerID99z9zzBought", 1);
         PlayerPrefs.SetInt("playerID99z9zzSelected", 1);
+        PlayerPrefs.SetInt("CoinHolder", 100);
         Game.Start(level);
         Game.Run(5.5f);
         Find<RageManager70>().RageOn();
 
         Game.Run(14f);
         Assert.Equal(level, Game.Scene);
-        Game.Run(2f);
+        RunWhileIn(level, 2f);
         Assert.Equal("Success Game Over", Game.Scene);
+        Assert.True(PlayerPrefs.GetInt("CoinCount") > 0);
+        Assert.Equal(100 + PlayerPrefs.GetInt("CoinCount"), PlayerPrefs.GetInt("CoinHolder"));
         Assert.Equal(3, PlayerPrefs.GetInt(orbKey));
         Assert.Equal(3, PlayerPrefs.GetInt("OrbNumber"));
         Assert.False(PlayerPrefs.HasKey(otherKey));

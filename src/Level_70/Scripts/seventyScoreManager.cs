@@ -52,6 +52,7 @@ public class seventyScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theLevel70LevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", str);
+            if (!posOnce) PlayerPrefs.SetInt("CoinHolder", PlayerPrefs.GetInt("CoinHolder") + theLevel70LevelManager.coinCount);
             PlayerPrefs.SetInt("NumberthShield", 0);
 
             bossPos = DeathBoss1.transform.position;
