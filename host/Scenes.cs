@@ -378,7 +378,8 @@ public static class Scenes
     static Action<Component> BossFight(SceneBuilder s, Fight fight, Component player, Transform camera, Transform below)
     {
         var health = SceneBuilder.Placeholder("BossHealthBar").AddComponent<Slider>();
-        health.maxValue = health.value = fight.hp;
+        health.maxValue = fight.hp;
+        health.value = fight.hp;
         var boss = Boss(s, fight.boss, player, health);
         var noArrowBoss = fight.noArrowBoss == null ? null : Boss(s, fight.noArrowBoss, player, health).gameObject;
         SceneBuilder.Set(boss, "originalBoss", boss.gameObject);
