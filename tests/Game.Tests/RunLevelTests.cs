@@ -254,4 +254,18 @@ public class RunLevelTests : GameTest
         Assert.False(powerUps.RadialProgressBar.activeSelf);
         Assert.Equal(1f, Find<Level2RPB>().LoadingBar.GetComponent<Image>().fillAmount);
     }
+
+    [Fact]
+    public void AGoldenShieldTakenWhileTheBlueOneIsOnTakesItsPlaceAndItsBar()
+    {
+        Game.Start("Level 10000");
+        var powerUps = Find<SEMPowerUpManager>();
+        powerUps.ShieldPowerUp(10f);
+        Game.Run(0.5f);
+        powerUps.goldenShieldPowerUp(10f);
+        Game.Run(0.5f);
+        Assert.True(powerUps.playerGoldenShield.activeSelf);
+        Assert.False(powerUps.playerBlueShield.activeSelf);
+        Assert.True(Find<SEMRPB>().LoadingBar.GetComponent<Image>().fillAmount > 0.5f);
+    }
 }

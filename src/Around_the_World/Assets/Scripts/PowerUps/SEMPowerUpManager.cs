@@ -174,6 +174,8 @@ public class SEMPowerUpManager : MonoBehaviour {
 		Update();
 
 		goldenShieldPowerActive = false;
+		playerGoldenShield.SetActive(false);
+		theSEMRPB.GoldenShieldPower = false;
 		Coinx2Active = false;
 	}
 
@@ -195,6 +197,8 @@ public class SEMPowerUpManager : MonoBehaviour {
 		Update();
 
 		shieldPowerActive = false;
+		playerBlueShield.SetActive(false);
+		theSEMRPB.ShieldPower = false;
 		Coinx2Active = false;
 	}
 
