@@ -151,6 +151,8 @@ public class Level9997PowerUpManager : MonoBehaviour
         GoldenShieldCountdown = 0f;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel9997RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
 
@@ -166,6 +168,8 @@ public class Level9997PowerUpManager : MonoBehaviour
         x2CoinCountdown = 0f;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel9997RPB.ShieldPower = false;
         Coinx2Active = false;
     }
 
