@@ -1176,7 +1176,7 @@ public class CharSelection : MonoBehaviour
         if (saigo == UnityEngine.Advertisements.ShowResult.Finished)
         {
             Muzik.Play();
-            PlayerPrefs.SetInt("progressSlider", 2);
+            PlayerPrefs.SetInt("progressSlider", Mathf.Max(PlayerPrefs.GetInt("progressSlider"), 2));
 
             doublePButton.SetActive(false);
             doubleSuccess.SetActive(true);
@@ -1184,7 +1184,7 @@ public class CharSelection : MonoBehaviour
         else
         {
             Muzik.Play();
-            PlayerPrefs.SetInt("progressSlider", 1);
+            PlayerPrefs.SetInt("progressSlider", Mathf.Max(PlayerPrefs.GetInt("progressSlider"), 1));
 
             doublePButton.SetActive(false);
             doubleSuccess.SetActive(false);

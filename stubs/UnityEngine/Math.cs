@@ -174,6 +174,7 @@ namespace UnityEngine
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Max(float a, float b) { return a > b ? a : b; }
+        public static int Max(int a, int b) { return a > b ? a : b; }
         public static float Max(params float[] values) { float m = values[0]; foreach (var v in values) m = Max(m, v); return m; }
         public static float Abs(float f) { return Math.Abs(f); }
     }

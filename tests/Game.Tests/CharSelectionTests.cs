@@ -64,6 +64,12 @@ public class CharSelectionTests : GameTest
             Game.Run(0.1f);
             Assert.Equal("Store", Game.Scene);
         }
+        else
+        {
+            Advertisement.nextResult = ShowResult.Skipped;
+            selection.DoubleProgressAd();
+            Assert.Equal(3, PlayerPrefs.GetInt("progressSlider"));
+        }
     }
 
     [Theory]
