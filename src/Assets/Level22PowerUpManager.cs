@@ -160,7 +160,7 @@ public class Level22PowerUpManager : MonoBehaviour
             }
         }
 
-        else if (coinSpinnerPowerActive)
+        if (coinSpinnerPowerActive)
         {
         }
 
@@ -217,6 +217,8 @@ public class Level22PowerUpManager : MonoBehaviour
 		GoldenShieldCountdown = 0f;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel22RPB.GoldenShieldPower = false;
         Coinx2Active = false;
 	}
 
@@ -237,6 +239,8 @@ public class Level22PowerUpManager : MonoBehaviour
         x2CoinCountdown = 0f;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel22RPB.ShieldPower = false;
         Coinx2Active = false;
 
     }
