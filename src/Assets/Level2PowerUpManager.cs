@@ -102,7 +102,7 @@ public class Level2PowerUpManager : MonoBehaviour {
                 shieldPowerActive = false;
             }
         }
-        else if (coinSpinnerPowerActive == true)
+        if (coinSpinnerPowerActive == true)
         {
             PlayerPrefs.SetInt("Level3TempoCoinCount", theLevel2LevelManager.coinCount);
             SceneManager.LoadScene("Moon");
