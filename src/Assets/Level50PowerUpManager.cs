@@ -222,8 +222,6 @@ public class Level50PowerUpManager : MonoBehaviour
 
     public void Coinx2PowerUp(float x2CoinDuration)
     {
-        Coinx2Active = true;
-
         if (PlayerPrefs.HasKey("DoubleCoinLength"))
         {
             x2CoinCountdown = PlayerPrefs.GetInt("DoubleCoinLength");
@@ -245,6 +243,7 @@ public class Level50PowerUpManager : MonoBehaviour
         goldenShieldPowerActive = false;
         shieldPowerActive = false;
         ATKPowerActive = false;
+        Coinx2Active = true;
     }
 
     public void ShieldPowerUp(float shieldDuration)
@@ -271,6 +270,8 @@ public class Level50PowerUpManager : MonoBehaviour
 
         ATKPowerActive = false;
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel50RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
 
@@ -326,6 +327,8 @@ public class Level50PowerUpManager : MonoBehaviour
 
         ATKPowerActive = false;
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel50RPB.ShieldPower = false;
         Coinx2Active = false;
     }
 
