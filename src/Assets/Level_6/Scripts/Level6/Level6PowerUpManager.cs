@@ -146,7 +146,7 @@ public class Level6PowerUpManager : MonoBehaviour
             }
         }
 
-        else if (coinSpinnerPowerActive)
+        if (coinSpinnerPowerActive)
         {
             PlayerPrefs.SetInt("Level3TempoCoinCount", theLevel6LevelManager.coinCount);
             SceneManager.LoadScene("Moon");
@@ -202,6 +202,8 @@ public class Level6PowerUpManager : MonoBehaviour
         GoldenShieldCountdown = 0;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel6RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
 
@@ -223,6 +225,8 @@ public class Level6PowerUpManager : MonoBehaviour
         x2CoinCountdown = 0;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel6RPB.ShieldPower = false;
         Coinx2Active = false;
     }
 
