@@ -36,6 +36,7 @@ public class sixScoreManager : MonoBehaviour
     public bool thirdSliderTrigger;
 
     public float timerObjective;
+    private bool coinsSaved;
 
 
     // Start is called before the first frame update
@@ -84,9 +85,13 @@ public class sixScoreManager : MonoBehaviour
                 PlayerPrefs.SetInt("CoinCount", theLevel6LevelManager.coinCount);
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", sceneName);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel6LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsSaved)
+                {
+                    coinsSaved = true;
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel6LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
                 theLevel6LevelManager.sliderMax = true;
         }
         else if(slider.value >= 120)
@@ -165,9 +170,13 @@ public class sixScoreManager : MonoBehaviour
                 PlayerPrefs.SetInt("CoinCount", theLevel6LevelManager.coinCount);
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", sceneName);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel6LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsSaved)
+                {
+                    coinsSaved = true;
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel6LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
 
 
                 theLevel6LevelManager.sliderMax = true;
