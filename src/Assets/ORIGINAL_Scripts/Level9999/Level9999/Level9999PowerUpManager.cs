@@ -194,6 +194,8 @@ public class Level9999PowerUpManager : MonoBehaviour
         GoldenShieldCountdown = 0;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel9999RPB.GoldenShieldPower = false;
         Coinx2Active = false;
 
     }
@@ -214,6 +216,8 @@ public class Level9999PowerUpManager : MonoBehaviour
         x2CoinCountdown = 0;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel9999RPB.ShieldPower = false;
         Coinx2Active = false;
 
     }
