@@ -15,6 +15,7 @@ public class GooglePlayServices : MonoBehaviour
     public float VCEndlessScore;
     public float finalScore;
     public bool RunOnceOnly;
+    private bool authRequested;
 
     public string currentScene;
     public string storeScene;
@@ -72,6 +73,8 @@ public class GooglePlayServices : MonoBehaviour
         {
             if (GooglePlayGames.PlayGamesPlatform.Instance.localUser.authenticated==false)
             {
+                if (authRequested) return;
+                authRequested = true;
                 GooglePlayGames.PlayGamesPlatform.Instance.Authenticate((bool success) =>
                 {
                     if (success)
