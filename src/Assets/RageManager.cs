@@ -327,11 +327,12 @@ public class RageManager : MonoBehaviour
                     ScoreCount.SetActive(true);
                     CoinCount.SetActive(true);
 
-                    if (theLevel10LevelManager.deathing == false || theLevel10LevelManager.Reviving == false)
+                    if (theLevel10LevelManager.deathing == false && theLevel10LevelManager.Reviving == false)
                     {
                         theLevel10Player.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
                     }
                     theCameraShake.enabled = false;
+                    triggeredRage = false;
                 }
             }
 
