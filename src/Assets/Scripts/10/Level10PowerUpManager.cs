@@ -131,7 +131,6 @@ public class Level10PowerUpManager : MonoBehaviour {
     }
 
     public void Coinx2PowerUp(float x2CoinDuration) {
-        Coinx2Active = true;
         if (PlayerPrefs.HasKey("DoubleCoinLength")) {
             x2CoinCountdown = PlayerPrefs.GetInt("DoubleCoinLength");
         } else {
@@ -146,6 +145,7 @@ public class Level10PowerUpManager : MonoBehaviour {
         goldenShieldPowerActive = false;
         shieldPowerActive = false;
         ATKPowerActive = false;
+        Coinx2Active = true;
     }
 
     public void ShieldPowerUp(float shieldDuration) {
@@ -163,6 +163,8 @@ public class Level10PowerUpManager : MonoBehaviour {
         Update();
         ATKPowerActive = false;
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel10RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
     public void ATKPowerUp(float ATKDuration) {
@@ -196,6 +198,8 @@ public class Level10PowerUpManager : MonoBehaviour {
         Update();
         ATKPowerActive = false;
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel10RPB.ShieldPower = false;
         Coinx2Active = false;
     }
 
