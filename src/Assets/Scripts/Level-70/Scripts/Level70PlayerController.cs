@@ -602,6 +602,30 @@ public class Level70PlayerController : MonoBehaviour
             MenuTrail18.SetActive(false);
             MenuTrail20.SetActive(false);
         }
+        else if (PlayerPrefs.GetInt("Trail20Selected") == 1)
+        {
+            MenuTrail20.SetActive(true);
+
+            MenuTrail1.SetActive(false);
+            MenuTrail2.SetActive(false);
+            MenuTrail3.SetActive(false);
+            MenuTrail4.SetActive(false);
+            MenuTrail5.SetActive(false);
+            MenuTrail6.SetActive(false);
+            MenuTrail7.SetActive(false);
+            MenuTrail8.SetActive(false);
+            MenuTrail9.SetActive(false);
+            MenuTrail10.SetActive(false);
+            MenuTrail11.SetActive(false);
+            MenuTrail12.SetActive(false);
+            MenuTrail13.SetActive(false);
+            MenuTrail14.SetActive(false);
+            MenuTrail15.SetActive(false);
+            MenuTrail16.SetActive(false);
+            MenuTrail17.SetActive(false);
+            MenuTrail18.SetActive(false);
+            MenuTrail19.SetActive(false);
+        }
 
         //'===================='================================='===================='
         //'===================='================================='===================='
