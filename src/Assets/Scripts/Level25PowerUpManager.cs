@@ -187,7 +187,7 @@ public class Level25PowerUpManager : MonoBehaviour {
 		}
 
 
-		else if (!coinSpinnerPowerActive && magnetPowerActive) {
+		if (!coinSpinnerPowerActive && magnetPowerActive) {
 			MagnetCountdown -= Time.deltaTime;
 			MagnetField.gameObject.SetActive (true);
 			if (MagnetCountdown <= 0) {
@@ -246,6 +246,8 @@ public class Level25PowerUpManager : MonoBehaviour {
 		Update ();
 	
 		goldenShieldPowerActive = false;
+		playerGoldenShield.SetActive(false);
+		theLevel25RPB.GoldenShieldPower = false;
 		Coinx2Active = false;
 	}
 
@@ -276,6 +278,8 @@ public class Level25PowerUpManager : MonoBehaviour {
 		Update ();
 
 		shieldPowerActive = false;
+		playerBlueShield.SetActive(false);
+		theLevel25RPB.ShieldPower = false;
 		Coinx2Active = false;
 	}
 
