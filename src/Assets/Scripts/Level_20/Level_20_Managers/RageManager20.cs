@@ -267,6 +267,7 @@ public class RageManager20 : MonoBehaviour
                 if (RageTime >= 16.0f)
                 {
                     KingFinRage = true;
+                    triggeredRage = false;
                     MUZIK.volume = 0.6f;
                     bossMUZIK.volume = 1f;
                     healthBar.SetActive(true);
@@ -276,7 +277,7 @@ public class RageManager20 : MonoBehaviour
                     PauseButton.SetActive(true);
                     ScoreCount.SetActive(true);
                     CoinCount.SetActive(true);
-                    if (theLevel20LevelManager.deathing == false || theLevel20LevelManager.Reviving == false)
+                    if (theLevel20LevelManager.deathing == false && theLevel20LevelManager.Reviving == false)
                     { theLevel20Player.GetComponent<Rigidbody2D>().gravityScale = 0.3f; }
                     theCameraShake.enabled = false;
                 }
