@@ -289,11 +289,12 @@ public class RageManager40 : MonoBehaviour {
                     PauseButton.SetActive(true);
                     ScoreCount.SetActive(true);
                     CoinCount.SetActive(true);
-                    if (theLevel40LevelManager.deathing == false || theLevel40LevelManager.Reviving == false)
+                    if (theLevel40LevelManager.deathing == false && theLevel40LevelManager.Reviving == false)
                     {
                         theLevel40Player.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
                     }
                     theCameraShake.enabled = false;
+                    triggeredRage = false;
                 }
 
             }
