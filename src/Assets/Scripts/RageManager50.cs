@@ -249,11 +249,12 @@ public class RageManager50 : MonoBehaviour {
                     PauseButton.SetActive(true);
                     ScoreCount.SetActive(true);
                     CoinCount.SetActive(true);
-                    if (theLevel50LevelManager.deathing == false || theLevel50LevelManager.Reviving == false)
+                    if (theLevel50LevelManager.deathing == false && theLevel50LevelManager.Reviving == false)
                     {
                         theLevel50Player.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
                     }
                     theCameraShake.enabled = false;
+                    triggeredRage = false;
                 }
 
             }
