@@ -249,11 +249,12 @@ public class RageManager70 : MonoBehaviour {
                     PauseButton.SetActive(true);
                     ScoreCount.SetActive(true);
                     CoinCount.SetActive(true);
-                    if (theLevel70LevelManager.deathing == false || theLevel70LevelManager.Reviving == false)
+                    if (theLevel70LevelManager.deathing == false && theLevel70LevelManager.Reviving == false)
                     {
                         theLevel70Player.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
                     }
                     theCameraShake.enabled = false;
+                    triggeredRage = false;
                 }
 
             }
