@@ -196,6 +196,8 @@ public class SGMPowerUpManager : MonoBehaviour {
 		GoldenShieldCountdown = 0;
 		Update ();
 
+		playerGoldenShield.SetActive (false);
+		theSGMRPB.GoldenShieldPower = false;
 		goldenShieldPowerActive = false;
 		Coinx2Active = false;
 	}
@@ -219,6 +221,8 @@ public class SGMPowerUpManager : MonoBehaviour {
 		x2CoinCountdown = 0;
 		Update ();
 
+		playerBlueShield.SetActive (false);
+		theSGMRPB.ShieldPower = false;
 		shieldPowerActive = false;
 		Coinx2Active = false;
 	}
