@@ -231,7 +231,7 @@ public class SpinWheelManager : MonoBehaviour
        
        
         
-           if(Vector3.Distance(SpinnyBoi.transform.eulerAngles,targetRotation) > 0.01f)
+           if(Vector3.Distance(SpinnyBoi.transform.eulerAngles,targetRotation) > 0.01f || relaxTime > -3)
            {
          
                SpinnyBoi.transform.eulerAngles = Vector3.Lerp(SpinnyBoi.transform.rotation.eulerAngles,targetRotation,Time.deltaTime ); 
