@@ -76,6 +76,7 @@ public class TTMScoreManager : MonoBehaviour
 
     public float movementY;
     public bool Looting;
+    private bool coinsBanked;
 
     // Use this for initialization
     void Start()
@@ -304,9 +305,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 41");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -385,9 +390,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 42");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -464,9 +473,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 43");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -542,9 +555,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 44");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -630,9 +647,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 45");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -709,9 +730,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 46");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -788,9 +813,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 47");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -866,9 +895,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("Level48OrbNumber", 3);
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetString("EndthLevel", "Level 48");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -945,9 +978,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 49");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -1024,9 +1061,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 51");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -1102,9 +1143,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 52");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -1185,9 +1230,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 53");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -1263,9 +1312,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 54");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -1345,9 +1398,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 55");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -1433,9 +1490,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 56");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -1512,9 +1573,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 57");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -1590,9 +1655,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 58");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
@@ -1668,9 +1737,13 @@ public class TTMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theTTMLevelManager.coinCount);
             PlayerPrefs.SetFloat("TTGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 59");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder = coinHolder + theTTMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (!coinsBanked)
+            {
+                coinsBanked = true;
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder = coinHolder + theTTMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
 
             theTTMLevelManager.sliderMax = true;
         }
