@@ -209,6 +209,8 @@ public class TTMPowerUpManager : MonoBehaviour
         GoldenShieldCountdown = 0;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theTTMRPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
 
@@ -234,6 +236,8 @@ public class TTMPowerUpManager : MonoBehaviour
         x2CoinCountdown = 0;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theTTMRPB.ShieldPower = false;
         Coinx2Active = false;
     }
 
