@@ -193,6 +193,8 @@ public class VCMPowerUpManager : MonoBehaviour
         GoldenShieldCountdown = 0;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theVCMRPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
 
@@ -216,6 +218,8 @@ public class VCMPowerUpManager : MonoBehaviour
         x2CoinCountdown = 0;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theVCMRPB.ShieldPower = false;
         Coinx2Active = false;
     }
 
