@@ -125,6 +125,21 @@ public class RunLevelTests : GameTest
         Assert.Equal("Level 1", PlayerPrefs.GetString("EndthLevel"));
     }
 
+    [Fact]
+    public void FallingFourHundredFiftyMetresMeetsLevel21sThirdObjectiveAndPaysTheRunsCoinsOnce()
+    {
+        PlayerPrefs.SetInt("CoinHolder", 100);
+        Game.Start("Level 21");
+        var level = Find<Level21LevelManager>();
+        RunUntil(() => level.sliderMax, 30f);
+        int coins = level.coinCount;
+        Assert.True(coins > 0);
+        RunWhileIn("Level 21", 1f);
+        Assert.Equal("Success Game Over", Game.Scene);
+        Assert.Equal(3, PlayerPrefs.GetInt("Level21OrbNumber"));
+        Assert.Equal(100 + coins, PlayerPrefs.GetInt("CoinHolder"));
+    }
+
     // VCM's level 21 (set by the map) is its glide layout: the slider is the distance fallen, the third objective 450
     // meters, here a third of it with character selection's triple progress bought for 50 tokens.
     [Fact]

@@ -26,6 +26,7 @@ public class two21ScoreManager : MonoBehaviour {
 
     public GameObject objCompleted;
     public bool objFinished;
+    private bool coinsBanked;
 
     public GameObject MissionImage1;
     public GameObject MissionImage2;
@@ -111,9 +112,13 @@ public class two21ScoreManager : MonoBehaviour {
 
                 PlayerPrefs.SetString("EndthLevel", endlvlname);
 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel21LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel21LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsBanked = true;
+                }
 
                 theLevel21LevelManager.sliderMax = true;
             }
@@ -196,9 +201,13 @@ public class two21ScoreManager : MonoBehaviour {
 
                 PlayerPrefs.SetString("EndthLevel", endlvlname);
 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel21LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel21LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsBanked = true;
+                }
 
                 theLevel21LevelManager.sliderMax = true;
             }
@@ -285,9 +294,13 @@ public class two21ScoreManager : MonoBehaviour {
 
                 PlayerPrefs.SetString("EndthLevel", endlvlname);
 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel21LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel21LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsBanked = true;
+                }
 
                 theLevel21LevelManager.sliderMax = true;
             }
@@ -370,9 +383,13 @@ public class two21ScoreManager : MonoBehaviour {
 
                 PlayerPrefs.SetString("EndthLevel", endlvlname);
 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel21LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel21LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsBanked = true;
+                }
 
                 theLevel21LevelManager.sliderMax = true;
             }
@@ -455,9 +472,13 @@ public class two21ScoreManager : MonoBehaviour {
 
                 PlayerPrefs.SetString("EndthLevel", endlvlname);
 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel21LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel21LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsBanked = true;
+                }
 
                 theLevel21LevelManager.sliderMax = true;
             }
