@@ -40,6 +40,7 @@ public class two25ScoreManager : MonoBehaviour
     public int hatsudouHeavensCoinBefore;
     public float additionalScore;
     public bool doneBefore;
+    private bool coinsBanked;
 
     // Start is called before the first frame update
     void Start()
@@ -104,9 +105,13 @@ public class two25ScoreManager : MonoBehaviour
                 PlayerPrefs.SetInt("CoinCount", theLevel25LevelManager.coinCount);
                 PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", scnName);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder = coinHolder + theLevel25LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder = coinHolder + theLevel25LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsBanked = true;
+                }
                 theLevel25LevelManager.sliderMax = true;
             }
 
@@ -188,9 +193,13 @@ public class two25ScoreManager : MonoBehaviour
                 PlayerPrefs.SetInt("CoinCount", theLevel25LevelManager.coinCount);
                 PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", scnName);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder = coinHolder + theLevel25LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder = coinHolder + theLevel25LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsBanked = true;
+                }
                 theLevel25LevelManager.sliderMax = true;
             }
 
@@ -272,9 +281,13 @@ public class two25ScoreManager : MonoBehaviour
                 PlayerPrefs.SetInt("CoinCount", theLevel25LevelManager.coinCount);
                 PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", scnName);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder = coinHolder + theLevel25LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder = coinHolder + theLevel25LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsBanked = true;
+                }
                 theLevel25LevelManager.sliderMax = true;
             }
 
@@ -356,9 +369,13 @@ public class two25ScoreManager : MonoBehaviour
                 PlayerPrefs.SetInt("CoinCount", theLevel25LevelManager.coinCount);
                 PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", scnName);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder = coinHolder + theLevel25LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder = coinHolder + theLevel25LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsBanked = true;
+                }
                 theLevel25LevelManager.sliderMax = true;
             }
 
