@@ -10,6 +10,7 @@ public class twoScoreManager : MonoBehaviour
     public float scoreCount;
     public float pointsPerSecond;
     public int coinHolder;
+    private bool coinsBanked;
     public Slider slider;
     
     public GameObject FirstObjNo;
@@ -157,9 +158,13 @@ public class twoScoreManager : MonoBehaviour
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", sceneName);
 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel2LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsBanked)
+                {
+                    coinsBanked = true;
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel2LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
                 theLevel2LevelManager.sliderMax = true;
         }
 
