@@ -146,7 +146,7 @@ public class Level21PowerUpManager : MonoBehaviour
         goldenShieldPowerActive = false;
       }
     }
-    else if (!coinSpinnerPowerActive)
+    if (!coinSpinnerPowerActive)
     {
       //if you pick up the Magnet, the magnet begins
       if (magnetPowerActive)
@@ -205,6 +205,8 @@ public class Level21PowerUpManager : MonoBehaviour
 
     Update();
     goldenShieldPowerActive = false;
+    playerGoldenShield.SetActive(false);
+    theLevel21RPB.GoldenShieldPower = false;
     Coinx2Active = false;
   }
   public void goldenShieldPowerUp(float goldenShieldDuration)
@@ -226,6 +228,8 @@ public class Level21PowerUpManager : MonoBehaviour
 
     Update();
     shieldPowerActive = false;
+    playerBlueShield.SetActive(false);
+    theLevel21RPB.ShieldPower = false;
     Coinx2Active = false;
   }
   public void magnetPowerUp(float magnetDuration)
