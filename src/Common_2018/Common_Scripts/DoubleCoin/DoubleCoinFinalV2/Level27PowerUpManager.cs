@@ -109,7 +109,8 @@ public class Level27PowerUpManager : MonoBehaviour {
                 goldenShieldPowerActive = false;
             }
 
-        } else if(!coinSpinnerPowerActive) { //MagnetPowerUp
+        }
+        if(!coinSpinnerPowerActive) { //MagnetPowerUp
             if (magnetPowerActive) { 
                 MagnetCountdown -= Time.deltaTime;
                 MagnetField.gameObject.SetActive(true);
@@ -154,6 +155,8 @@ public class Level27PowerUpManager : MonoBehaviour {
         GoldenShieldCountdown = 0;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel27RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
     public void goldenShieldPowerUp(float goldenShieldDuration) {
@@ -171,6 +174,8 @@ public class Level27PowerUpManager : MonoBehaviour {
         x2CoinCountdown = 0;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel27RPB.ShieldPower = false;
         Coinx2Active = false;
 
     }
