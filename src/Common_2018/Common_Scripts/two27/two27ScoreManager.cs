@@ -30,6 +30,7 @@ public class two27ScoreManager : MonoBehaviour {
     public int hatsudouHeavensCoinBefore;
     public float additionalScore;
     public bool doneBefore;
+    private bool coinsAdded;
 
 	// Use this for initialization
 	void Start () {
@@ -87,9 +88,12 @@ public class two27ScoreManager : MonoBehaviour {
                 PlayerPrefs.SetInt("CoinCount", theLevel27LevelManager.coinCount);
                 PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", currentLevel); 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder = coinHolder + theLevel27LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAdded) {
+                    coinsAdded = true;
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder = coinHolder + theLevel27LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
         
                 theLevel27LevelManager.sliderMax = true;
             }
@@ -164,9 +168,13 @@ public class two27ScoreManager : MonoBehaviour {
                 PlayerPrefs.SetInt("CoinCount", theLevel27LevelManager.coinCount);
                 PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", currentLevel);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder = coinHolder + theLevel27LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAdded)
+                {
+                    coinsAdded = true;
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder = coinHolder + theLevel27LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
                 theLevel27LevelManager.sliderMax = true;
             }
             else if (slider.value >= 180)
