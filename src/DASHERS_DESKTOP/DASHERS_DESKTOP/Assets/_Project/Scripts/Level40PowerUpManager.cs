@@ -182,7 +182,6 @@ public class Level40PowerUpManager : MonoBehaviour
     }
     public void Coinx2PowerUp(float x2CoinDuration)
     {
-        Coinx2Active = true;
         if (PlayerPrefs.HasKey("DoubleCoinLength"))
         {
             x2CoinCountdown = PlayerPrefs.GetInt("DoubleCoinLength");
@@ -201,6 +200,7 @@ public class Level40PowerUpManager : MonoBehaviour
 
         Update();
 
+        Coinx2Active = true;
         goldenShieldPowerActive = false;
         shieldPowerActive = false;
         ATKPowerActive = false;
@@ -227,6 +227,8 @@ public class Level40PowerUpManager : MonoBehaviour
 
         ATKPowerActive = false;
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel40RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
     public void ATKPowerUp(float ATKDuration)
@@ -275,6 +277,8 @@ public class Level40PowerUpManager : MonoBehaviour
 
         ATKPowerActive = false;
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel40RPB.ShieldPower = false;
         Coinx2Active = false;
     }
     public void magnetPowerUp(float magnetDuration)
