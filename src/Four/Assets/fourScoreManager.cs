@@ -10,6 +10,7 @@ public class fourScoreManager : MonoBehaviour
     public float pointsPerSecond;
 
     public int coinHolder;
+    private bool coinsAdded;
 
     public Slider slider;
 
@@ -147,9 +148,13 @@ public class fourScoreManager : MonoBehaviour
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", levelAsText);
 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel4LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAdded)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel4LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsAdded = true;
+                }
                 theLevel4LevelManager.sliderMax = true;
 
 
@@ -280,9 +285,13 @@ public class fourScoreManager : MonoBehaviour
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", levelAsText);
 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel4LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAdded)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel4LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsAdded = true;
+                }
                 theLevel4LevelManager.sliderMax = true;
 
 
