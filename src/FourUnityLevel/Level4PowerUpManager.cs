@@ -208,6 +208,8 @@ public class Level4PowerUpManager : MonoBehaviour
         GoldenShieldCountdown = 0;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel4RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
     public void goldenShieldPowerUp(float goldenShieldDuration)
@@ -227,6 +229,8 @@ public class Level4PowerUpManager : MonoBehaviour
         x2CoinCountdown = 0;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel4RPB.ShieldPower = false;
         Coinx2Active = false;
     }
 }
