@@ -184,7 +184,6 @@ public class Level20PowerUpManager : MonoBehaviour {
     public void Coinx2PowerUp(float x2CoinDuration)
     {
 
-        Coinx2Active = true;
 
         if (PlayerPrefs.HasKey("DoubleCoinLength"))
         {
@@ -201,6 +200,7 @@ public class Level20PowerUpManager : MonoBehaviour {
         GoldenShieldCountdown = 0;
         ATKCountdown = 0;
         Update();
+        Coinx2Active = true;
         goldenShieldPowerActive = false;
         shieldPowerActive = false;
         ATKPowerActive = false;
@@ -227,6 +227,8 @@ public class Level20PowerUpManager : MonoBehaviour {
         ATKCountdown = 0;
         Update();
         ATKPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel20RPB.GoldenShieldPower = false;
         goldenShieldPowerActive = false;
         Coinx2Active = false;
    }
@@ -276,6 +278,8 @@ public class Level20PowerUpManager : MonoBehaviour {
         ATKCountdown = 0;
         Update();
         ATKPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel20RPB.ShieldPower = false;
         shieldPowerActive = false;
         Coinx2Active = false;
     }
