@@ -55,6 +55,8 @@ public class threeScoreManager : MonoBehaviour
 
 	public bool doneBefore;
 
+	private bool coinsAdded;
+
 
 
 	// Use this for initialization
@@ -150,9 +152,13 @@ public class threeScoreManager : MonoBehaviour
 				PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
 				PlayerPrefs.SetString("EndthLevel", thisSceneName);
 
-				coinHolder = PlayerPrefs.GetInt("CoinHolder");
-				coinHolder += theLevel3LevelManager.coinCount;
-				PlayerPrefs.SetInt("CoinHolder", coinHolder);
+				if (!coinsAdded)
+				{
+					coinHolder = PlayerPrefs.GetInt("CoinHolder");
+					coinHolder += theLevel3LevelManager.coinCount;
+					PlayerPrefs.SetInt("CoinHolder", coinHolder);
+					coinsAdded = true;
+				}
 
 				theLevel3LevelManager.sliderMax = true;
 			}
@@ -257,9 +263,13 @@ public class threeScoreManager : MonoBehaviour
 				PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
 				PlayerPrefs.SetString("EndthLevel", thisSceneName);
 
-				coinHolder = PlayerPrefs.GetInt("CoinHolder");
-				coinHolder += theLevel3LevelManager.coinCount;
-				PlayerPrefs.SetInt("CoinHolder", coinHolder);
+				if (!coinsAdded)
+				{
+					coinHolder = PlayerPrefs.GetInt("CoinHolder");
+					coinHolder += theLevel3LevelManager.coinCount;
+					PlayerPrefs.SetInt("CoinHolder", coinHolder);
+					coinsAdded = true;
+				}
 
 				theLevel3LevelManager.sliderMax = true;
 			}
@@ -364,9 +374,13 @@ public class threeScoreManager : MonoBehaviour
 				PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
 				PlayerPrefs.SetString("EndthLevel", thisSceneName);
 
-				coinHolder = PlayerPrefs.GetInt("CoinHolder");
-				coinHolder += theLevel3LevelManager.coinCount;
-				PlayerPrefs.SetInt("CoinHolder", coinHolder);
+				if (!coinsAdded)
+				{
+					coinHolder = PlayerPrefs.GetInt("CoinHolder");
+					coinHolder += theLevel3LevelManager.coinCount;
+					PlayerPrefs.SetInt("CoinHolder", coinHolder);
+					coinsAdded = true;
+				}
 
 				theLevel3LevelManager.sliderMax = true;
 			}
