@@ -157,6 +157,8 @@ public class Level9996PowerUpManager : MonoBehaviour {
 		GoldenShieldCountdown = 0;
 		Update ();
 		goldenShieldPowerActive = false;
+		playerGoldenShield.SetActive (false);
+		theLevel9996RPB.GoldenShieldPower = false;
 		Coinx2Active = false;
 	}
 
@@ -172,6 +174,8 @@ public class Level9996PowerUpManager : MonoBehaviour {
 		x2CoinCountdown = 0;
 		Update ();
 		shieldPowerActive = false;
+		playerBlueShield.SetActive (false);
+		theLevel9996RPB.ShieldPower = false;
 		Coinx2Active = false;
 	}
 
