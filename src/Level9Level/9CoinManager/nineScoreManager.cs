@@ -55,6 +55,8 @@ public class nineScoreManager : MonoBehaviour
 
     public int numberthSliderTrigger;
 
+    private bool coinsAddedToHolder;
+
     // Start is called before the first frame update
     void Start()
     {
@@ -232,9 +234,13 @@ public class nineScoreManager : MonoBehaviour
                 PlayerPrefs.SetInt("CoinCount", theLevel9LevelManager.coinCount);
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", level);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel9LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAddedToHolder)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel9LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsAddedToHolder = true;
+                }
 
                 PlayerPrefs.SetInt("NumberthShield", 0);
                 theLevel9LevelManager.sliderMax = true; 
