@@ -206,6 +206,8 @@ public class Level28PowerUpManager : MonoBehaviour {
 
 		Update ();
 
+		playerGoldenShield.SetActive (false);
+		theLevel28RPB.GoldenShieldPower = false;
 		goldenShieldPowerActive = false;
 		Coinx2Active = false;
 	}
@@ -227,6 +229,8 @@ public class Level28PowerUpManager : MonoBehaviour {
 
 		Update ();
 
+		playerBlueShield.SetActive (false);
+		theLevel28RPB.ShieldPower = false;
 		shieldPowerActive = false;
 		Coinx2Active = false;
 	}
