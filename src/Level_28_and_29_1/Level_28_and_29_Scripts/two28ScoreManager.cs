@@ -68,6 +68,8 @@ public class two28ScoreManager : MonoBehaviour {
 
 	public bool doneBefore;
 
+	private bool coinsAdded;
+
 	// Use this for initialization
 	void Start () {
 
@@ -145,9 +147,12 @@ public class two28ScoreManager : MonoBehaviour {
 
 				PlayerPrefs.SetString ("EndthLevel", sceneName);
 
-				coinHolder = PlayerPrefs.GetInt ("CoinHolder");
-				coinHolder += theLevel28LevelManager.coinCount;
-				PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+				if (!coinsAdded) {
+					coinHolder = PlayerPrefs.GetInt ("CoinHolder");
+					coinHolder += theLevel28LevelManager.coinCount;
+					PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+					coinsAdded = true;
+				}
 
 				theLevel28LevelManager.sliderMax = true;
 
@@ -247,9 +252,12 @@ public class two28ScoreManager : MonoBehaviour {
 
 				PlayerPrefs.SetString ("EndthLevel", sceneName);
 
-				coinHolder = PlayerPrefs.GetInt ("CoinHolder");
-				coinHolder += theLevel28LevelManager.coinCount;
-				PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+				if (!coinsAdded) {
+					coinHolder = PlayerPrefs.GetInt ("CoinHolder");
+					coinHolder += theLevel28LevelManager.coinCount;
+					PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+					coinsAdded = true;
+				}
 
 				theLevel28LevelManager.sliderMax = true;
 
