@@ -177,6 +177,8 @@ public class Level8PowerUpManager : MonoBehaviour
         GoldenShieldCountdown = 0;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel8RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
     public void goldenShieldPowerUp(float goldenShieldDuration)
@@ -196,6 +198,8 @@ public class Level8PowerUpManager : MonoBehaviour
         x2CoinCountdown = 0;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel8RPB.ShieldPower = false;
         Coinx2Active = false;
     }
     public void coinSpinnerPowerUp(float coinSpinnerDuration)
