@@ -13,6 +13,15 @@ public class Coins : MonoBehaviour
         theLevelManager = FindObjectOfType<LevelManager>();
     }
 
+    void OnEnable()
+    {
+        SpriteRenderer sr = GetComponent<SpriteRenderer>();
+        if (sr)
+        {
+            sr.enabled = true;
+        }
+    }
+
     void Update()
     {
 
@@ -29,6 +38,7 @@ public class Coins : MonoBehaviour
             }else
             {
                 gameObject.GetComponent<SpriteRenderer>().enabled = false;
+                gameObject.SetActive(false);
             }
         }
     }
