@@ -110,6 +110,7 @@ public class LevelManager : MonoBehaviour
     public IEnumerator RespawnCo()
     {
         Reviving = true;
+        onDeathActive = false;
         deathing = true;
         thePlayer.shieldMode = false;
         respawnPosition = new Vector3(0f, thePlayer.transform.position.y + 3, 0f);
