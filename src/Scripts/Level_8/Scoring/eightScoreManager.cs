@@ -54,6 +54,7 @@ public class eightScoreManager : MonoBehaviour {
     public int prevTempoMoonCoinCount;
 
     public float movementY;
+    private bool coinsAdded;
     void Start() {
         hatsudouCoinSpinnerBefore = PlayerPrefs.GetInt("ActivatedCoinSpinner");
         if (hatsudouCoinSpinnerBefore >= 1) {
@@ -103,9 +104,12 @@ public class eightScoreManager : MonoBehaviour {
                 PlayerPrefs.SetInt("CoinCount", theLevel8LevelManager.coinCount);
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", countSlider);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel8LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAdded) {
+                    coinsAdded = true;
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel8LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
 
                 theLevel8LevelManager.sliderMax = true;
             } else if (slider.value >= 500f) {
@@ -172,9 +176,12 @@ public class eightScoreManager : MonoBehaviour {
                 PlayerPrefs.SetInt("CoinCount", theLevel8LevelManager.coinCount);
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", countSlider);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel8LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAdded) {
+                    coinsAdded = true;
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel8LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
 
                 theLevel8LevelManager.sliderMax = true;
             } else if (slider.value >= 400f) {
@@ -242,9 +249,12 @@ public class eightScoreManager : MonoBehaviour {
                 PlayerPrefs.SetInt("CoinCount", theLevel8LevelManager.coinCount);
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", countSlider);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel8LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAdded) {
+                    coinsAdded = true;
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel8LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
 
                 theLevel8LevelManager.sliderMax = true;
             } else if (slider.value >= 600f) {
