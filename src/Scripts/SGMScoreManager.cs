@@ -298,6 +298,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -306,9 +307,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 61");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 800)
@@ -376,6 +380,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -384,9 +389,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 62");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 800)
@@ -451,6 +459,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -459,9 +468,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 63");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 800)
@@ -526,6 +538,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -534,9 +547,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 64");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 120)
@@ -601,6 +617,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -609,9 +626,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 65");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 700)
@@ -676,6 +696,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -684,9 +705,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 66");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 2400)
@@ -762,6 +786,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -770,9 +795,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 67");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 360)
@@ -957,6 +985,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -964,9 +993,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("Level68OrbNumber", 3);
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetString("EndthLevel", "Level 68");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 800)
@@ -1042,6 +1074,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1050,9 +1083,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 69");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 480)
@@ -1117,6 +1153,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1125,9 +1162,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 71");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 900)
@@ -1195,6 +1235,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1203,9 +1244,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 72");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 800)
@@ -1273,6 +1317,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1281,9 +1326,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 73");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 900)
@@ -1348,6 +1396,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1356,9 +1405,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 74");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 800)
@@ -1434,6 +1486,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1442,9 +1495,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 75");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 540)
@@ -1509,6 +1565,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1517,9 +1574,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 76");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 900)
@@ -1584,6 +1644,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1592,9 +1653,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 77");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 1000)
@@ -1831,6 +1895,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1839,9 +1904,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 78");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 1200)
@@ -1906,6 +1974,7 @@ public class SGMScoreManager : MonoBehaviour
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theSGMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSGMPlayer.gameObject.SetActive(true);
@@ -1914,9 +1983,12 @@ public class SGMScoreManager : MonoBehaviour
             PlayerPrefs.SetInt("CoinCount", theSGMLevelManager.coinCount);
             PlayerPrefs.SetFloat("SGGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 79");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSGMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSGMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theSGMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 4000)
