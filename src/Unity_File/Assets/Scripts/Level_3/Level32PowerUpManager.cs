@@ -193,6 +193,8 @@ public class Level32PowerUpManager : MonoBehaviour {
         GoldenShieldCountdown = 0;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel32RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
 
@@ -210,6 +212,8 @@ public class Level32PowerUpManager : MonoBehaviour {
         x2CoinCountdown = 0;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel32RPB.ShieldPower = false;
         Coinx2Active = false;
     }
 
