@@ -119,6 +119,7 @@ public class two32ScoreManager : MonoBehaviour {
                 SecondObjYes.SetActive(true);
                 FirstObjYes.SetActive(true);
                 theLevel32LevelManager.objThree = true;
+                bool firstCompletion = objFinished == false;
                 objFinished = true;
                 objCompleted.SetActive(true);
                 theLevel32Player.gameObject.SetActive(true);
@@ -128,9 +129,11 @@ public class two32ScoreManager : MonoBehaviour {
                 PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", strScene);
 
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder = coinHolder + theLevel32LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (firstCompletion) {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder = coinHolder + theLevel32LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
 
                 theLevel32LevelManager.sliderMax = true;
 
