@@ -73,7 +73,7 @@ public class Level30PowerUpManager : MonoBehaviour
                 RadialProgressBar.SetActive(false);
             }
         }
-        else if(ATKPowerActive == true && theLevel30LevelManager.Reviving == false) {
+        if(ATKPowerActive == true && theLevel30LevelManager.Reviving == false) {
                 ATKCountdown -= Time.deltaTime;
                 RadialProgressBar.SetActive(true);
                 theLevel30RPB.ATKPower = true;
@@ -240,6 +240,8 @@ public class Level30PowerUpManager : MonoBehaviour
 
         ATKPowerActive = false;
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel30RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
 
@@ -302,6 +304,8 @@ public class Level30PowerUpManager : MonoBehaviour
 
         ATKPowerActive = false;
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel30RPB.ShieldPower = false;
         Coinx2Active = false;
 
     }
