@@ -122,7 +122,7 @@ public class Level3PowerUpManager : MonoBehaviour
 
             if (GoldenShieldCountdown <= 0)
             {
-                theCamera.goldenSurround = true;
+                theCamera.goldenSurround = false;
 
                 theLevel3Player.tag = "Player";
                 ShieldChildS.gameObject.SetActive(false);
@@ -162,7 +162,6 @@ public class Level3PowerUpManager : MonoBehaviour
 
     public void ShieldPowerUp(float shieldDuration)
     {
-        shieldPowerActive = true;
         if (PlayerPrefs.HasKey("BlueShieldLength"))
         {
             NormalShieldCountdown = (PlayerPrefs.GetInt("BlueShieldLength"));
@@ -176,6 +175,7 @@ public class Level3PowerUpManager : MonoBehaviour
         x2CoinCountdown = 0;
         GoldenShieldCountdown = 0;
         Update();
+        shieldPowerActive = true;
         goldenShieldPowerActive = false;
         Coinx2Active = false;
     }
