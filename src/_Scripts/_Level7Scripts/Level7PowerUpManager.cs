@@ -222,6 +222,8 @@ public class Level7PowerUpManager : MonoBehaviour
         GoldenShieldCountdown = 0;
         Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel7RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
 
@@ -242,6 +244,8 @@ public class Level7PowerUpManager : MonoBehaviour
         x2CoinCountdown = 0;
         Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel7RPB.ShieldPower = false;
         Coinx2Active = false;
     }
 
