@@ -52,6 +52,7 @@ public class sevenScoreManager : MonoBehaviour
     public bool doneBefore;
     public int suppliedFromMoonCoinCount;
     public int prevTempoMoonCoinCount;
+    private bool coinsAddedToHolder;
 
     void Start()
     {
@@ -107,9 +108,13 @@ public class sevenScoreManager : MonoBehaviour
                 PlayerPrefs.SetInt("CoinCount", theLevel7LevelManager.coinCount);
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", sceneCheck);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel7LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAddedToHolder)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel7LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsAddedToHolder = true;
+                }
 
                 theLevel7LevelManager.sliderMax = true;
             }
@@ -188,9 +193,13 @@ public class sevenScoreManager : MonoBehaviour
                 PlayerPrefs.SetInt("CoinCount", theLevel7LevelManager.coinCount);
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
                 PlayerPrefs.SetString("EndthLevel", sceneCheck);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel7LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (!coinsAddedToHolder)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel7LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                    coinsAddedToHolder = true;
+                }
 
                 theLevel7LevelManager.sliderMax = true;
             }
