@@ -176,6 +176,8 @@ public class Level9PowerUpManager : MonoBehaviour
         GoldenShieldCountdown = 0;
         this.Update();
         goldenShieldPowerActive = false;
+        playerGoldenShield.SetActive(false);
+        theLevel9RPB.GoldenShieldPower = false;
         Coinx2Active = false;
     }
 
@@ -192,6 +194,8 @@ public class Level9PowerUpManager : MonoBehaviour
         x2CoinCountdown = 0;
         this.Update();
         shieldPowerActive = false;
+        playerBlueShield.SetActive(false);
+        theLevel9RPB.ShieldPower = false;
         Coinx2Active = false;
     }
 
