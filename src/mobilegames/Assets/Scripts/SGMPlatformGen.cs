@@ -122,7 +122,7 @@ public class SGMPlatformGen : MonoBehaviour
     else if(PlayerPrefs.GetInt("LevelSelector")==66)
     {
         slider.maxValue = 3600;
-        if(slider.value < 120)
+        if(slider.value < 1200)
         {
             objScreen.SetActive(true);
             Objective1Text.text = "Collect 1200 Coins";
