@@ -219,6 +219,8 @@ public class Level9998PowerUpManager : MonoBehaviour {
 		Update ();
 
 		goldenShieldPowerActive = false;
+		playerGoldenShield.SetActive (false);
+		theLevel9998RPB.GoldenShieldPower = false;
 		Coinx2Active = false;
 
 	}	
@@ -242,6 +244,8 @@ public class Level9998PowerUpManager : MonoBehaviour {
 		Update ();
 		
 		shieldPowerActive = false;
+		playerBlueShield.SetActive (false);
+		theLevel9998RPB.ShieldPower = false;
 		Coinx2Active = false;
 		
 	}
