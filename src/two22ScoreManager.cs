@@ -41,6 +41,7 @@ public class two22ScoreManager : MonoBehaviour
     public int prevTempoMoonCoinCount;
     public GameObject Mission1;
     public GameObject Mission2;
+    private bool coinHolderCredited;
 
 
     void Start()
@@ -99,10 +100,13 @@ public class two22ScoreManager : MonoBehaviour
 
 								PlayerPrefs.SetString ("EndthLevel", level);
 
-								coinHolder = PlayerPrefs.GetInt ("CoinHolder");
+								if (!coinHolderCredited) {
+										coinHolderCredited = true;
+										coinHolder = PlayerPrefs.GetInt ("CoinHolder");
 
-								coinHolder = coinHolder + theLevel22LevelManager.coinCount;
-								PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+										coinHolder = coinHolder + theLevel22LevelManager.coinCount;
+										PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+								}
 								theLevel22LevelManager.sliderMax = true;
 						}
 						else if (slider.value >= 400)
@@ -167,10 +171,13 @@ public class two22ScoreManager : MonoBehaviour
 
 								PlayerPrefs.SetString ("EndthLevel", level);
 
-								coinHolder = PlayerPrefs.GetInt ("CoinHolder");
+								if (!coinHolderCredited) {
+										coinHolderCredited = true;
+										coinHolder = PlayerPrefs.GetInt ("CoinHolder");
 
-								coinHolder = coinHolder + theLevel22LevelManager.coinCount;
-								PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+										coinHolder = coinHolder + theLevel22LevelManager.coinCount;
+										PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+								}
 								theLevel22LevelManager.sliderMax = true;
 						}
 						else if (slider.value >= 200)
@@ -236,10 +243,13 @@ public class two22ScoreManager : MonoBehaviour
 
 								PlayerPrefs.SetString ("EndthLevel", level);
 
-								coinHolder = PlayerPrefs.GetInt ("CoinHolder");
+								if (!coinHolderCredited) {
+										coinHolderCredited = true;
+										coinHolder = PlayerPrefs.GetInt ("CoinHolder");
 
-								coinHolder = coinHolder + theLevel22LevelManager.coinCount;
-								PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+										coinHolder = coinHolder + theLevel22LevelManager.coinCount;
+										PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+								}
 								theLevel22LevelManager.sliderMax = true;
 						}
 						else if (slider.value >= 300)
@@ -305,10 +315,13 @@ public class two22ScoreManager : MonoBehaviour
 
 								PlayerPrefs.SetString ("EndthLevel", level);
 
-								coinHolder = PlayerPrefs.GetInt ("CoinHolder");
+								if (!coinHolderCredited) {
+										coinHolderCredited = true;
+										coinHolder = PlayerPrefs.GetInt ("CoinHolder");
 
-								coinHolder = coinHolder + theLevel22LevelManager.coinCount;
-								PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+										coinHolder = coinHolder + theLevel22LevelManager.coinCount;
+										PlayerPrefs.SetInt ("CoinHolder", coinHolder);
+								}
 								theLevel22LevelManager.sliderMax = true;
 						}
 						else if (slider.value >= 600)
