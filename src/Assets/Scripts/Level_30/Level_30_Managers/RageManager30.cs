@@ -276,9 +276,10 @@ public class RageManager30 : MonoBehaviour
                     PauseButton.SetActive(true);
                     ScoreCount.SetActive(true);
                     CoinCount.SetActive(true);
-                    if (theLevel30LevelManager.deathing == false || theLevel30LevelManager.Reviving == false)
+                    if (theLevel30LevelManager.deathing == false && theLevel30LevelManager.Reviving == false)
                     { theLevel30Player.GetComponent<Rigidbody2D>().gravityScale = 0.3f; }
                     theCameraShake.enabled = false;
+                    triggeredRage = false;
                 }
             }
         }
