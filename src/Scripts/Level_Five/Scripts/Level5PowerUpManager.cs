@@ -88,7 +88,8 @@ public class Level5PowerUpManager : MonoBehaviour {
                         RadialProgressBar.SetActive(false);
                         shieldPowerActive = false;
                     }
-            } else if(coinSpinnerPowerActive == true){
+            }
+            if(coinSpinnerPowerActive == true){
             PlayerPrefs.SetInt("Level3TempoCoinCount", theLevel5LevelManager.coinCount);
             SceneManager.LoadScene("Moon");
             } else if(magnetPowerActive == true){
