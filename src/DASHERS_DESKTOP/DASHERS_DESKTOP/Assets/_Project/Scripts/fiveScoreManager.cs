@@ -100,6 +100,7 @@ public class fiveScoreManager : MonoBehaviour
 
                 theLevel5LevelManager.objThree = true;
 
+                bool firstFinish = !objFinished;
                 objFinished = true;
                 objCompleted.SetActive(true);
                 theLevel5Player.gameObject.SetActive(true);
@@ -113,9 +114,12 @@ public class fiveScoreManager : MonoBehaviour
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
 
                 PlayerPrefs.SetString("EndthLevel", levelName);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel5LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (firstFinish)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel5LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
 
                 theLevel5LevelManager.sliderMax = true;
 
@@ -197,6 +201,7 @@ public class fiveScoreManager : MonoBehaviour
 
                 theLevel5LevelManager.objThree = true;
 
+                bool firstFinish = !objFinished;
                 objFinished = true;
                 objCompleted.SetActive(true);
                 theLevel5Player.gameObject.SetActive(true);
@@ -210,9 +215,12 @@ public class fiveScoreManager : MonoBehaviour
                 PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
 
                 PlayerPrefs.SetString("EndthLevel", levelName);
-                coinHolder = PlayerPrefs.GetInt("CoinHolder");
-                coinHolder += theLevel5LevelManager.coinCount;
-                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                if (firstFinish)
+                {
+                    coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                    coinHolder += theLevel5LevelManager.coinCount;
+                    PlayerPrefs.SetInt("CoinHolder", coinHolder);
+                }
 
                 theLevel5LevelManager.sliderMax = true;
 
