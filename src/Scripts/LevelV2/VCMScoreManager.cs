@@ -214,6 +214,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -222,9 +223,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 21");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 300f)
@@ -283,6 +287,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -291,9 +296,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 22");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 400f)
@@ -352,6 +360,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -360,9 +369,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 23");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 200f)
@@ -419,6 +431,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -427,9 +440,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 24");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 360f)
@@ -484,6 +500,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -492,9 +509,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 25");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 800f)
@@ -549,6 +569,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -557,9 +578,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 26");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 1200f)
@@ -623,6 +647,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -631,9 +656,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 27");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 120f)
@@ -689,6 +717,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -696,9 +725,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("Level28OrbNumber", 3);
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetString("EndthLevel", "Level 28");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 600f)
@@ -753,6 +785,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -761,9 +794,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 29");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 800f)
@@ -818,6 +854,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -826,9 +863,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 31");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 600f)
@@ -883,6 +923,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -891,9 +932,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 32");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 400f)
@@ -951,6 +995,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -959,9 +1004,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 33");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 300f)
@@ -1017,6 +1065,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -1025,9 +1074,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 34");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 400f)
@@ -1084,6 +1136,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -1092,9 +1145,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 35");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 600f)
@@ -1159,6 +1215,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -1167,9 +1224,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 36");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 180f)
@@ -1224,6 +1284,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -1232,9 +1293,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 37");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 800f)
@@ -1289,6 +1353,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -1297,9 +1362,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 38");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 1600f)
@@ -1354,6 +1422,7 @@ public class VCMScoreManager : MonoBehaviour {
             SecondObjYes.SetActive(true);
             FirstObjYes.SetActive(true);
             theVCMLevelManager.objThree = true;
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theVCMPlayer.gameObject.SetActive(true);
@@ -1362,9 +1431,12 @@ public class VCMScoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("CoinCount", theVCMLevelManager.coinCount);
             PlayerPrefs.SetFloat("VCGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 39");
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theVCMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theVCMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", coinHolder);
+            }
             theVCMLevelManager.sliderMax = true;
         }
         else if (slider.value >= 2000f)
