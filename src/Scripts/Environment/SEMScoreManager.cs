@@ -310,6 +310,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -320,9 +321,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 2");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -399,6 +403,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -409,9 +414,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 3");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -546,6 +554,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -556,9 +565,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 4");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -634,6 +646,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -644,9 +657,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 5");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -722,6 +738,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -732,9 +749,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 6");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -810,6 +830,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -820,9 +841,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 7");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -900,6 +924,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -910,9 +935,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 8");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -1085,6 +1113,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -1095,9 +1124,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 9");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             PlayerPrefs.SetInt("NumberthShield", 0);
 
@@ -1178,6 +1210,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -1188,9 +1221,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 11");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             
 
@@ -1428,6 +1464,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -1438,9 +1475,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 13");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -1516,6 +1556,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -1526,9 +1567,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 14");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -1686,6 +1730,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -1696,9 +1741,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 15");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -1774,6 +1822,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -1784,9 +1833,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 16");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -1862,6 +1914,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -1872,9 +1925,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 17");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -1952,6 +2008,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -1962,9 +2019,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 18");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
@@ -2040,6 +2100,7 @@ public class SEMScoreManager : MonoBehaviour
             FirstObjYes.SetActive(true);
             theSEMLevelManager.objThree = true;
 
+            bool firstFinish = !objFinished;
             objFinished = true;
             objCompleted.SetActive(true);
             theSEMPlayer.gameObject.SetActive(true);
@@ -2050,9 +2111,12 @@ public class SEMScoreManager : MonoBehaviour
             PlayerPrefs.SetFloat("SEGOScoreCount", scoreCount);
             PlayerPrefs.SetString("EndthLevel", "Level 19");
 
-            coinHolder = PlayerPrefs.GetInt("CoinHolder");
-            coinHolder += theSEMLevelManager.coinCount;
-            PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            if (firstFinish)
+            {
+                coinHolder = PlayerPrefs.GetInt("CoinHolder");
+                coinHolder += theSEMLevelManager.coinCount;
+                PlayerPrefs.SetInt("CoinHolder", (int)coinHolder);
+            }
 
             theSEMLevelManager.sliderMax = true;
         }
