@@ -13,15 +13,6 @@ public class Coins : MonoBehaviour
         theLevelManager = FindObjectOfType<LevelManager>();
     }
 
-    void OnEnable()
-    {
-        SpriteRenderer sr = GetComponent<SpriteRenderer>();
-        if (sr)
-        {
-            sr.enabled = true;
-        }
-    }
-
     void Update()
     {
 
@@ -37,7 +28,6 @@ public class Coins : MonoBehaviour
                 gameObject.SetActive(false);
             }else
             {
-                gameObject.GetComponent<SpriteRenderer>().enabled = false;
                 gameObject.SetActive(false);
             }
         }
