@@ -59,8 +59,8 @@ public class VCMNoPrefabPowerUp : MonoBehaviour
                 theVCMPowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
 
+            gameObject.SetActive(false);  //Reset the object parsed
         }
-        gameObject.SetActive(false);  //Reset the object parsed
 
     }
 

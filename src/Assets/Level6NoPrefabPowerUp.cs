@@ -82,9 +82,9 @@ public class Level6NoPrefabPowerUp : MonoBehaviour
 
             }
 
+            gameObject.SetActive(false);
         }
 
 
-        gameObject.SetActive(false);
     }
 }

@@ -56,8 +56,8 @@ public class Level9998NoPrefabPowerUp : MonoBehaviour
                 theLevel9998PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
             
+            gameObject.SetActive(false);
         }
         
-        gameObject.SetActive(false);
     }
 }

@@ -44,7 +44,7 @@ public class SEMNoPrefabPowerUp : MonoBehaviour {
 			} else if (gameObject.tag == "Power Up Golden Shield") {
 				theSEMPowerUpManager.goldenShieldPowerUp(goldenShieldLength);
 			}
+			gameObject.SetActive (false);
 		}
-		gameObject.SetActive (false);
 	}
 }

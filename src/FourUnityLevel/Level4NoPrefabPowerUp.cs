@@ -38,7 +38,7 @@ public class Level4NoPrefabPowerUp : MonoBehaviour
             {
                 theLevel4PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
+            gameObject.SetActive(false);
         }
-        gameObject.SetActive(false);
     }
 }

@@ -50,8 +50,8 @@ public class Level9NoPrefabPowerUp : MonoBehaviour
             {
                 theLevel9PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
+            gameObject.SetActive(false);
         }
-        gameObject.SetActive(false);
 
 
     }

@@ -54,7 +54,7 @@ public class Level9999NoPrefabPowerUp : MonoBehaviour
             {
                 theLevel9999PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
-        }
             this.gameObject.SetActive(false);
+        }
     }
 }

@@ -55,6 +55,18 @@ public class EndlessTests : GameTest
     }
 
     [Fact]
+    public void APowerUpThatAnotherBodyMeetsStaysForThePlayer()
+    {
+        PlayerPrefs.SetInt("EndlessTutorialDone", 1);
+        Game.Start("Level 9998");
+        Find<endless9998PlatformGen>().PowerUpGeneration();
+        var powerUp = Find<Level9998NoPrefabPowerUp>().gameObject;
+        new GameObject("Rock", typeof(Rigidbody2D), typeof(BoxCollider2D)).transform.position = powerUp.transform.position;
+        Engine.RunFrame();
+        Assert.True(powerUp.activeSelf);
+    }
+
+    [Fact]
     public void PausedEndlessRunResumesAndFallsOn()
     {
         PlayerPrefs.SetInt("EndlessTutorialDone", 1);

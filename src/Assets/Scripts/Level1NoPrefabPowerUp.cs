@@ -47,9 +47,9 @@ public class Level1NoPrefabPowerUp : MonoBehaviour
 				theLevel1PowerUpManager.ShieldPowerUp(normalShieldLength);
 			}
 
+			gameObject.SetActive(false);
 		}
 
-		gameObject.SetActive(false);
 	}
 
 

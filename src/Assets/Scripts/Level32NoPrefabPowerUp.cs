@@ -62,7 +62,7 @@ public class Level32NoPrefabPowerUp : MonoBehaviour
                 theLevel32PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
 
+            gameObject.SetActive(false);
         }
-        gameObject.SetActive(false);
     }
 }

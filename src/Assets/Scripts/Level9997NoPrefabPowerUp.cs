@@ -58,7 +58,7 @@ public class Level9997NoPrefabPowerUp : MonoBehaviour
             {
                 theLevel9997PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
+            gameObject.SetActive(false);
         }
-        gameObject.SetActive(false);
     }
 }

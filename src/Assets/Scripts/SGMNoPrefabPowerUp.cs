@@ -46,8 +46,8 @@ public class SGMNoPrefabPowerUp : MonoBehaviour {
             } else if (this.gameObject.tag == "Power Up Golden Shield") {
                 theSGMPowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
+            this.gameObject.SetActive(false);
         }
 
-        this.gameObject.SetActive(false);
     }
 }

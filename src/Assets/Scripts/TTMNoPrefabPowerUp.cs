@@ -85,9 +85,9 @@ public class TTMNoPrefabPowerUp : MonoBehaviour {
 
 
 
+			gameObject.SetActive (false);
 		}
 
-		gameObject.SetActive (false);
 
 	}
 

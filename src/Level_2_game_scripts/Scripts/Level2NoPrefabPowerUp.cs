@@ -49,7 +49,7 @@ public class Level2NoPrefabPowerUp : MonoBehaviour
 			{
 				theLevel2PowerUpManager.ShieldPowerUp(normalShieldLength);
 			}
+			gameObject.SetActive(false);
 		}
-		gameObject.SetActive(false);
 	}
 }

@@ -60,8 +60,8 @@ public class Level9996NoPrefabPowerUp : MonoBehaviour
             {
                 theLevel9996PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
+            this.gameObject.SetActive(false);
         }
 
-        this.gameObject.SetActive(false);
     }
 }

@@ -54,7 +54,7 @@ public class Level7NoPrefabPowerUp : MonoBehaviour
             {
                 theLevel7PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
+            this.gameObject.SetActive(false);
         }
-        this.gameObject.SetActive(false);
     }
 }

@@ -67,8 +67,8 @@ public class Level27NoPrefabPowerUp : MonoBehaviour
                     theLevel27PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
                 }
             }
+            gameObject.SetActive(false);
         }
 
-        gameObject.SetActive(false);
     }
 }

@@ -61,8 +61,8 @@ public class Level8NoPrefabPowerUp : MonoBehaviour
             }
 
 
+            gameObject.SetActive(false);
         }
 
-        gameObject.SetActive(false);
     }
 }

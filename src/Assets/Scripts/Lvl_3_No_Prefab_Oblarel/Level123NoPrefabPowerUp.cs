@@ -59,8 +59,8 @@ public class Level123NoPrefabPowerUp : MonoBehaviour
             }
 
             
+            gameObject.SetActive(false);
         }
-        gameObject.SetActive(false);
 
     }
 

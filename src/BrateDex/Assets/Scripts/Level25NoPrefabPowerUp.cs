@@ -62,8 +62,8 @@ public class Level25NoPrefabPowerUp : MonoBehaviour
             {
                 theLevel25PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
+            gameObject.SetActive(false);
         }
 
-        gameObject.SetActive(false);
     }
 }

@@ -55,7 +55,7 @@ public class Level28NoPrefabPowerUp : MonoBehaviour
                 theLevel28PowerUpManager.goldenShieldPowerUp(goldenShieldLength); 
             }
             
+            gameObject.SetActive(false); 
         }
-        gameObject.SetActive(false); 
     }
 }

@@ -55,8 +55,8 @@ public class Level5NoPrefabPowerUp : MonoBehaviour {
             
 
 
+            gameObject.SetActive(false);
         }
-        gameObject.SetActive(false);
 
     }
 }

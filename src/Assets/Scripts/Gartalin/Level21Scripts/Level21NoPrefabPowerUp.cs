@@ -59,9 +59,9 @@ public class Level21NoPrefabPowerUp : MonoBehaviour
             {
                 theLevel21PowerUpManager.ShieldPowerUp(normalShieldLength);
             }
+            this.gameObject.SetActive(false);
         }
 
-        this.gameObject.SetActive(false);
 
     }
 }

@@ -50,8 +50,8 @@ public class Level22NoPrefabPowerUp : MonoBehaviour
             {
                 theLevel22PowerUpManager.goldenShieldPowerUp(goldenShieldLength);
             }
+            gameObject.SetActive(false);
         }
-        gameObject.SetActive(false);
         }
 
 

@@ -43,9 +43,9 @@ public class Level3NoPrefabPowerUp : MonoBehaviour {
 			}
 
 
+			gameObject.SetActive(false);
 		}
 			
 		//Kill
-		gameObject.SetActive(false);
 	}
 }
