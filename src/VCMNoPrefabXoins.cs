@@ -21,7 +21,7 @@ public class VCMNoPrefabXoins : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D other)
     {
         //Checks if the thingie its colliding with tagged with Player or GodMood(gave him this tag when he did the respawn thingie so i can players magnetic attraction)
-        if (other.tag == "Player" || other.tag == "GodMood")
+        if (other.tag == "Player" || other.tag == "GodMood" || other.tag == "BlueShieldMode")
         {
             //Makes sure it doesnt collide with multipletimes
             if (playerIsColliding) { return; }

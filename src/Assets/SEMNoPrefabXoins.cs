@@ -12,7 +12,7 @@ public class SEMNoPrefabXoins : MonoBehaviour {
 	}
 
 	private void OnTriggerEnter2D(Collider2D other){
-		if (other.tag == "Player" || other.tag == "GodMood") {
+		if (other.tag == "Player" || other.tag == "GodMood" || other.tag == "BlueShieldMode") {
 
 			if (playerIsColliding) {
 				return;

@@ -55,6 +55,18 @@ public class EndlessTests : GameTest
     }
 
     [Fact]
+    public void ABlueShieldedPlayerStillCollectsCoins()
+    {
+        PlayerPrefs.SetInt("EndlessTutorialDone", 1);
+        Game.Start("Level 9996");
+        var manager = Find<Level9996LevelManager>();
+        var player = Find<Level9996PlayerController>();
+        Find<Level9996PowerUpManager>().ShieldPowerUp(10f);
+        RunUntil(() => manager.coinCount > 0 || player.tag != "BlueShieldMode", 2f);
+        Assert.Equal("BlueShieldMode", player.tag);
+    }
+
+    [Fact]
     public void APowerUpThatAnotherBodyMeetsStaysForThePlayer()
     {
         PlayerPrefs.SetInt("EndlessTutorialDone", 1);

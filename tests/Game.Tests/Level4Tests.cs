@@ -20,7 +20,7 @@ public class Level4Tests : GameTest
         Assert.Equal(2.5f, player.transform.position.x, 1);
         RunWhileIn("Level 4");
         Assert.Equal("Success Game Over", Game.Scene);
-        Assert.Equal(coins, PlayerPrefs.GetInt("CoinCount"));
+        Assert.Equal(manager.coinCount, PlayerPrefs.GetInt("CoinCount")); // with those a shielded flight took on its way
         Assert.Equal("Level 4", PlayerPrefs.GetString("EndthLevel"));
         Assert.Equal(1, PlayerPrefs.GetInt("OrbNumber"));
     }

@@ -18,7 +18,7 @@ public class Level20NoPrefabXoins : MonoBehaviour {
 
 	private void OnTriggerEnter2D(Collider2D other)
 	{
-		if (other.tag == "Player" || other.tag == "GodMood")
+		if (other.tag == "Player" || other.tag == "GodMood" || other.tag == "BlueShieldMode")
 		{
 			if (playerIsColliding)
 				return;

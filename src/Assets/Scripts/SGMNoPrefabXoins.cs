@@ -16,7 +16,7 @@ public class SGMNoPrefabXoins : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other) {
         //This is to look for the number of coins from the prefab in order to set the amount
-        if (other.tag == "Player" || other.tag == "GodMood") {
+        if (other.tag == "Player" || other.tag == "GodMood" || other.tag == "BlueShieldMode") {
             //This is to add or not to add coins in the case 
             if (playerIsColliding) {
                 return;

@@ -15,7 +15,7 @@ public class Level9996NoPrefabXoins : MonoBehaviour
     // if the player collides with coin
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.tag == "Player" || other.tag == "GodMood")
+        if (other.tag == "Player" || other.tag == "GodMood" || other.tag == "BlueShieldMode")
         {
             if (playerIsColliding)
             {

@@ -19,7 +19,7 @@ public class Level7NoPrefabXoins : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D other)// gameObject collider trigger check is we havent hit anything yet
     {
-        if (other.tag == "Player" || other.tag == "GodMood")
+        if (other.tag == "Player" || other.tag == "GodMood" || other.tag == "BlueShieldMode")
         {
             if (playerIsColliding)
             {

@@ -24,7 +24,7 @@ public class Level21NoPrefabXoins : MonoBehaviour
     void OnTriggerEnter2D(Collider2D other)
     {
 
-        if ((other.tag == "Player") || (other.tag == "GodMood"))
+        if ((other.tag == "Player") || (other.tag == "GodMood") || (other.tag == "BlueShieldMode"))
         {
             if (playerIsColliding)
             {
