@@ -17,9 +17,11 @@ public class MainMenuTests : GameTest
         Assert.Equal("120", menu.Cointext.text);
         Assert.Equal("7", menu.Tokentext.text);
 
+        var tips = menu.loadingScreenTips;
         menu.Store();
         Game.Run(0.1f);
         Assert.Equal("Store", Game.Scene);
+        Assert.NotEqual("", tips.text); // the loading screen showed a tip while the store loaded
     }
 
     [Theory]

@@ -67,6 +67,7 @@ public class SceneLoader : MonoBehaviour
     void Start()
     {
         Time.timeScale = 1;
+        LoadingScreen.SetActive(false);
         if (PlayerPrefs.GetInt("NoCostumesSelected") == 1)
         {
             KingVinnyWings.SetActive(false);
@@ -109,7 +110,6 @@ public class SceneLoader : MonoBehaviour
         }
 
 
-        LoadingScreen.SetActive(false);
 
         numberOfCoins = PlayerPrefs.GetInt("CoinHolder");
         balanceCoin = numberOfCoins.ToString("N0");
