@@ -102,6 +102,18 @@ public class Level2PowerUpManager : MonoBehaviour {
                 shieldPowerActive = false;
             }
         }
+        if (goldenShieldPowerActive == true)
+        {
+            GoldenShieldCountdown -= Time.deltaTime;
+
+            if (GoldenShieldCountdown <= 0)
+            {
+                theLevel2RPB.goldenShieldPower = false;
+                theLevel2RPB.currentAmount = 100;
+                RadialProgressBar.SetActive(false);
+                goldenShieldPowerActive = false;
+            }
+        }
         if (coinSpinnerPowerActive == true)
         {
             PlayerPrefs.SetInt("Level3TempoCoinCount", theLevel2LevelManager.coinCount);

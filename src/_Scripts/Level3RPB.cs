@@ -32,6 +32,16 @@ public class Level3RPB : MonoBehaviour
             currentAmount = (theLevel3PowerUpManager.x2CoinCountdown * 10);
             currentAmount -= speed * Time.deltaTime;
         }
+        else if (ShieldPower)
+        {
+            currentAmount = (theLevel3PowerUpManager.NormalShieldCountdown * 10);
+            currentAmount -= speed * Time.deltaTime;
+        }
+        else if (goldenShieldPower)
+        {
+            currentAmount = (theLevel3PowerUpManager.GoldenShieldCountdown * 10);
+            currentAmount -= speed * Time.deltaTime;
+        }
         
         if (PlayerPrefs.HasKey("DoubleCoinLength"))
         {

@@ -26,6 +26,9 @@ public class Level2RPB : MonoBehaviour {
         } else if (ShieldPower == true) {
             currentAmount = theLevel2PowerUpManager.NormalShieldCountdown * 10;
             currentAmount -= speed * Time.deltaTime;
+        } else if (goldenShieldPower == true) {
+            currentAmount = theLevel2PowerUpManager.GoldenShieldCountdown * 10;
+            currentAmount -= speed * Time.deltaTime;
         }
 
         if (PlayerPrefs.HasKey("DoubleCoinLength")) {
